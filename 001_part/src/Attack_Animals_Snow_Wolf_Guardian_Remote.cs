@@ -1,0 +1,165 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Attack_Animals_Snow_Wolf_Guardian_Remote : MonoBehaviour {
+	//플레이어
+	private	PhotonView	_PhotonView;	//PhotonView 컴퍼넌트를 저장할 변수
+	private bool		first_flag;		//최초 생성 체크용
+	//position, rotation 동기화
+	private Vector3		correctPlayerPos	= Vector3.zero;
+	private Quaternion	correctPlayerRot	= Quaternion.identity;
+	//내/외 체크
+	private Attack_Animals_Snow_Wolf_Guardian	attack_Animals;
+	//마즈 체크
+	private bool		isMaster;
+	//사운드
+	private float		health;
+	private Effect_Sound	effect_Sound;
+	private bool				effect_Sound_Flag;
+	private bool				effect_Sound_Flag_Temp;
+	
+	/////////////////////////////////
+	//상태
+	private int			status; 
+	private int			attack_type; //공격 방식
+	
+	//Camera Shake
+	private GameObject	cameraShake;
+	private bool		Start_Shake_flag;
+	private bool		jumpAnimation_flag;
+
+	//Hit attack
+	private bool		FrostWave_Flag;
+	private bool		FrostStakes_Flag;
+
+	
+	void Start ()
+	{
+		//포톤 뷰 컴퍼넌트를 할당
+		_PhotonView = GetComponent<PhotonView>();
+		attack_Animals	= GetComponent<Attack_Animals_Snow_Wolf_Guardian>();
+		//sync
+		if(_PhotonView.isMine) {
+			isMaster = true;
+			attack_Animals.isControll = true;
+			
+		} else {
+			attack_Animals.isControll = false;
+		}
+		//사운드
+		effect_Sound  = (Effect_Sound) gameObject.GetComponent(typeof(Effect_Sound));
+		
+		cameraShake = GameObject.FindWithTag ("CameraShake");
+	}
+
+	void Update ()
+	{
+		if(!_PhotonView.isMine) {
+			transform.position	= Vector3.Lerp (transform.position, correctPlayerPos,  Time.deltaTime * 5);
+			transform.rotation	= Quaternion.Lerp (transform.rotation , correctPlayerRot , Time.deltaTime * 10);
+		} else if(!isMaster) {
+			isMaster = true;
+			attack_Animals.isControll = true;
+		}
+	}
+	
+	//Photon
+	void OnPhotonSerializeView(PhotonStream stream, PhotonMessageInfo info)
+	{	
+		if(stream.isWriting) {
+			
+			stream.SendNext(attack_Animals.check_time);
+			//position, rotation 동기화
+			stream.SendNext(transform.position);
+			stream.SendNext(transform.rotation);
+			//animer 동기화
+			stream.SendNext(animation.clip.name);
+			stream.SendNext(animation[animation.clip.name].speed);
+			stream.SendNext(attack_Animals.health);
+			stream.SendNext(attack_Animals.status);
+			stream.SendNext(attack_Animals.attack_type);
+			stream.SendNext(attack_Animals.other_self_flag);
+			
+		} else {
+			if(attack_Animals == null) return;
+			if(attack_Animals.status == -99) return;
+			
+			attack_Animals.check_time	= (float) stream.ReceiveNext();
+			//position, rotation 동기화
+			correctPlayerPos	= (Vector3) stream.ReceiveNext();
+			correctPlayerRot	= (Quaternion) stream.ReceiveNext();	
+			//animer 동기화
+			string animation_clip	= (string) stream.ReceiveNext();
+			object animation_speed	= stream.ReceiveNext();
+
+			animation[animation_clip].speed = (float) animation_speed; 
+			animation.CrossFade(animation_clip);
+
+			//Blood----------------------------
+			float new_health	= (float) stream.ReceiveNext();
+			if(first_flag && health > new_health) attack_Animals.Blood();
+			health  = new_health;
+			attack_Animals.health = health;
+			//---------------------------
+			attack_Animals.status		= (int) stream.ReceiveNext();
+			attack_Animals.attack_type	= (int) stream.ReceiveNext();
+			attack_Animals.other_self_flag	= (bool) stream.ReceiveNext();
+
+			//Catch 1st vector
+			if(attack_type == 3 && attack_Animals.attack_type == 4) first_flag = false;
+			if(!first_flag) {
+				first_flag = true;
+				transform.position = correctPlayerPos;
+				transform.rotation = correctPlayerRot;
+			}
+			
+			//상태 변경 시 초기 값 적용----------------
+			if(status != attack_Animals.status) {
+				Start_Shake_flag = false;
+				FrostWave_Flag = false;
+				FrostStakes_Flag = false;
+			}
+			
+			status			= attack_Animals.status;
+			attack_type		= attack_Animals.attack_type;
+			//--------------------------------------
+
+			//죽음
+			if(attack_Animals.status == -99) {
+				StartCoroutine(attack_Animals.Death());
+			} else if(attack_Animals.status == 3)  {
+				//공격 1
+				if(attack_Animals.attack_type == 1) {
+					
+					if(!FrostWave_Flag){
+						float check_animation_time	= animation[animation_clip].time;
+						float check_animation_leng	= animation[animation_clip].length/2;
+						if(check_animation_time >= check_animation_leng) { 
+							FrostWave_Flag = true;
+							attack_Animals.Create_FrostWave();
+						}
+					}
+					
+				} else if(attack_Animals.attack_type == 2){
+				//공격 2
+					if(!FrostStakes_Flag){
+						float check_animation_time	= animation[animation_clip].time;
+						float check_animation_leng	= animation[animation_clip].length/1.6f;
+						
+						if(check_animation_time >= check_animation_leng) { 
+							FrostStakes_Flag = true;
+							attack_Animals.Create_FrostStakes();
+						}
+					}
+				
+				} else if(attack_Animals.attack_type == 5){
+				//점프공격
+					if(!Start_Shake_flag) {
+						Start_Shake_flag = true;
+						attack_Animals.Create_SnowBoomEffect();
+					}
+				}
+			}
+		}
+	}
+}
