@@ -1,0 +1,61 @@
+// Stand-in for UnityEngine.WWW and Ping: real requests and pings, made in the background.
+// WWW.Redirect maps a URL prefix to another (a setting that points the game's content host at this machine).
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		/// <summary>URL prefixes the player fetches from elsewhere, e.g. the content host → a local folder or server.</summary>
+		public static readonly Dictionary<string, string> Redirect = new Dictionary<string, string>();
+		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		readonly Task<string> task;
+		public readonly string url;
+		public WWW(string url)
+		{
+			this.url = url;
+			string target = url;
+			foreach (var kv in Redirect) if (url.StartsWith(kv.Key)) target = kv.Value + url.Substring(kv.Key.Length);
+			task = target.StartsWith("file://") ? Task.Run(() => System.IO.File.ReadAllText(new Uri(target).LocalPath))
+				: target.StartsWith("http") ? http.GetStringAsync(target)
+				: Task.FromException<string>(new InvalidOperationException("unsupported URL " + target));
+		}
+		public bool isDone { get { return task.IsCompleted; } }
+		public override bool keepWaiting { get { return !task.IsCompleted; } }
+		public string error { get { return task.IsFaulted ? (task.Exception.InnerException?.Message ?? "error") : null; } }
+		public string text { get { return task.Status == TaskStatus.RanToCompletion ? task.Result : ""; } }
+		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
+		public float progress { get { return isDone ? 1f : 0f; } }
+		public void Dispose() { }
+		/// <summary>Blocks until the request ends (for a host or a test that cannot run frames meanwhile).</summary>
+		public void Wait() { try { task.Wait(); } catch (AggregateException) { } }
+	}
+
+	public sealed class Ping
+	{
+		readonly Task<long> task;
+		public readonly string ip;
+		public Ping(string address)
+		{
+			ip = address;
+			task = Task.Run(() =>
+			{
+				try
+				{
+					using (var p = new System.Net.NetworkInformation.Ping())
+					{
+						var r = p.Send(address, 2000);
+						return r.Status == System.Net.NetworkInformation.IPStatus.Success ? r.RoundtripTime : -1L;
+					}
+				}
+				catch (Exception) { return -1L; }
+			});
+		}
+		public bool isDone { get { return task.IsCompleted; } }
+		public int time { get { return task.IsCompleted ? (int)task.Result : -1; } }
+		public void DestroyPing() { }
+	}
+}
