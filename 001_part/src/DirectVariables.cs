@@ -69,22 +69,6 @@ using UnityEngine;
 		Flying_Attack
 	}
 	
-	public enum Monster_States_Gargoyle
-	{
-		Idle = 0,
-		Walking,
-		Chasing,
-		Running,
-		Attack,
-		Death,
-		Legs_to_Air,
-		Legs_to_Landing,
-		Flying_Target,
-		Flying_Attack,
-		Eat_Chasing,
-		Eating
-	}
-	
 	public enum Monster_States_Troll
 	{
 		Idle = 0,

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class Effect_Sound : MonoBehaviour
+public partial class Effect_Sound : MonoBehaviour
 {
 	public AudioClip[] sound_clip;
 

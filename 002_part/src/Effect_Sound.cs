@@ -3,19 +3,7 @@
  */
 using UnityEngine;
 
-public class Effect_Sound : MonoBehaviour {
-
-	public AudioClip[] sound_clip;
-
-	// Use this for initialization
-	void Start () {
-	
-	}
-	
-	// Update is called once per frame
-	void Update () {
-	
-	}
+public partial class Effect_Sound {
 
 	public void Effect_Sound_Play (int num) {
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Ragdoll_Network : MonoBehaviour
 {
 
-    private ExtraShaders_Dissolve[] dissolve;
+    private _ExtraShaders_Dissolve[] dissolve;
 
     private float time_destroy_start; 
     public float time_destroy_max = 3;
@@ -40,7 +40,7 @@ public class Ragdoll_Network : MonoBehaviour
         EncryptedPlayerPrefs.keys[ 19 ] = "KEY_PLACEHOLDER_19";
         EncryptedPlayerPrefs.keys[ 20 ] = "KEY_PLACEHOLDER_20";
         
-        dissolve = GetComponentsInChildren<ExtraShaders_Dissolve>();
+        dissolve = GetComponentsInChildren<_ExtraShaders_Dissolve>();
         Set_ExtraShaders_Dissolve(false);
         
         ScenePhotonView_Ragdoll = gameObject.GetComponent<PhotonView>();

@@ -1,0 +1,105 @@
+// The typed commands of the host: each one acts as a player would, then runs a frame so the game answers.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Commands
+{
+	const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+	/// <summary>Runs one command line; false on quit.</summary>
+	public static bool Run(string line)
+	{
+		var parts = line.Split(new[] { ' ' }, 2);
+		string cmd = parts[0].ToLowerInvariant(), rest = parts.Length > 1 ? parts[1].Trim() : "";
+		switch (cmd)
+		{
+			case "quit": return false;
+			case "click": Click(rest); break;
+			case "submit": Submit(rest); break;
+			case "wait": Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture)); break;
+			case "axis":
+				var hv = rest.Split(' ');
+				Input.Axes["Horizontal"] = float.Parse(hv[0], CultureInfo.InvariantCulture);
+				Input.Axes["Vertical"] = hv.Length > 1 ? float.Parse(hv[1], CultureInfo.InvariantCulture) : 0f;
+				Engine.Frame();
+				break;
+			case "key": Input.Press(rest); Engine.Frame(); break;
+			case "prefs": Prefs(rest); break;
+			case "show": Show(); break;
+			default: Console.WriteLine("unknown command: " + cmd); break;
+		}
+		return true;
+	}
+
+	static object Parse(string s)
+	{
+		if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) return i;
+		if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) return f;
+		return s;
+	}
+
+	/// <summary>An NGUI button press: SendMessage to every active scene object that has the method.</summary>
+	public static void Click(string rest)
+	{
+		var parts = rest.Split(new[] { ' ' }, 2);
+		string method = parts[0];
+		var targets = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
+			.Where(b => b.GetType().GetMethods(All).Any(m => m.Name == method && m.GetParameters().Length <= 1))
+			.Select(b => b.gameObject).Distinct().ToList();
+		if (targets.Count == 0) Console.WriteLine("nothing here answers " + method);
+		foreach (var g in targets)
+			if (parts.Length > 1) g.SendMessage(method, Parse(parts[1]), SendMessageOptions.DontRequireReceiver);
+			else g.SendMessage(method, SendMessageOptions.DontRequireReceiver);
+		Engine.Frame();
+	}
+
+	/// <summary>Types into the focused UIInput (else the first active one) and sends OnSubmit.</summary>
+	public static void Submit(string text)
+	{
+		var type = Engine.TypeByName("UIInput");
+		var inputs = type == null ? new UnityEngine.Object[0] : UnityEngine.Object.FindObjectsOfType(type);
+		var input = (Component)(inputs.FirstOrDefault(i => Get(i, "isSelected") is bool b && b) ?? inputs.FirstOrDefault());
+		if (input == null) { Console.WriteLine("no input field here"); return; }
+		Engine.Call(input, "Submit", text, true);
+		Engine.Frame();
+	}
+
+	static object Get(object o, string member)
+	{
+		var t = o.GetType();
+		return t.GetProperty(member, All)?.GetValue(o) ?? t.GetField(member, All)?.GetValue(o);
+	}
+
+	static void Prefs(string rest)
+	{
+		var parts = rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (parts.Length == 2)
+		{
+			var v = Parse(parts[1]);
+			if (v is int i) PlayerPrefs.SetInt(parts[0], i); else if (v is float f) PlayerPrefs.SetFloat(parts[0], f); else PlayerPrefs.SetString(parts[0], parts[1]);
+		}
+		foreach (var kv in PlayerPrefs.All)
+			if (parts.Length == 0 || kv.Key == parts[0]) Console.WriteLine("  " + kv.Key + " = " + kv.Value);
+	}
+
+	/// <summary>Prints the scene, its objects and the texts of its labels.</summary>
+	public static void Show()
+	{
+		Console.WriteLine("scene: " + Application.loadedLevelName + "   time: " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + "   timeScale: " + Time.timeScale);
+		foreach (var g in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))
+			ShowTree(g, 1);
+	}
+
+	static void ShowTree(GameObject g, int depth)
+	{
+		if (!g.activeInHierarchy) return;
+		var names = g.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
+		string text = g.GetComponents<Component>().Select(c => Get(c, "text") as string).FirstOrDefault(s => s != null);
+		Console.WriteLine(new string(' ', depth * 2) + g.name + " [" + string.Join(", ", names) + "]" + (text != null ? " \"" + text + "\"" : ""));
+		foreach (Transform c in g.transform) ShowTree(c.gameObject, depth + 1);
+	}
+}
