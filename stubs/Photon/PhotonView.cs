@@ -1,0 +1,88 @@
+// Stand-in for Photon PUN (Photon Unity Networking) and its server: in-process loopback, one client.
+// PhotonView: view ids, ownership, RPCs run at once on this client, serialization of owned views.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PhotonView : MonoBehaviour
+{
+	static int lastViewID;
+	int id, ownerID, creatorID;
+	public Component observed;
+
+	// A view placed in a scene without an id gets a scene id (owned by the room).
+	void Awake() { if (id == 0) id = ++lastViewID; }
+
+	internal void Assign(int owner) { id = ++lastViewID; ownerID = creatorID = owner; }
+
+	public int viewID { get { return id; } set { id = value; } }
+	public int ownerId { get { return ownerID; } set { ownerID = value; } }
+	public bool isSceneView { get { return creatorID == 0; } }
+	public PhotonPlayer owner { get { return PhotonNetwork.FindPlayer(ownerID); } }
+	public bool isMine { get { return ownerID == PhotonNetwork.player.ID || (owner == null && PhotonNetwork.isMasterClient); } }
+
+	public static PhotonView Find(int viewID)
+	{
+		foreach (PhotonView v in FindObjectsOfType(typeof(PhotonView))) if (v.id == viewID) return v;
+		return null;
+	}
+
+	public void TransferOwnership(PhotonPlayer newOwner) { ownerID = newOwner == null ? 0 : newOwner.ID; }
+
+	// The loopback holds no other client: Others reach nobody, everything aimed at this client runs now.
+	public void RPC(string methodName, PhotonTargets target, params object[] parameters)
+	{
+		if (!Sendable(methodName) || target == PhotonTargets.Others || target == PhotonTargets.OthersBuffered) return;
+		if (target != PhotonTargets.MasterClient || PhotonNetwork.isMasterClient) Execute(methodName, parameters);
+	}
+
+	public void RPC(string methodName, PhotonPlayer targetPlayer, params object[] parameters)
+	{
+		if (!Sendable(methodName)) return;
+		if (targetPlayer == null) Debug.LogError("RPC " + methodName + " not sent: the target player is null");
+		else if (targetPlayer == PhotonNetwork.player) Execute(methodName, parameters);
+	}
+
+	bool Sendable(string methodName)
+	{
+		if (PhotonNetwork.room != null) return true;
+		Debug.LogWarning("RPC " + methodName + " not sent: not in a room");
+		return false;
+	}
+
+	void Execute(string methodName, object[] args)
+	{
+		args = args ?? new object[0];
+		var info = new PhotonMessageInfo(PhotonNetwork.player, Time.time, this);
+		bool found = false;
+		foreach (var b in GetComponents<MonoBehaviour>())
+		{
+			object[] call;
+			var m = PhotonNetwork.Method(b.GetType(), methodName, true, args, info, out call);
+			if (m != null) { found = true; PhotonNetwork.Invoke(b, m, call); }
+		}
+		if (!found) Debug.LogError("PhotonView " + id + " (" + name + ") has no [PunRPC] method " + methodName + " taking " + args.Length + " argument(s)");
+	}
+
+	// One writing stream per view, passed to the observed component, or to every component of the object that serializes.
+	internal void Serialize()
+	{
+		var stream = new PhotonStream(true, null);
+		var args = new object[] { stream, new PhotonMessageInfo(PhotonNetwork.player, Time.time, this) };
+		var b = observed as MonoBehaviour;
+		IEnumerable<MonoBehaviour> targets = b != null && b.gameObject == gameObject ? new[] { b } : GetComponents<MonoBehaviour>();
+		foreach (var t in targets)
+		{
+			object[] call;
+			var m = PhotonNetwork.Method(t.GetType(), "OnPhotonSerializeView", false, args, null, out call);
+			if (m != null && call.Length == 2) PhotonNetwork.Deliver(t, m, call);
+		}
+	}
+}
+
+namespace Photon
+{
+	public class MonoBehaviour : UnityEngine.MonoBehaviour
+	{
+		public PhotonView photonView { get { return GetComponent<PhotonView>(); } }
+	}
+}
