@@ -1,0 +1,28 @@
+// Stand-in for NGUI: toggle and popup list hold their state.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIToggle : MonoBehaviour
+{
+	public bool startsActive;
+	bool mStarted, mValue;
+
+	public bool value
+	{
+		get { return mStarted ? mValue : startsActive; }
+		set { if (!mStarted) startsActive = value; mValue = value; }
+	}
+
+	void Start()
+	{
+		if (mStarted) return;
+		mStarted = true;
+		mValue = startsActive;
+	}
+}
+
+public class UIPopupList : MonoBehaviour
+{
+	public List<string> items = new List<string>();
+	public string value;
+}
