@@ -57,14 +57,13 @@ public static class Commands
 		Engine.Frame();
 	}
 
-	/// <summary>Types into the focused UIInput (else the first active one) and sends OnSubmit.</summary>
+	/// <summary>Types into the focused UIInput (else the first active one) and submits it.</summary>
 	public static void Submit(string text)
 	{
-		var type = Engine.TypeByName("UIInput");
-		var inputs = type == null ? new UnityEngine.Object[0] : UnityEngine.Object.FindObjectsOfType(type);
-		var input = (Component)(inputs.FirstOrDefault(i => Get(i, "isSelected") is bool b && b) ?? inputs.FirstOrDefault());
+		var input = UIInput.selection != null ? UIInput.selection : UnityEngine.Object.FindObjectOfType<UIInput>();
 		if (input == null) { Console.WriteLine("no input field here"); return; }
-		Engine.Call(input, "Submit", text, true);
+		input.value = text;
+		input.Submit();
 		Engine.Frame();
 	}
 

@@ -52,11 +52,11 @@ public class BootAndMenuTests
 	[Fact]
 	public void Main_menu_shows_the_language_label_and_maybe_the_best_player_popup()
 	{
-		Application.systemLanguage = SystemLanguage.French;
 		bool popupSeen = false;
 		for (int seed = 0; seed < 20 && !popupSeen; seed++)
 		{
 			UnityEngine.Random.seed = seed;
+			Play.Language = SystemLanguage.French;
 			Play.Start("WolfOnline_Main", ("PLAYER_ASSIST_0", 10));
 			var popup = Play.Find<Popup_Best_Player>();
 			if (popup != null)
@@ -68,7 +68,6 @@ public class BootAndMenuTests
 		}
 		Assert.True(popupSeen);
 		Assert.StartsWith("Ajouter des amis", Play.Find<WolfOnline_Main>().label.text);
-		Application.systemLanguage = SystemLanguage.English;
 	}
 
 	[Fact]

@@ -7,12 +7,18 @@ using Xunit;
 
 public static class Play
 {
+	/// <summary>The device language of the next Start (then English again).</summary>
+	public static SystemLanguage Language = SystemLanguage.English;
+
 	public static void Start(string scene, params (string key, object value)[] prefs)
 	{
 		Engine.Reset();
+		PhotonNetwork.ResetLoopback();
+		Application.systemLanguage = Language;
+		Language = SystemLanguage.English;
 		SceneTable.RegisterAll();
 		foreach (var (k, v) in prefs)
-			if (v is int i) PlayerPrefs.SetInt(k, i); else if (v is float f) PlayerPrefs.SetFloat(k, f); else PlayerPrefs.SetString(k, (string)v);
+			if (v is int i) EncryptedPlayerPrefs.SetInt(k, i); else if (v is float f) EncryptedPlayerPrefs.SetFloat(k, f); else EncryptedPlayerPrefs.SetString(k, (string)v);
 		Engine.Boot(scene);
 		Engine.Frame();
 	}

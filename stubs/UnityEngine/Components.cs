@@ -188,6 +188,7 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		bool playing;
+		public int maxParticles = 1000;
 		public float emissionRate = 10f, startSize = 1f, startSpeed = 1f, startLifetime = 1f, duration = 1f, playbackSpeed = 1f, time;
 		public bool enableEmission = true, loop = true, playOnAwake = true;
 		public Color startColor = Color.white;

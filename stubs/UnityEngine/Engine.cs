@@ -385,6 +385,7 @@ namespace UnityEngine
 				foreach (var c in wake) Wake(c);
 			}
 			SendToAll("OnLevelWasLoaded", index);
+			RunStarts();
 			Loaded?.Invoke(name);
 		}
 		internal static GameObject BuildPrefab(string path)

@@ -25,7 +25,7 @@ namespace UnityEngine
 	public class WheelCollider : Collider { }
 	public class PhysicMaterial : Object { public float dynamicFriction, staticFriction, bounciness; }
 
-	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4, CollidedSides = 1, CollidedAbove = 2, CollidedBelow = 4 }
 	public class CharacterController : Collider
 	{
 		public float radius = 0.5f, height = 2f, slopeLimit = 45f, stepOffset = 0.3f;
@@ -53,7 +53,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity, centerOfMass;
-		public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
+		public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f, sleepVelocity = 0.14f, sleepAngularVelocity = 0.14f;
 		public bool isKinematic, useGravity = true, freezeRotation, detectCollisions = true;
 		public RigidbodyConstraints constraints;
 		public RigidbodyInterpolation interpolation;
@@ -77,6 +77,7 @@ namespace UnityEngine
 	}
 	public class Joint : Component { public Rigidbody connectedBody; }
 	public class CharacterJoint : Joint { }
+	public class HingeJoint : Joint { public bool useSpring, useMotor, useLimits; }
 
 	public struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
 	public class Collision
