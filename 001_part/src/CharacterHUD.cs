@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CharacterHUD : MonoBehaviour
+{
+	public bool onOff_Flag = true;
+}
