@@ -47,9 +47,12 @@ public static class Commands
 	{
 		var parts = rest.Split(new[] { ' ' }, 2);
 		string method = parts[0];
+		int nth = -1; // METHOD#N: only the N-th object (from 0, scene order) that answers, as one of a row of like buttons
+		if (method.Contains('#')) { nth = int.Parse(method.Substring(method.IndexOf('#') + 1)); method = method.Substring(0, method.IndexOf('#')); }
 		var targets = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
 			.Where(b => b.GetType().GetMethods(All).Any(m => m.Name == method && m.GetParameters().Length <= 1))
 			.Select(b => b.gameObject).Distinct().ToList();
+		if (nth >= 0) targets = targets.Skip(nth).Take(1).ToList();
 		if (targets.Count == 0) Console.WriteLine("nothing here answers " + method);
 		foreach (var g in targets)
 			if (parts.Length > 1) g.SendMessage(method, Parse(parts[1]), SendMessageOptions.DontRequireReceiver);

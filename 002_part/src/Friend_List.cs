@@ -491,6 +491,8 @@ public class Friend_List : MonoBehaviour {
         public void Delete_Friend(IReuseCellData CellData)
         {
 					grid.RemoveItem(CellData, true);
+					string friend_list_string = ("/" + PlayerPrefs.GetString("FRIEND_LIST") + "/").Replace("/" + ((ItemCellData)CellData).player_id + "/", "/");
+					PlayerPrefs.SetString("FRIEND_LIST", friend_list_string.Trim('/'));
 
 					//친구정보표시
                     Create_FriendInfo(false);

@@ -5,7 +5,9 @@ public class UIInput : MonoBehaviour
 {
 	public static UIInput selection;
 	public UILabel label;
-	public string value = "";
+	string mValue = "";
+	// Typing shows in the input's label, as NGUI's input does.
+	public string value { get { return mValue; } set { mValue = value ?? ""; if (label != null) label.text = mValue; } }
 
 	public bool isSelected
 	{
