@@ -77,7 +77,8 @@ public static partial class SceneTable
 			Child(g, "Input ID", typeof(UIInput), typeof(String_Replace), typeof(Input_ID));
 		});
 		Engine.Prefab("Notice/Popup_Review", g => g.AddComponent<_Popup_Review>());
-		Engine.Prefab("Popup_Point", g => { g.tag = "Popup_Notice"; g.AddComponent<Popup_Skill>(); });
+		Engine.Prefab("Notice/Popup_Skill_LevelUP", g => { g.tag = "Popup_Notice"; g.AddComponent<Popup_Skill>(); });
+		// The stats popup with its labels (replaces group B's bare entry; "Popup_Point" is group B's).
 		Engine.Prefab("Popup_Info", g =>
 		{
 			g.tag = "Popup_Info";

@@ -109,7 +109,7 @@ public class CharactersTests
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("STATUS_LEVEL_0_0"));
 		Assert.Equal("Lv.2", info.transform.Find("Sprite Attack/Label Attack Level").GetComponent<UILabel>().text);
 		Assert.Equal("1960", info.transform.Find("Sprite Attack/Label Attack Level Point").GetComponent<UILabel>().text);
-		Play.Do("click Button_Attack");
+		Play.Do("click Obj_Destroy", "click Button_Attack");
 		Assert.Equal(1520f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
 		Assert.Same(HUDRoot_Popup.go.transform, GameObject.Find("Popup_Point(Clone)").transform.parent);
 	}
@@ -117,10 +117,11 @@ public class CharactersTests
 	[Fact]
 	public void Stats_popup_is_locked_while_a_notice_is_open_and_close_shows_the_banner_again()
 	{
-		OpenInfo(100f);
+		OpenInfo(3000f);
 		Admob.bannerView = new GoogleMobileAds.Api.BannerView("test", GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
 		Admob.bannerView.Hide();
-		Play.Do("click Button_Speed", "click Button_Close");
+		Play.Do("click Button_Speed", "click Button_Speed", "click Button_Close");
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("STATUS_LEVEL_2_0"));
 		Assert.NotNull(Play.Find<Popup_Info>());
 		Play.Do("click Obj_Destroy", "click Button_Close");
 		Assert.Null(Play.Find<Popup_Info>());
