@@ -28,11 +28,25 @@ public static class Commands
 				Engine.Frame();
 				break;
 			case "key": Input.Press(rest); Engine.Frame(); break;
+			case "mouse": Mouse(rest); break;
 			case "prefs": Prefs(rest); break;
 			case "show": Show(); break;
 			default: Console.WriteLine("unknown command: " + cmd); break;
 		}
 		return true;
+	}
+
+	/// <summary>"mouse X Y" moves the pointer with the left button held (pressed on the first); "mouse up" releases it.</summary>
+	static void Mouse(string rest)
+	{
+		if (rest == "up") { Input.Sticky.Remove("Mouse0"); Input.Held.Remove("Mouse0"); Input.Up.Add("Mouse0"); }
+		else
+		{
+			var xy = rest.Split(' ');
+			Input.mousePosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0f);
+			if (!Input.Held.Contains("Mouse0")) { Input.Press("Mouse0"); Input.Sticky.Add("Mouse0"); }
+		}
+		Engine.Frame();
 	}
 
 	static object Parse(string s)
@@ -97,7 +111,7 @@ public static class Commands
 	{
 		if (!g.activeInHierarchy) return;
 		var names = g.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
-		string text = g.GetComponents<Component>().Select(c => Get(c, "text") as string).FirstOrDefault(s => s != null);
+		string text = g.GetComponents<Component>().Select(c => Get(c, "text") as string ?? (Get(c, "value") is float v ? v.ToString("0.##", CultureInfo.InvariantCulture) : null)).FirstOrDefault(s => s != null);
 		Console.WriteLine(new string(' ', depth * 2) + g.name + " [" + string.Join(", ", names) + "]" + (text != null ? " \"" + text + "\"" : ""));
 		foreach (Transform c in g.transform) ShowTree(c.gameObject, depth + 1);
 	}

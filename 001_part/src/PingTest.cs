@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using UnityEngine;
 
 [Serializable]
-public class PingTest : MonoBehaviour
+public partial class PingTest : MonoBehaviour
 {
+	public string ping_address = "203.0.113.10";
+
 	public virtual void Start()
 	{
 		StartCoroutine(PingGoogle());
@@ -13,7 +15,7 @@ public class PingTest : MonoBehaviour
 	
 	public virtual IEnumerator PingGoogle()
 	{
-		Ping googPing = new Ping("203.0.113.10");
+		Ping googPing = new Ping(ping_address);
 		while (!googPing.isDone)
 		{
 			yield return null;

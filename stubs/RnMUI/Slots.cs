@@ -1,5 +1,4 @@
-// Stand-in for the RnM UI kit's slots and info enums: a slot holds what was assigned (the game's UIItemInfo or
-// UISpellInfo, taken as object so the slots build while those files are still outside the build).
+// Stand-in for the RnM UI kit's slots and info enums: a slot holds the game's UIItemInfo or UISpellInfo it was assigned.
 using System;
 using UnityEngine;
 
@@ -10,18 +9,18 @@ public enum UISpellInfo_Flags { None = 0, Passive = 1, InstantCast = 2, PowerCos
 
 public class RnMUI_ItemSlot : MonoBehaviour
 {
-	public object itemInfo;
-	public bool Assign(object info) { itemInfo = info; return info != null; }
+	public UIItemInfo itemInfo;
+	public bool Assign(UIItemInfo info) { itemInfo = info; Debug.Log(name + ": " + (info != null ? info.Name : "empty")); return info != null; }
 }
 
 public class RnMUI_EquipSlot : MonoBehaviour
 {
-	public object itemInfo;
-	public bool Assign(object info) { itemInfo = info; return info != null; }
+	public UIItemInfo itemInfo;
+	public bool Assign(UIItemInfo info) { itemInfo = info; Debug.Log(name + ": " + (info != null ? info.Name : "empty")); return info != null; }
 }
 
 public class RnMUI_SpellSlot : MonoBehaviour
 {
-	public object spellInfo;
-	public bool Assign(object info) { spellInfo = info; return info != null; }
+	public UISpellInfo spellInfo;
+	public bool Assign(UISpellInfo info) { spellInfo = info; Debug.Log(name + ": " + (info != null ? info.Name : "empty")); return info != null; }
 }

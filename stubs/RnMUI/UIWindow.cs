@@ -23,6 +23,6 @@ public class UIWindow : MonoBehaviour
 		return null;
 	}
 
-	public void Show() { IsOpen = true; }
-	public void Hide() { IsOpen = false; }
+	public void Show() { IsOpen = true; Debug.Log("window " + WindowId + " (" + name + ") shown"); }
+	public void Hide() { IsOpen = false; Debug.Log("window " + WindowId + " (" + name + ") hidden"); }
 }

@@ -39,6 +39,8 @@ namespace UnityEngine
 
 		public static void Scene(string name, Action build) { Scenes.RemoveAll(s => s.Key == name); Scenes.Add(new KeyValuePair<string, Action>(name, build)); }
 		public static void Prefab(string path, Action<GameObject> build) { Prefabs[path] = build; }
+		/// <summary>Asset types by Resources path, for an untyped Resources.Load of a texture, clip or material.</summary>
+		public static readonly Dictionary<string, Type> Assets = new Dictionary<string, Type>();
 
 		public static void Reset()
 		{
@@ -62,6 +64,7 @@ namespace UnityEngine
 			RunInvokes();
 			ResumeCoroutines(false);
 			ForEachBehaviour("LateUpdate");
+			ForEachBehaviour("OnGUI");
 			ResumeCoroutines(true);
 			Input.EndFrame();
 			RunDestroys();
