@@ -25,4 +25,7 @@ public class UIPopupList : MonoBehaviour
 {
 	public List<string> items = new List<string>();
 	public string value;
+
+	// Nothing chosen yet: the first item shows as chosen.
+	void Start() { if (string.IsNullOrEmpty(value) && items.Count > 0) value = items[0]; }
 }

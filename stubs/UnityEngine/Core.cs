@@ -104,7 +104,11 @@ namespace UnityEngine
 		public static void OpenURL(string url) { OpenedUrls.Add(url); Console.WriteLine("[open url] " + url); }
 		public static void Quit() { QuitRequested = true; Console.WriteLine("[quit]"); }
 		public static void CaptureScreenshot(string file) { }
-		internal static void Reset() { OpenedUrls.Clear(); QuitRequested = false; systemLanguage = SystemLanguage.English; loadedLevelName = ""; loadedLevel = -1; }
+		internal static void Reset()
+		{
+			OpenedUrls.Clear(); QuitRequested = false; systemLanguage = SystemLanguage.English; loadedLevelName = ""; loadedLevel = -1;
+			platform = RuntimePlatform.Android; internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		}
 	}
 
 	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }

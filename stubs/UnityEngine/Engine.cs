@@ -62,6 +62,7 @@ namespace UnityEngine
 			RunInvokes();
 			ResumeCoroutines(false);
 			ForEachBehaviour("LateUpdate");
+			ForEachBehaviour("OnGUI");
 			ResumeCoroutines(true);
 			Input.EndFrame();
 			RunDestroys();

@@ -19,9 +19,15 @@ namespace UnityEngine
 			this.url = url;
 			string target = url;
 			foreach (var kv in Redirect) if (url.StartsWith(kv.Key)) target = kv.Value + url.Substring(kv.Key.Length);
-			task = target.StartsWith("file://") ? Task.Run(() => System.IO.File.ReadAllText(new Uri(target).LocalPath))
+			task = target.StartsWith("file://") ? ReadFile(new Uri(target).LocalPath)
 				: target.StartsWith("http") ? http.GetStringAsync(target)
 				: Task.FromException<string>(new InvalidOperationException("unsupported URL " + target));
+		}
+		// A local file is read at once, so a few frames of game time always see it loaded.
+		static Task<string> ReadFile(string path)
+		{
+			try { return Task.FromResult(System.IO.File.ReadAllText(path)); }
+			catch (Exception e) { return Task.FromException<string>(e); }
 		}
 		public bool isDone { get { return task.IsCompleted; } }
 		public override bool keepWaiting { get { return !task.IsCompleted; } }
