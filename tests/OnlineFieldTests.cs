@@ -35,4 +35,108 @@ public class OnlineFieldTests
 		Assert.Equal("Room1", PhotonNetwork.room.name);
 		Assert.Equal(2, PhotonNetwork.room.playerCount);
 	}
+
+	class Prey : MonoBehaviour { public float taken; void Damage(float d) { taken += d; } }
+
+	[Fact]
+	public void Keys_move_the_wolf_and_an_attack_on_an_animal_in_reach_sends_the_damage_from_the_saved_stats()
+	{
+		Join(("STATUS_LEVEL_0_0", 10), ("STATUS_LEVEL_3_0", 4));
+		Play.Do("wait 0.5");
+		var wolf = Play.Find<ThirdPersonController>();
+		Assert.Equal(6f, wolf.damage, 3);
+		Assert.Equal(200f, wolf.hp);
+		float z = wolf.transform.position.z;
+		Play.Do("axis 0 1", "wait 1", "axis 0 0", "wait 0.5");
+		Assert.InRange(wolf.transform.position.z - z, 1f, 3f);
+
+		var animal = new GameObject("Deer");
+		animal.layer = LayerMask.NameToLayer("Animal");
+		animal.transform.position = wolf.transform.position;
+		animal.AddComponent<BoxCollider>().isTrigger = true;
+		animal.AddComponent<PhotonView>();
+		animal.AddComponent<RPC_Damage>();
+		var prey = animal.AddComponent<Prey>();
+		Play.Do("wait 0.1", "key Fire3", "wait 1");
+		Assert.Equal(6f, prey.taken, 3);
+	}
+
+	[Theory]
+	[InlineData(3, 1)]
+	[InlineData(10, 0)]
+	public void A_grade_75_player_who_started_within_a_week_joins_the_pass_lobby(int days, int pass)
+	{
+		Join(("PLAYER_GRADE_0", 75), ("PLAYER_START_TIME", System.DateTime.Now.AddDays(-days).ToString()));
+		PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0" + (pass == 1 ? "_pass" : ""), "Room1", "other");
+		Play.Do("wait 0.5");
+		Assert.Equal("Room1", PhotonNetwork.room.name);
+		Assert.Equal(pass, EncryptedPlayerPrefs.GetInt("PASS"));
+	}
+
+	[Fact]
+	public void Losing_the_connection_leaves_for_the_start_scene_with_an_interstitial()
+	{
+		Join();
+		Play.Do("wait 0.5", "click OnApplicationPause 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("ADMOB_INTERTITIAL"));
+		Assert.Equal("4Force Online Start Game", Play.Scene);
+	}
+
+	[Fact]
+	public void Join_error_and_network_popups_reload_on_yes_and_leave_on_no()
+	{
+		Join(("SEARHC_FRIEND_MOVE_SCENE", 1), ("SEARHC_FRIEND_MOVE_SCENE_room", "Gone"));
+		Play.Do("wait 0.5");
+		Assert.Equal("Error. Failed to connect. Would you like to reconnect?", Play.Find<Popup_Error_Join>().label_notice.text);
+		Play.Do("click Button_No");
+		Assert.Equal(0, PlayerPrefs.GetInt("SEARHC_FRIEND_MOVE_SCENE"));
+		Assert.Equal("4Force Online Start Game", Play.Scene);
+
+		Play.Start("WolfOnline_Main");
+		Object.Instantiate(Resources.Load("Notice/Popup_Network"));
+		Play.Do("wait 0.1");
+		Assert.Equal("The network connection has been lost. Would you like to reconnect?", Play.Find<Popup_Network>().label.text);
+		Play.Do("click Button_Yes");
+		Assert.Equal("WolfOnline_Main", PlayerPrefs.GetString("MOVE_SCENE"));
+		Assert.Null(Play.Find<Popup_Network>());
+		Object.Instantiate(Resources.Load("Notice/Popup_Network"));
+		Play.Do("click Button_No");
+		Assert.Equal(1, PlayerPrefs.GetInt("ADMOB_INTERTITIAL"));
+		Assert.Equal("4Force Online Start Game", Play.Scene);
+	}
+
+	[Fact]
+	public void A_chat_line_is_masked_shown_and_sent_and_the_name_tag_follows_the_wolf()
+	{
+		Join();
+		Play.Do("wait 0.5", "submit Oh DAMN it");
+		var list = Play.Find<UITextList>().lines;
+		Assert.Equal("[55FFFF]wolfy: [-][FFFFFF]oh **** it[-]", list[list.Count - 1]);
+		var sent = PhotonNetwork.Relayed.Find(r => r.Key == "SendChatMessage");
+		Assert.Equal("[FF8A00]wolfy: [-][FFFFFF]oh **** it[-]", sent.Value[0]);
+
+		var tag = Play.Find<HUDText>();
+		Assert.Equal("wolfy", tag.Get_mList_Label());
+		Assert.Same(Play.Find<ThirdPersonController>().transform, tag.GetComponent<UIFollowTarget>().target);
+		Assert.Same(HUDRoot.go.transform, tag.transform.parent);
+
+		Play.Do("click Set_ChatOnoff");
+		Assert.Null(GameObject.Find("Chat Input"));
+		Play.Do("click Set_ChatOnoff");
+		Assert.NotNull(GameObject.Find("Chat Input"));
+	}
+
+	[Fact]
+	public void Join_messages_are_yellow_for_the_own_camp_and_red_for_others()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var chat = GameObject.Find("Chat Input");
+		chat.SendMessage("Send_Join_Message", "wolfy");
+		Assert.Equal(new object[] { "wolfy", 1 }, PhotonNetwork.Relayed.Find(r => r.Key == "JoinWolfMessage").Value);
+		chat.GetComponent<PhotonView>().RPC("JoinWolfMessage", PhotonTargets.All, "ally", 1);
+		chat.GetComponent<PhotonView>().RPC("JoinWolfMessage", PhotonTargets.All, "foe", 2);
+		var list = Play.Find<UITextList>().lines;
+		Assert.Equal(new[] { "[FFE400]ally Joined[-]", "[FF0000]foe Joined[-]" }, list.GetRange(list.Count - 2, 2));
+	}
 }

@@ -201,9 +201,13 @@ public static class PhotonNetwork
 	}
 
 	// ---- test support: the loopback server's memory ----
+	/// <summary>RPCs this client sent for other clients (method, arguments), as the server relayed them; nobody runs them here.</summary>
+	public static readonly List<KeyValuePair<string, object[]>> Relayed = new List<KeyValuePair<string, object[]>>();
+	internal static void Relay(string method, object[] args) { Relayed.Add(new KeyValuePair<string, object[]>(method, args ?? new object[0])); }
+
 	public static void ResetLoopback()
 	{
-		rooms.Clear(); queue.Clear(); session++;
+		rooms.Clear(); queue.Clear(); Relayed.Clear(); session++;
 		room = null; version = null; serverAddress = null; Friends = null; AuthValues = null;
 		state = ClientState.PeerCreated; serializeTime = 0f;
 		player = new PhotonPlayer(-1, "");

@@ -28,10 +28,12 @@ public class PhotonView : MonoBehaviour
 
 	public void TransferOwnership(PhotonPlayer newOwner) { ownerID = newOwner == null ? 0 : newOwner.ID; }
 
-	// The loopback holds no other client: Others reach nobody, everything aimed at this client runs now.
+	// The loopback holds no other client: what goes to others is only recorded (PhotonNetwork.Relayed), everything aimed at this client runs now.
 	public void RPC(string methodName, PhotonTargets target, params object[] parameters)
 	{
-		if (!Sendable(methodName) || target == PhotonTargets.Others || target == PhotonTargets.OthersBuffered) return;
+		if (!Sendable(methodName)) return;
+		if (target != PhotonTargets.MasterClient || !PhotonNetwork.isMasterClient) PhotonNetwork.Relay(methodName, parameters);
+		if (target == PhotonTargets.Others || target == PhotonTargets.OthersBuffered) return;
 		if (target != PhotonTargets.MasterClient || PhotonNetwork.isMasterClient) Execute(methodName, parameters);
 	}
 
@@ -40,6 +42,7 @@ public class PhotonView : MonoBehaviour
 		if (!Sendable(methodName)) return;
 		if (targetPlayer == null) Debug.LogError("RPC " + methodName + " not sent: the target player is null");
 		else if (targetPlayer == PhotonNetwork.player) Execute(methodName, parameters);
+		else PhotonNetwork.Relay(methodName, parameters);
 	}
 
 	bool Sendable(string methodName)
