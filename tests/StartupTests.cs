@@ -36,6 +36,17 @@ public class StartupTests
 	}
 
 	[Fact]
+	public void A_desktop_player_quits_before_loading_the_server_info()
+	{
+		Play.Start(Start);
+		Application.platform = RuntimePlatform.WindowsPlayer;
+		Play.Do("click Move_Scene " + Start, "wait 2");
+		Assert.True(Application.QuitRequested);
+		Assert.False(Play.Find<Load_Server_Info>().end_flag);
+		Assert.Equal(Start, Play.Scene);
+	}
+
+	[Fact]
 	public void Server_info_is_saved_and_a_newer_version_opens_the_update_popup()
 	{
 		Play.Start(Start);
