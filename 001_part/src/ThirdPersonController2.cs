@@ -497,7 +497,8 @@ public class ThirdPersonController2 : MonoBehaviour
 	
 	public virtual void Hunting(Collider other)
 	{
-
+		if(other.transform.root != transform && (other.tag == "Target" || other.tag == "AttackAnimal" || LayerMask.LayerToName(other.gameObject.layer) == "Animal"))
+			other.transform.root.SendMessage("Damage", 1, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	
@@ -536,6 +537,11 @@ public class ThirdPersonController2 : MonoBehaviour
 	
 	public virtual void AttackON()
 	{
+		if(!isControllable)
+			return;
+		
+		foreach(Collider other in Physics.OverlapSphere(transform.position, 2.0f))
+			Hunting(other);
 	}
 	
 	public virtual void AttackOFF()

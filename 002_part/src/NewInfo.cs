@@ -2241,8 +2241,9 @@ public class NewInfo : MonoBehaviour
 				purpose_number != 11 && purpose_number != 17 && purpose_number != 24) 
 			{
 		                    
-					if (count_temp >= purpose_count)
+					if (count_temp >= purpose_count && !game_end_flag)
 					{
+						game_end_flag = true;
 						if (purpose_number == 32 || purpose_number == 38) 
 						{
 							if (purpose_number == 32) 
@@ -2982,6 +2983,16 @@ public class NewInfo : MonoBehaviour
 
 	void Search_Target_Animal2(string name)
 	{
+		Attack_Animal_AI[] _animals = FindObjectsOfType<Attack_Animal_AI>();
+
+		foreach (Attack_Animal_AI animal in _animals) 
+		{
+			if (animal.name == name) 
+			{
+				animal.tag = "Target";
+			}
+
+		}
 	}
 
 

@@ -50,7 +50,7 @@ public class Scene_Game : MonoBehaviour
 ======================================*/
 	void Start()
 	{
-		PlayerPrefs.SetInt("NETWORK", 1);
+		PlayerPrefs.SetInt("NETWORK", 0);
 		
 		Set_Game_Ui(false);
 
@@ -79,8 +79,9 @@ public class Scene_Game : MonoBehaviour
 	
 	void Set_GameOver(bool flag)
 	{
-
-
+		gameOver.SetActive(flag);
+		PlayerPrefs.SetInt("MISSION_RESULT", 0);
+		PlayerPrefs.SetInt("PLAYEDTIME", (int)Time.time - time_Start_Game);
 	}
 	
 	
@@ -179,9 +180,13 @@ public class Scene_Game : MonoBehaviour
 	
 	void Mission_Accomplished()
 	{
-
-		
-		
+		Label_Mission_Accomplished label_mission_accomplished = FindObjectOfType(typeof(Label_Mission_Accomplished)) as Label_Mission_Accomplished;
+		label_mission_accomplished.Start_Mission_Accomplished();
+		player.SendMessage("Set_isControllable", false, SendMessageOptions.DontRequireReceiver);
+		player.SendMessage("PlayHowl", SendMessageOptions.DontRequireReceiver);
+		Set_Game_Ui(false);
+		PlayerPrefs.SetInt("MISSION_RESULT", 1);
+		PlayerPrefs.SetInt("PLAYEDTIME", (int)Time.time - time_Start_Game);
 	}
 	void Set_GameUI(bool flag)
 	{
@@ -407,8 +412,7 @@ public class Scene_Game : MonoBehaviour
 	
 	public void MissionAccomplished_Button_Next()
 	{
-
-		
+		SendMessage("Move_Scene", "Life Of Black Tiger Scene Game Result", SendMessageOptions.DontRequireReceiver);
 	}
 	
 	

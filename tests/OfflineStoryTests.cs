@@ -1,0 +1,96 @@
+// Group K: offline story menu, briefing, loading, mission play, result, story text.
+using UnityEngine;
+using Xunit;
+
+public class OfflineStoryTests
+{
+	const string S = SceneTable.Story;
+
+	static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
+
+	[Fact]
+	public void Menu_briefing_and_loading_reach_the_missions_map()
+	{
+		Play.Start(S + "Main2", ("MISSION", 3), ("LANGUAGE", "Korean"));
+		Play.Do("click Button_LifeStory");
+		Assert.Equal(0, PlayerPrefs.GetInt("GAME_TYPE"));
+		Assert.Equal("Scene Mission", Play.Scene);
+		Assert.Equal("늑대사냥", Label("title"));
+		Play.Do("click MissionButton_Close", "wait 2.9");
+		Assert.Equal(S + "Loading", Play.Scene);
+		Play.Do("wait 0.5");
+		Assert.Equal(S + "Forest 0", Play.Scene);
+
+		Play.Start(S + "Main2", ("OPEN_MISSION", 9));
+		Play.Do("click Button_Open_Mission", "click MissionButton_Close", "wait 3.5");
+		Assert.Equal(9, PlayerPrefs.GetInt("PLAY_MISSION"));
+		Assert.Equal(S + "Forest 3", Play.Scene);
+	}
+
+	[Fact]
+	public void Hunting_the_targets_accomplishes_the_mission_and_unlocks_the_next()
+	{
+		Play.Start(S + "Snow", ("MISSION", 1), ("PLAY_MISSION", 1));
+		Play.Do("wait 0.2");
+		Assert.Equal(new Vector3(100, 0, 0), GameObject.FindWithTag("Player").transform.position);
+		Assert.Equal("Target", GameObject.Find("adult_Man_0(Clone)").tag);
+		Assert.Equal("Target", GameObject.Find("dog(Clone)").tag);
+		Play.Do("wait 2", "click AttackON");
+		Assert.Equal(5, PlayerPrefs.GetInt("TARGET"));
+		Assert.Equal(4300, PlayerPrefs.GetInt("POINTS"));
+		Assert.Equal(5, PlayerPrefs.GetInt("ANIMALS_HUNTED"));
+		Assert.True(GameObject.Find("button_next").activeSelf);
+		Assert.False(GameObject.FindWithTag("Player").GetComponent<ThirdPersonController2>().isControllable);
+		Assert.Equal(2, PlayerPrefs.GetInt("PLAYEDTIME"));
+
+		// A later hunt neither accomplishes the mission again nor lets the spawners refill.
+		Play.Do("wait 20");
+		GameObject.Find("Info").SendMessage("Hunt", 10001);
+		Assert.Equal(2, PlayerPrefs.GetInt("PLAYEDTIME"));
+		Assert.Null(GameObject.Find("adult_Man_0(Clone)"));
+
+		Play.Do("click MissionAccomplished_Button_Next");
+		Assert.Equal(S + "Game Result", Play.Scene);
+		Assert.Equal("MISSION SUCCESS", Label("title"));
+		Assert.Contains("0 MINS     2 SEC", Label("content_played_time"));
+		Assert.Equal(2, PlayerPrefs.GetInt("MISSION"));
+		Play.Do("click Button_Next");
+		Assert.Equal(S + "Mission", Play.Scene);
+	}
+
+	[Fact]
+	public void Game_over_shows_failure_and_retry()
+	{
+		Play.Start(S + "Snow", ("MISSION", 1), ("PLAY_MISSION", 1), ("MISSION_RESULT", 1));
+		Play.Do("wait 15");
+		Assert.Null(Play.Find<ThirdPersonController2>());
+		Assert.True(GameObject.Find("gameOver").activeSelf);
+		Play.Do("click MissionAccomplished_Button_Next");
+		Assert.Equal("MISSION FAILED", Label("title"));
+		Assert.NotNull(GameObject.Find("button_retry"));
+		Assert.Null(GameObject.Find("button_next"));
+		Assert.Equal(1, PlayerPrefs.GetInt("MISSION"));
+	}
+
+	[Fact]
+	public void Story_text_ending_and_cards_move_on()
+	{
+		Play.Start(S + "Text", ("MISSION", 0), ("STEP", 0));
+		Assert.StartsWith("Born as a black tiger", Play.Find<Scene_Text>().label.text);
+		Assert.False(Play.Find<Scene_Text>().button_next.activeSelf);
+		Play.Do("wait 13.1", "click Button_Next");
+		Assert.Equal(1, PlayerPrefs.GetInt("STEP"));
+		Assert.Equal(S + "Movie", Play.Scene);
+		Assert.Equal("You have a strong spirit.", Label("label_0"));
+		Play.Do("wait 8.1");
+		Assert.Equal(S + "Text", Play.Scene);
+		Play.Do("wait 10", "click Button_Next");
+		Assert.Equal(0, PlayerPrefs.GetInt("STEP"));
+		Assert.Equal(S + "Loading", Play.Scene);
+
+		Play.Start(S + "End", ("LANGUAGE", "Korean"));
+		Assert.StartsWith("[FF0000]떠돌이 늑대", Play.Find<End>().label.text);
+		Play.Do("click Button_Next");
+		Assert.Equal("Main", Play.Scene);
+	}
+}
