@@ -5,7 +5,7 @@ using UnityEngine;
 public static partial class SceneTable
 {
 	/// <summary>Nested objects along a path under a parent ("Sprite Attack/Label Attack Level"); the last one gets the components.</summary>
-	public static GameObject Path(GameObject parent, string path, params Type[] components)
+	public static GameObject Nested(GameObject parent, string path, params Type[] components)
 	{
 		var names = path.Split('/');
 		var g = parent;
@@ -86,11 +86,11 @@ public static partial class SceneTable
 			g.AddComponent<Popup_Info>();
 			foreach (var p in new[] { "Label User ID", "Label User Grade", "Sprite Kill/Label User Kill", "Sprite Death/Label User Death",
 				"Sprite Honor/Label User Assist", "Sprite Point/Label User Point", "Sprite Pet Grade/Label Pet Grade", "Sprite Pet Strength/Label Pet Stregnth" })
-				Path(g, p, typeof(UILabel));
+				Nested(g, p, typeof(UILabel));
 			foreach (var stat in new[] { "Attack", "Defence", "Speed", "Strength" })
 			{
-				Path(g, "Sprite " + stat + "/Label " + stat + " Level Point", typeof(UILabel));
-				Path(g, "Sprite " + stat + "/Label " + stat + " Level", typeof(UILabel));
+				Nested(g, "Sprite " + stat + "/Label " + stat + " Level Point", typeof(UILabel));
+				Nested(g, "Sprite " + stat + "/Label " + stat + " Level", typeof(UILabel));
 			}
 		});
 	}
