@@ -461,7 +461,7 @@ public class RPC_Damage : MonoBehaviour {
     private void Show_Point(string _point)
     {
         GameObject _prefab = Instantiate(Resources.Load("Popup_Label_Point"), Vector3.zero, Quaternion.identity) as GameObject; 
-        _prefab.SendMessage("Set_Text", _point, SendMessageOptions.DontRequireReceiver);
+        _prefab.SendMessage("Set_Label", _point, SendMessageOptions.DontRequireReceiver);
         NGUITools.AddChild_NoCreateObject(HUDRoot.go, _prefab);     
     } 
    

@@ -1,0 +1,149 @@
+// Group C: damage through RPC_Damage, prey and predators, rewards and level-up, death and respawn,
+// world spawners, corpses.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class CombatTests
+{
+	const string Field = "4Force Online Barbarian's Wood";
+
+	/// <summary>Joins the field as character slot 1; the spawners' own animals are cleared unless kept.</summary>
+	static GameObject Join(bool keepSpawns = false, params (string, object)[] prefs)
+	{
+		Play.Start(Field, prefs.Append(("START_CHARACTER", 1)).ToArray());
+		Play.Do("wait 1");
+		if (!keepSpawns)
+		{
+			Play.Find<Respawn_Animals>().enabled = false;
+			foreach (var tag in new[] { "DefenseAnimal", "AttackAnimal" })
+				foreach (var a in GameObject.FindGameObjectsWithTag(tag)) PhotonNetwork.Destroy(a);
+			Engine.Frame();
+		}
+		return GameObject.FindWithTag("Player");
+	}
+
+	static GameObject Spawn(string animal, GameObject near, float distance)
+	{
+		return PhotonNetwork.InstantiateSceneObject("Animals/" + animal, near.transform.position + Vector3.forward * distance, Quaternion.identity, 0, null);
+	}
+
+	static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
+
+	[Fact]
+	public void A_bite_goes_through_Net_Damage_to_the_animals_int_Damage_and_it_bleeds()
+	{
+		var player = Join();
+		var deer = Spawn("Deer", player, 1);
+		Engine.Frame();
+		int blood = Count("BloodEffect(Clone)");
+		player.SendMessage("Send_Damage", deer);
+		Assert.Equal(20 - (int)player.Get<RPC_Damage>().damage, deer.Get<Weak_Animals>().health);
+		Assert.Equal(blood + 1, Count("BloodEffect(Clone)"));
+	}
+
+	[Fact]
+	public void Prey_wanders_flees_and_its_death_leaves_a_corpse_and_rewards_the_hunter()
+	{
+		var player = Join();
+		var deer = Spawn("Deer", player, 30);
+		var start = deer.transform.position;
+		Play.Do("wait 22");
+		Assert.NotEqual(start, deer.transform.position);
+		deer.transform.position = player.transform.position + Vector3.forward * 2;
+		Play.Do("wait 0.2");
+		Assert.Equal(CharacterState.Running, deer.Get<Weak_Animals>()._characterState);
+
+		while (deer) { player.SendMessage("Send_Damage", deer); Engine.Frame(); }
+		Assert.Equal(1, Count("Deer_Ragdoll(Clone)"));
+		Assert.Equal(10f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
+		Assert.Equal(60f, EncryptedPlayerPrefs.GetFloat("PLAYER_EX_0"));
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_TOTAL_KILL"));
+		Assert.Equal("10", Play.Find<Popup_Infomation>().label.text);
+	}
+
+	[Fact]
+	public void A_predator_chases_and_bites_the_nearest_player_and_is_killed_for_a_reward()
+	{
+		var player = Join();
+		Play.Do("wait 3");
+		var bear = Spawn("Bear", player, 10);
+		float hp = player.Get<ThirdPersonController>().hp;
+		Play.Do("wait 6");
+		Assert.True(player.Get<ThirdPersonController>().hp < hp);
+		Assert.Contains("bite", bear.Get<AudioSource>().Played);
+
+		while (bear) { player.SendMessage("Send_Damage", bear); Engine.Frame(); }
+		Assert.Equal(1, Count("Bear_Ragdoll(Clone)"));
+		Assert.Equal(30f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
+	}
+
+	[Fact]
+	public void Enough_experience_raises_the_grade_and_shows_the_level_up_popup()
+	{
+		var player = Join(false, ("PLAYER_EX_0", 150f), ("PLAYER_ASSIST_0", 2));
+		player.Get<RPC_Damage>().Net_Last_Damage_Hunter(60, 5, "Player");
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_0"));
+		Assert.Equal(10f, EncryptedPlayerPrefs.GetFloat("PLAYER_EX_0"));
+		Assert.Equal(3, EncryptedPlayerPrefs.GetInt("PLAYER_ASSIST_0"));
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_USER_KILL"));
+		Assert.Equal(1, Count("Popup_LevelUP(Clone)"));
+
+		player.Get<RPC_Damage>().Net_Last_Damage_Hunter(10, 5, "DefenseAnimal");
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_0"));
+		Assert.Equal(1, Count("Popup_LevelUP(Clone)"));
+	}
+
+	[Fact]
+	public void A_dead_player_becomes_a_ragdoll_and_comes_back_after_ten_seconds()
+	{
+		var player = Join();
+		Play.Do("wait 3");
+		while (player) { player.SendMessage("Damage", 1000f); Engine.Frame(); }
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_DEATH"));
+		var ragdoll = Play.Find<Ragdoll_Player>();
+		Assert.NotNull(ragdoll);
+		Play.Do("wait 8.5");
+		Assert.Null(Play.Find<ThirdPersonController>());
+		Play.Do("wait 1");
+		Assert.NotNull(Play.Find<ThirdPersonController>());
+	}
+
+	[Fact]
+	public void Spawners_keep_their_counts_and_guardians_switch_them()
+	{
+		Join(true);
+		Assert.Equal(5, GameObject.FindGameObjectsWithTag("DefenseAnimal").Length);
+		Assert.Single(GameObject.FindGameObjectsWithTag("AttackAnimal"));
+		Assert.Single(GameObject.FindGameObjectsWithTag("Tresure_box"));
+
+		var spawner = Play.Find<Respawn_Animals>();
+		spawner.SendMessage("Set_Respawn_Animals", false);
+		foreach (var a in GameObject.FindGameObjectsWithTag("DefenseAnimal")) PhotonNetwork.Destroy(a);
+		Play.Do("wait 60.5");
+		Assert.Empty(GameObject.FindGameObjectsWithTag("DefenseAnimal"));
+		Assert.True(spawner.enabled);
+		Play.Do("wait 30");
+		Assert.Equal(5, GameObject.FindGameObjectsWithTag("DefenseAnimal").Length);
+	}
+
+	[Fact]
+	public void A_corpse_dissolves_unless_a_hunter_holds_it()
+	{
+		var player = Join();
+		var corpse = PhotonNetwork.InstantiateSceneObject("Animals/Deer_Ragdoll", Vector3.zero, Quaternion.identity, 0, null);
+		var claimed = PhotonNetwork.InstantiateSceneObject("Animals/Deer_Ragdoll", Vector3.one, Quaternion.identity, 0, null);
+		Engine.Frame();
+		claimed.SendMessage("Set_Hunter", player);
+		Play.Do("wait 11");
+		Assert.True(corpse.GetComponentInChildren<_ExtraShaders_Dissolve>().enabled);
+		Play.Do("wait 3");
+		Assert.False(corpse);
+		Assert.True(claimed);
+		Assert.Same(player, claimed.Get<Ragdoll_Animals>().hunter);
+
+		claimed.SendMessage("Set_Destroy");
+		Play.Do("wait 4");
+		Assert.False(claimed);
+	}
+}
