@@ -60,7 +60,7 @@ public class Ragdoll_Network : MonoBehaviour
             label_count.enabled = true;
             
             time_destroy_start = Time.time;
-            time_destroy_max = 3 + EncryptedPlayerPrefs.GetInt("DEATH_COUNT") * 5;
+            time_destroy_max = 3 + EncryptedPlayerPrefs.GetInt("PLAYER_DEATH") * 5;
             if(time_destroy_max > 60)
             {
                 time_destroy_max = 60;
@@ -88,9 +88,7 @@ public class Ragdoll_Network : MonoBehaviour
                 PhotonNetwork.Destroy(gameObject);
                 
                 Master_Join master_join = GameObject.Find("Master_Join").GetComponent<Master_Join>();
-                Transform respawn_transform = master_join.Create_Position(EncryptedPlayerPrefs.GetInt("TERRAIN"));
-                string player_animal = EncryptedPlayerPrefs.GetString("PLAYER_ANIMAL");
-                PhotonNetwork.Instantiate(player_animal, respawn_transform.position, respawn_transform.rotation, 0);
+                master_join.SendMessage("Create_Player");
                 
                 Camera.main.GetComponent<GrayscaleEffect>().enabled = false;
             }
