@@ -1,6 +1,6 @@
 // Scene table, group C: combat. The "Animals/…" prey and predators with their corpses, the player's
-// ragdoll, the treasure box, the notices RPC_Damage loads, and the world spawners that every field
-// scene (group B's table) gets.
+// ragdolls, the treasure box, the notices RPC_Damage loads, and the world spawners that the field
+// scenes (group B's table) load.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -18,39 +18,82 @@ public static partial class SceneTable
 		Engine.Prefab("tresure_box", g => { g.tag = "Tresure_box"; g.AddComponent<PhotonView>(); g.AddComponent<BoxCollider>(); });
 
 		// Notices: a label that removes itself (Popup_Infomation has the Set_Label receiver).
-		foreach (var path in new[] { "Notice/Popup_Message", "Popup_information", "Popup_Label_Point" })
+		foreach (var path in new[] { "Notice/Popup_Message", "Popup_Label_Point" })
 			Engine.Prefab(path, g => g.AddComponent<Popup_Infomation>().label = Child(g, "Label", typeof(UILabel)).Get<UILabel>());
 		Engine.Prefab("Notice/Popup_LevelUP", g => { var p = g.AddComponent<Popup_Infomation>(); p.label = Child(g, "Label", typeof(UILabel)).Get<UILabel>(); p.label.text = "Level Up"; });
 
-		// Every field scene of group B gets the world spawners.
-		foreach (var scene in Engine.Scenes.Where(s => IsField(s.Key)).ToList())
+		// The world spawners: network scene objects the master loads (LoadSceneObject) on joining a field.
+		Engine.Prefab("Respawn_Animals", g => Respawn_Animals(g));
+		Engine.Prefab("Respawn_treasure_box", g => Respawn_Treasure_Box(g));
+		foreach (var scene in Engine.Scenes.Where(s => FieldMaps.Contains(s.Key)).ToList())
 		{
 			var build = scene.Value;
-			Engine.Scene(scene.Key, () => { build(); Spawners(); });
+			Engine.Scene(scene.Key, () =>
+			{
+				build();
+				Obj("Load_Treasure_Box", typeof(LoadSceneObject)).Get<LoadSceneObject>().load_object_name = "Respawn_treasure_box";
+				Obj("Label Count", typeof(UILabel)).Get<UILabel>().enabled = false;
+			});
 		}
+
+		// Each player's ragdoll ("Players/<character>_Ragdoll", ThirdPersonController.ragdoll): the first two camps
+		// wait with Ragdoll_Player, the other two with Ragdoll_Network.
+		for (int c = 0; c < Camps.Length; c++)
+			for (int i = 1; i <= Camps[c].count; i++)
+			{
+				string name = "Players/" + Camps[c].cls + i;
+				bool network = c >= 2;
+				var player = Engine.Prefabs[name];
+				Engine.Prefab(name, g => { player(g); g.Get<ThirdPersonController>().ragdoll = Resources.Load(name + "_Ragdoll") as GameObject; });
+				Engine.Prefab(name + "_Ragdoll", g => Player_Ragdoll(g, network));
+			}
 	}
 
-	static bool IsField(string scene)
+	/// <summary>Respawn_Animals (with Respawn_Animals_OnOff, which guardians switch) and its spawn points near the camps.</summary>
+	static void Respawn_Animals(GameObject g)
 	{
-		return scene.StartsWith("WolfOnline_Map_") || scene.StartsWith("4Force Online ") && Engine.Scenes.Any(s => s.Key == scene) && !new[] { "Start Game", "Select Camp", "Select Character", "Shop Point" }.Any(scene.EndsWith);
-	}
-
-	/// <summary>Respawn_Animals (with Respawn_Animals_OnOff) and Respawn_treasure_box, each with its spawn points.</summary>
-	public static void Spawners()
-	{
-		var animals = Obj("Respawn_Animals", typeof(PhotonView), typeof(Respawn_Animals), typeof(Respawn_Animals_OnOff));
-		var r = animals.Get<Respawn_Animals>();
+		g.AddComponent<PhotonView>().observed = g.AddComponent<Respawn_Animals>();
+		g.AddComponent<Respawn_Animals_OnOff>();
+		var r = g.Get<Respawn_Animals>();
 		r.prey_animals = Prey;
 		r.predator_animals = Predators;
 		r.fantasy_animals = new string[0];
-		r.respawn_prey_animals_check_time = 30;
 		r.respawn_Predator_animals_check_time = 60;
-		var points = new[] { new Vector3(8, 0, 8), new Vector3(12, 0, -6), new Vector3(-10, 0, 10), new Vector3(25, 0, 25) };
-		for (int i = 0; i < points.Length; i++) Child(animals, "point_" + i).transform.position = points[i];
-		var box = Obj("Respawn_treasure_box", typeof(PhotonView), typeof(Respawn_treasure_box));
-		box.Get<Respawn_treasure_box>().time_respawn = 60;
+		for (int c = 0; c < Camps.Length; c++)
+		{
+			Child(g, "point_" + c + "_0").transform.localPosition = new Vector3(20 * c + 8, 0, 20);
+			Child(g, "point_" + c + "_1").transform.localPosition = new Vector3(20 * c - 6, 0, 28);
+		}
+	}
+
+	static void Respawn_Treasure_Box(GameObject g)
+	{
+		g.AddComponent<PhotonView>().observed = g.AddComponent<Respawn_treasure_box>();
+		g.Get<Respawn_treasure_box>().time_respawn = 60;
 		Placeholders.Leave.Add("Respawn_treasure_box.treasure");
-		for (int i = 0; i < 2; i++) Child(box, "point_" + i).transform.position = new Vector3(-20, 0, 10 * i);
+		for (int i = 0; i < 2; i++) Child(g, "point_" + i).transform.localPosition = new Vector3(-20, 0, 10 * i);
+	}
+
+	/// <summary>The dead player's body: on the Ragdoll layer (Player_Info and Send_Damage pass it by); the owner's copy
+	/// waits and then has Master_Join create the player again.</summary>
+	static void Player_Ragdoll(GameObject g, bool network)
+	{
+		g.layer = LayerMask.NameToLayer("Ragdoll");
+		g.AddComponent<PhotonView>();
+		g.AddComponent<AudioSource>();
+		g.AddComponent<PlayerSound>();
+		g.AddComponent<Rigidbody>();
+		g.AddComponent<Set_Ragdoll>();
+		if (network)
+		{
+			g.AddComponent<Ragdoll_Network>();
+			Child(g, "body", typeof(MeshRenderer), typeof(_ExtraShaders_Dissolve));
+		}
+		else
+		{
+			g.AddComponent<Ragdoll_Player>();
+			g.AddComponent<Wolf_Ragdoll>();
+		}
 	}
 
 	static AnimationClip Clip(string name, float length = 1f) { return new AnimationClip { name = name, length = length }; }
@@ -66,7 +109,6 @@ public static partial class SceneTable
 		rpc.damage = 10;
 		rpc.exp = 60;
 		rpc.point = 10;
-		foreach (var f in new[] { "pet", "label_point", "ex_label_point", "grade_label_point" }) Placeholders.Leave.Add("RPC_Damage." + f);
 	}
 
 	static void Prey_Animal(GameObject g)

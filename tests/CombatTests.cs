@@ -11,7 +11,7 @@ public class CombatTests
 	/// <summary>Joins the field as character slot 1; the spawners' own animals are cleared unless kept.</summary>
 	static GameObject Join(bool keepSpawns = false, params (string, object)[] prefs)
 	{
-		Play.Start(Field, prefs.Append(("START_CHARACTER", 1)).ToArray());
+		Play.Start(Field, prefs.Concat(new (string, object)[] { ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1) }).ToArray());
 		Play.Do("wait 1");
 		if (!keepSpawns)
 		{
@@ -107,6 +107,24 @@ public class CombatTests
 		Assert.Null(Play.Find<ThirdPersonController>());
 		Play.Do("wait 1");
 		Assert.NotNull(Play.Find<ThirdPersonController>());
+	}
+
+	[Fact]
+	public void A_network_ragdoll_counts_down_by_the_death_count_then_dissolves_into_a_new_player()
+	{
+		var player = Join(false, ("DATA_CAMP_0", 3));
+		Play.Do("wait 3");
+		while (player) { player.SendMessage("Damage", 1000f); Engine.Frame(); }
+		var ragdoll = Play.Find<Ragdoll_Network>();
+		Assert.Equal("Troll_1_Ragdoll(Clone)", ragdoll.name);
+		Play.Do("wait 1");
+		Assert.Equal("Respawn: 7", GameObject.Find("Label Count").Get<UILabel>().text);
+		Play.Do("wait 7.5");
+		Assert.True(ragdoll);
+		Assert.Null(Play.Find<ThirdPersonController>());
+		Play.Do("wait 3.5");
+		Assert.False(ragdoll);
+		Assert.Equal("Troll_1(Clone)", Play.Find<ThirdPersonController>().name);
 	}
 
 	[Fact]
