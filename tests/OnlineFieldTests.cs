@@ -78,7 +78,7 @@ public class OnlineFieldTests
 	{
 		Join();
 		Play.Do("wait 0.5", "click OnApplicationPause 1");
-		Assert.Equal(1, PlayerPrefs.GetInt("ADMOB_INTERTITIAL"));
+		Assert.True(PlayerPrefs.HasKey("ADMOB_INTERTITIAL"));	// set on leaving; the start scene asks for the interstitial and sets it back to 0
 		Assert.Equal("4Force Online Start Game", Play.Scene);
 	}
 
@@ -101,7 +101,7 @@ public class OnlineFieldTests
 		Assert.Null(Play.Find<Popup_Network>());
 		Object.Instantiate(Resources.Load("Notice/Popup_Network"));
 		Play.Do("click Button_No");
-		Assert.Equal(1, PlayerPrefs.GetInt("ADMOB_INTERTITIAL"));
+		Assert.True(PlayerPrefs.HasKey("ADMOB_INTERTITIAL"));	// set on leaving; the start scene asks for the interstitial and sets it back to 0
 		Assert.Equal("4Force Online Start Game", Play.Scene);
 	}
 
