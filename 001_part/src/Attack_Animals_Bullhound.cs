@@ -548,5 +548,12 @@ public class Attack_Animals_Bullhound : MonoBehaviour
 		return Physics.Raycast(_transform.position+Vector3.up*0.1f, forward, distance, raycastMask)?true:false;
 		
 	}//Check_Ground 끝~
+	//=====================
+	public void  Set_status (int _status)
+	{
+		
+		status=_status;
+		
+	}//Set_status 끝~
 	
 }
