@@ -1,0 +1,90 @@
+// Scene table, group E: the "Raid Monsters/…" boss prefabs, and small boss arenas (a field map with one boss beside the camp).
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class SceneTable
+{
+	/// <summary>Every boss prefab: name under "Raid Monsters/", its AI and its network half (null: the prefab ticks isControll).</summary>
+	public static readonly (string name, Type ai, Type remote)[] Bosses = {
+		("bullhound", typeof(Attack_Animals_Bullhound), typeof(Attack_Animals_Bullhound_Remote)),
+		("fishman", typeof(Attack_Animals_Fishman), typeof(Attack_Animals_Fishman_Remote)),
+		("gargoyle", typeof(Attack_Animals_Gargoyle), typeof(Attack_Animals_Gargoyle_Remote)),
+		("CERBERUS", typeof(Attack_Animals_Cerberus), typeof(Attack_Animals_Cerberus_Remote)),
+		("CHIMERA", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("DRAGONIDE", typeof(Attack_Animals_Dragon), typeof(Attack_Animals_Dragon_Remote)),
+		("Snow_queen", typeof(Attack_Animals_Snow_Wolf_Guardian), typeof(Attack_Animals_Snow_Wolf_Guardian_Remote)),
+		("Mountain_Wolf_Guardian", typeof(Attack_Animals_Mountain_Wolf_Guardian), typeof(Attack_Animals_Mountain_Wolf_Guardian_Remote)),
+		("Wild_Wolf_Guardian", typeof(Attack_Animals_Wild_Wolf_Guardian), typeof(Attack_Animals_Wild_Wolf_Guardian_Remote)),
+		("Barghest", typeof(Attack_Animals_Barghest), typeof(Attack_Animals_Barghest_Remote)),
+		("VAMPIRE", typeof(Attack_Animals_Vampire), null),
+		("Hellhound", typeof(Attack_Animals_Hellhound), null),
+		("Hellhound_Boss", typeof(Attack_Animals_Hellhound_Boss), null),
+		("GOLEM", typeof(Attack_Animals_Golem), null),
+	};
+
+	/// <summary>A boss as its prefab holds it: PhotonView, body, animation, sounds, RPC_Damage, the AI and its network half,
+	/// the prefab's own references between them, six clips (speeds 1) in each clip list, a default clip.</summary>
+	public static Component Boss(GameObject g, Type ai, Type remote)
+	{
+		g.tag = ai == typeof(Attack_Animals_Hellhound) ? "AttackAnimal" : "Fantasy_AttackAnimal";
+		g.layer = LayerMask.NameToLayer("Animal");
+		foreach (var t in new[] { typeof(PhotonView), typeof(Rigidbody), typeof(SphereCollider), typeof(Animation), typeof(AudioSource), typeof(Effect_Sound), typeof(RPC_Damage), ai })
+			g.AddComponent(t);
+		if (remote != null) g.AddComponent(remote);
+		g.Get<RPC_Damage>().damage = 10;
+		g.Get<Animation>().clip = new AnimationClip { name = "idle" };
+		var brain = g.GetComponent(ai);
+		var mesh = Child(g, "Mesh", typeof(SkinnedMeshRenderer), typeof(Change_Shader));
+		foreach (var c in g.GetComponents<Component>())
+			foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (f.FieldType == ai || f.FieldType == typeof(Effect_Sound) || f.FieldType == typeof(PhotonView)) f.SetValue(c, g.GetComponent(f.FieldType));
+				else if (f.FieldType == typeof(_ExtraShaders_Dissolve)) f.SetValue(c, mesh.GetComponent<_ExtraShaders_Dissolve>() ?? mesh.AddComponent<_ExtraShaders_Dissolve>());
+				else if (f.FieldType == typeof(float[]) || f.FieldType == typeof(int[])) f.SetValue(c, f.FieldType == typeof(float[]) ? (object)new[] { 1f, 1f, 1f, 1f, 1f, 1f } : new[] { 1, 1, 1, 1, 1, 1 });
+				else if (f.FieldType == typeof(AnimationClip[])) { var clips = new AnimationClip[6]; for (int i = 0; i < 6; i++) clips[i] = new AnimationClip { name = f.Name + "_" + i }; f.SetValue(c, clips); }
+				else if (f.Name == "isControll" && remote == null) f.SetValue(c, true);
+			}
+		return brain;
+	}
+
+	static void Group_E()
+	{
+		foreach (var (name, ai, remote) in Bosses)
+			Engine.Prefab("Raid Monsters/" + name, g => Boss(g, ai, remote));
+		Engine.Prefab("Raid Monsters/DRAGONIDE", g =>
+		{
+			var d = (Attack_Animals_Dragon)Boss(g, typeof(Attack_Animals_Dragon), typeof(Attack_Animals_Dragon_Remote));
+			d.flame = Child(g, "Flame", typeof(ParticleSystem), typeof(Flame_Emit));
+			d.flame.Get<Flame_Emit>()._ParticleSystem = d.flame.Get<ParticleSystem>();
+			d.waypoints = new Transform[3];
+			for (int i = 0; i < 3; i++) d.waypoints[i] = Child(g, "Waypoint_" + i).transform;
+		});
+		Engine.Prefab("Raid Monsters/GOLEM_Controller", g =>
+		{
+			g.AddComponent<PhotonView>();
+			var c = g.AddComponent<Attack_Animals_Golem_Controller>();
+			c.Golem = Child(g, "GOLEM");
+			c.Golem_Pieces = Child(g, "GOLEM_Pieces");
+			c.Golem.SetActive(false);
+			c.Golem_Pieces.SetActive(false);
+		});
+		Engine.Prefab("Raid Monsters/GOLEM_Pieces", g => { g.AddComponent<PhotonView>(); g.AddComponent<Animation>(); g.AddComponent<Attack_Animals_Golem_Pieces>(); });
+
+		// A boss arena per boss: a field map whose LoadSceneObject puts the boss beside the barbarian camp's points.
+		foreach (var (name, _, _) in Bosses)
+			Engine.Scene("Boss Arena " + name, () => { Field(); Arena(name); });
+		Engine.Scene("Boss Arena GOLEM_Controller", () => { Field(); Arena("GOLEM_Controller"); });
+	}
+
+	/// <summary>The camera shaker (tag CameraShake) and a LoadSceneObject for the boss 6 m in front of the camp.</summary>
+	static void Arena(string boss)
+	{
+		var shake = Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake));
+		shake.tag = "CameraShake";
+		var load = Obj("Load_Boss", typeof(LoadSceneObject));
+		load.transform.position = new Vector3(2, 0, 16);
+		load.transform.rotation = Quaternion.Euler(0, 180, 0);
+		load.Get<LoadSceneObject>().load_object_name = "Raid Monsters/" + boss;
+	}
+}
