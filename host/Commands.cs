@@ -29,6 +29,7 @@ public static class Commands
 				break;
 			case "key": Input.Press(rest); Engine.Frame(); break;
 			case "mouse": Mouse(rest); break;
+			case "rpc": Rpc(rest); break;
 			case "prefs": Prefs(rest); break;
 			case "show": Show(); break;
 			default: Console.WriteLine("unknown command: " + cmd); break;
@@ -45,6 +46,21 @@ public static class Commands
 			var xy = rest.Split(' ');
 			Input.mousePosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0f);
 			if (!Input.Held.Contains("Mouse0")) { Input.Press("Mouse0"); Input.Sticky.Add("Mouse0"); }
+		}
+		Engine.Frame();
+	}
+
+	/// <summary>"rpc METHOD": the RPC as another client in the room sends it to All, on every view whose scripts have it;
+	/// a PhotonPlayer parameter (the sender) is this client's player, the only one the loopback reaches.</summary>
+	static void Rpc(string method)
+	{
+		var views = UnityEngine.Object.FindObjectsOfType<PhotonView>().Where(v => v.GetComponents<MonoBehaviour>()
+			.Any(b => b.GetType().GetMethods(All).Any(m => m.Name == method && m.IsDefined(typeof(PunRPC), true)))).ToList();
+		if (views.Count == 0) Console.WriteLine("no view here has the RPC " + method);
+		foreach (var v in views)
+		{
+			var m = v.GetComponents<MonoBehaviour>().SelectMany(b => b.GetType().GetMethods(All)).First(x => x.Name == method && x.IsDefined(typeof(PunRPC), true));
+			v.RPC(method, PhotonTargets.All, m.GetParameters().Select(p => p.ParameterType == typeof(PhotonPlayer) ? (object)PhotonNetwork.player : null).ToArray());
 		}
 		Engine.Frame();
 	}

@@ -46,10 +46,11 @@ public class HackCheck : MonoBehaviour
 		}
 		
 		
-		Attack_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_0");
-		Defence_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_1");
-		Speed_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_2");
-		Strngth_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_3");
+		int start_character = PlayerPrefs.GetInt ("START_CHARACTER") - 1;
+		Attack_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_0_" + start_character);
+		Defence_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_1_" + start_character);
+		Speed_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_2_" + start_character);
+		Strngth_Level = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_3_" + start_character);
 		
 		Debug.Log("Attack_Level: " + Attack_Level);
 		Debug.Log("Defence_Level: " + Defence_Level);

@@ -86,14 +86,15 @@ public class HackSearch : MonoBehaviour {
 	private void Net_Rcv_And_Send_Player_Data(PhotonPlayer player) {
 		Debug.Log("Net_Rcv_And_Send_Player_Data: " + player);
 		
-		string _USER_ID = EncryptedPlayerPrefs.GetString("USER_ID");
+		int start_character = PlayerPrefs.GetInt ("START_CHARACTER") - 1;
+		string _USER_ID = EncryptedPlayerPrefs.GetString("USER_ID_" + start_character);
 		int _EFFECT_WOLF_FIRE = EncryptedPlayerPrefs.GetInt("EFFECT_WOLF_FIRE");
-		int _PLAYER_GRADE = EncryptedPlayerPrefs.GetInt("PLAYER_GRADE");
+		int _PLAYER_GRADE = EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_" + start_character);
 		
-		int level_attack = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_0");
-		int level_defence = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_1");
-		int level_move = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_2");
-		int level_strength = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_3");
+		int level_attack = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_0_" + start_character);
+		int level_defence = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_1_" + start_character);
+		int level_move = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_2_" + start_character);
+		int level_strength = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_3_" + start_character);
 		int honor = EncryptedPlayerPrefs.GetInt ("PLAYER_ASSIST_" + EncryptedPlayerPrefs.GetInt ("WOLF_BLOOD"));
 		
 		_PhotonView.RPC("Net_Rcv_Player_Data", player, PhotonNetwork.player, _USER_ID, _EFFECT_WOLF_FIRE, _PLAYER_GRADE, level_attack, level_defence, level_move, level_strength, honor, SystemInfo.deviceUniqueIdentifier);
@@ -165,8 +166,8 @@ public class HackSearch : MonoBehaviour {
 				Debug.Log("75+++++++++++++++++++++++HACK _PLAYER_POINT OUT");
 			}
 			
-			else if(_EFFECT_WOLF_FIRE != 2 && 21 > _PLAYER_GRADE) {
-				if(need_point > 1000000f) {
+			else if(_EFFECT_WOLF_FIRE != 2) {
+				if(21 > _PLAYER_GRADE && need_point > 1000000f) {
 					Debug.Log("21+++++++++++++++++++++++HACK _PLAYER_POINT OUT");
 					_PhotonView.RPC("Net_Player_Quit", player);
 					Debug.Log("21+++++++++++++++++++++++HACK _PLAYER_POINT OUT");
