@@ -139,4 +139,51 @@ public class OnlineFieldTests
 		var list = Play.Find<UITextList>().lines;
 		Assert.Equal(new[] { "[FFE400]ally Joined[-]", "[FF0000]foe Joined[-]" }, list.GetRange(list.Count - 2, 2));
 	}
+
+	[Fact]
+	public void GameUI_opens_each_popup_once_and_j_turns_the_HUD_off_and_on()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var ui = Play.Find<GameUI>();
+		var hud = Play.Find<CharacterHUD>();
+		foreach (var (button, tag) in new[] { ("Create_Map", "Popup_Map"), ("Create_Info", "Popup_Info"), ("Create_Notice", "Popup_Point"), ("Create_Report", "Popup_Player_List") })
+		{
+			Camera.main.SendMessage("CharacterHUD_SetOnOff", true);
+			Assert.True(ui.gameObject.activeSelf && hud.onOff_Flag);
+			Play.Do("click " + button);
+			typeof(GameUI).GetMethod(button).Invoke(ui, null);
+			var popup = Assert.Single(GameObject.FindGameObjectsWithTag(tag));
+			Assert.Same(HUDRoot_Popup.go.transform, popup.transform.parent);
+			Assert.False(ui.gameObject.activeSelf || hud.onOff_Flag || Camera.main.GetComponent<RadarArrows>().enabled);
+		}
+		Camera.main.SendMessage("CharacterHUD_SetOnOff", true);
+		Assert.False(ui.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void The_pack_call_reaches_far_pack_members_and_the_menu_pauses()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var mate = PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0", PhotonNetwork.room.name, "mate");
+		foreach (float d in new[] { 50f, 5f })
+		{
+			var wolf = new GameObject("Mate");
+			wolf.tag = "OurWolf";
+			wolf.transform.position = Play.Find<ThirdPersonController>().transform.position + new Vector3(d, 0, 0);
+			wolf.AddComponent<PhotonView>().ownerId = mate.ID;
+		}
+		Play.Do("click Call_ON");
+		var call = Assert.Single(PhotonNetwork.Relayed, r => r.Key == "Net_Call_ON");
+		Assert.Equal(Play.Find<ThirdPersonController>().transform.position, call.Value[0]);
+
+		Play.Do("click Button_Click");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.NotNull(GameObject.Find("Menu"));
+		Assert.Null(GameObject.Find("Button Attack"));
+		Play.Do("click Resume");
+		Assert.Null(GameObject.Find("Menu"));
+		Assert.NotNull(GameObject.Find("Joystick"));
+	}
 }
