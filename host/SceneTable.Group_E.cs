@@ -60,6 +60,28 @@ public static partial class SceneTable
 			d.waypoints = new Transform[3];
 			for (int i = 0; i < 3; i++) d.waypoints[i] = Child(g, "Waypoint_" + i).transform;
 		});
+		Engine.Prefab("Raid Monsters/Snow_queen", g =>
+		{
+			var q = (Attack_Animals_Snow_Wolf_Guardian)Boss(g, typeof(Attack_Animals_Snow_Wolf_Guardian), typeof(Attack_Animals_Snow_Wolf_Guardian_Remote));
+			q.frostWave = Resources.Load("FrostWave") as GameObject;
+			q.frostStakes = Resources.Load("FrostStakes") as GameObject;
+		});
+		Engine.Prefab("FrostWave", g =>
+		{
+			g.AddComponent<Rigidbody>().useGravity = false;
+			g.AddComponent<SphereCollider>().isTrigger = true;
+			g.AddComponent<FrostWave>();
+		});
+		Engine.Prefab("FrostStakes", g =>
+		{
+			var stakes = g.AddComponent<FrostStakes>();
+			foreach (var stake in Children(g, "Stake", 3))
+			{
+				stake.AddComponent<MeshRenderer>();
+				stake.AddComponent<BoxCollider>().isTrigger = true;
+				stake.AddComponent<FrostStake>()._FrostStakes = stakes;
+			}
+		});
 		Engine.Prefab("Raid Monsters/GOLEM_Controller", g =>
 		{
 			g.AddComponent<PhotonView>();
@@ -75,6 +97,26 @@ public static partial class SceneTable
 		foreach (var (name, _, _) in Bosses)
 			Engine.Scene("Boss Arena " + name, () => { Field(); Arena(name); });
 		Engine.Scene("Boss Arena GOLEM_Controller", () => { Field(); Arena("GOLEM_Controller"); });
+
+		// The hellgate: Hell_Controller with ten hellhound points (the master fills them on joining, the last wave again),
+		// the hellhounds sleeping (tag AttackAnimal) until a wave wakes them, and the sleeping Hellhound_Boss.
+		Engine.Scene("Boss Arena Hellgate", () =>
+		{
+			Field();
+			var hell = Obj("Hell_Controller", typeof(PhotonView), typeof(Hell_Controller));
+			var respawn = Child(hell, "respawn_hellhound");
+			hell.Get<Hell_Controller>().respawn_hellhound = respawn;
+			foreach (var point in Children(respawn, "Point", 10)) Hellhound_Point(point, "Hellhound");
+			Hellhound_Point(Obj("Boss"), "Hellhound_Boss");
+		});
+	}
+
+	static LoadSceneObject Hellhound_Point(GameObject point, string boss)
+	{
+		point.transform.position = new Vector3(2, 0, 20);
+		var load = point.AddComponent<LoadSceneObject>();
+		load.load_object_name = "Raid Monsters/" + boss;
+		return load;
 	}
 
 	/// <summary>The camera shaker (tag CameraShake) and a LoadSceneObject for the boss 6 m in front of the camp.</summary>

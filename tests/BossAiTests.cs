@@ -44,4 +44,131 @@ public class BossAiTests
 		Assert.Equal("Ragdoll", g.gameObject.tag);
 		Assert.Equal(0, Play.Find<Raid_manager>().boss_clear_count);
 	}
+
+	static object Field(Component c, string name) { return c.GetType().GetField(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c); }
+
+	static Component Brain(GameObject g) { return g.GetComponents<MonoBehaviour>().First(m => m.GetType().Name.StartsWith("Attack_Animals_") && !m.GetType().Name.EndsWith("_Remote")); }
+
+	static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
+
+	// The condition comes (a timer runs out, the player is out of reach or far, the health falls) → the move is seen.
+	[Theory]
+	[InlineData("gargoyle", "fly_attack_check_time", 1000f, "monster_States", "Flying_Target")]
+	[InlineData("DRAGONIDE", "fly_check_time", 1000f, "status", "4")]
+	[InlineData("DRAGONIDE", "flame_check_time", 1000f, "status", "8")]
+	[InlineData("CERBERUS", "running_attack_check_time", 1000f, "monster_States", "Flame")]
+	[InlineData("fishman", "swim_attack_check_time", 1000f, "monster_States", "Jump_to_Water")]
+	[InlineData("GOLEM", "running_attack_check_time", 1000f, "monster_States", "Running_Attack")]
+	[InlineData("VAMPIRE", "running_attack_check_time", 1000f, "monster_States", "Running_Attack")]
+	[InlineData("VAMPIRE", "health", 50f, "transparent_state", "1")]
+	[InlineData("Hellhound_Boss", "health", 50f, "transparent_state", "1")]
+	[InlineData("Snow_queen", "other_self_check_time", 1000f, null, "Snow_queen(Clone)")]
+	[InlineData("Snow_queen", "run_speed", 0f, null, "FrostWave(Clone)")]
+	[InlineData("Mountain_Wolf_Guardian", "run_speed", 0f, "attack_type", "4")]
+	[InlineData("Wild_Wolf_Guardian", "far", 40f, "attack_type", "1")]
+	public void A_special_move_comes_with_its_condition(string boss, string push, float value, string watch, string expected)
+	{
+		Raid(boss);
+		var ai = Brain(Boss(boss));
+		if (push == "far") Play.Find<ThirdPersonController>().transform.position += new Vector3(0, 0, -value);
+		else if (push != null) ai.GetType().GetField(push).SetValue(ai, value);
+		if (push == "health") Play.Find<ThirdPersonController>().SendMessage("Send_Damage", ai.gameObject);
+		bool seen = false;
+		for (int f = 0; f < 30 * 40 && !seen; f++)
+		{
+			Engine.Frame();
+			seen = watch == null ? Count(expected) >= (expected == boss + "(Clone)" ? 3 : 1) : Field(ai, watch).ToString() == expected;
+		}
+		Assert.True(seen, boss + ": " + (watch ?? "object") + " never " + expected);
+	}
+
+	// The master's _Remote writes position and health; a copy that reads the stream takes the health and bleeds when it falls.
+	[Theory]
+	[InlineData("bullhound")] [InlineData("fishman")] [InlineData("gargoyle")] [InlineData("CERBERUS")] [InlineData("CHIMERA")] [InlineData("DRAGONIDE")]
+	[InlineData("Snow_queen")] [InlineData("Mountain_Wolf_Guardian")] [InlineData("Wild_Wolf_Guardian")] [InlineData("Barghest")]
+	public void The_network_half_writes_the_state_and_mirrors_it(string boss)
+	{
+		Raid(boss);
+		var g = Boss(boss);
+		var ai = Brain(g);
+		var remote = g.GetComponents<MonoBehaviour>().First(m => m.GetType().Name.EndsWith("_Remote"));
+		var serialize = remote.GetType().GetMethod("OnPhotonSerializeView", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		var write = new PhotonStream(true, null);
+		serialize.Invoke(remote, new object[] { write, null });
+		var data = write.ToArray();
+		float health = (float)Field(ai, "health");
+		Assert.Contains(g.transform.position, data.OfType<Vector3>());
+		int h = System.Array.IndexOf(data, health);
+		serialize.Invoke(remote, new object[] { new PhotonStream(false, data), null });
+		int blood = Count("BloodEffect(Clone)");
+		data[h] = health - 10;
+		serialize.Invoke(remote, new object[] { new PhotonStream(false, data), null });
+		Assert.Equal(health - 10, (float)Field(ai, "health"));
+		Assert.Equal(blood + 1, Count("BloodEffect(Clone)"));
+	}
+
+	[Fact]
+	public void The_dragon_copy_dies_and_flames_as_its_stream_says()
+	{
+		Raid("DRAGONIDE");
+		var d = Boss("DRAGONIDE").GetComponent<Attack_Animals_Dragon>();
+		var remote = d.GetComponent<Attack_Animals_Dragon_Remote>();
+		var write = new PhotonStream(true, null);
+		remote.OnPhotonSerializeView(write, null);
+		var data = write.ToArray();
+		data[5] = 8;
+		remote.OnPhotonSerializeView(new PhotonStream(false, data), null);
+		Assert.True(d.flame.activeSelf);
+		data[5] = -99;
+		remote.OnPhotonSerializeView(new PhotonStream(false, data), null);
+		Assert.False(d.flame.activeSelf);
+		Assert.Equal("Ragdoll", d.gameObject.tag);
+	}
+
+	static GameObject[] Tagged(string tag) { return GameObject.FindGameObjectsWithTag(tag); }
+
+	static void Kill(string tag)
+	{
+		foreach (var g in Tagged(tag)) for (int i = 0; i < 5; i++) g.SendMessage("Damage", 100000);
+		Play.Do("wait 1.5");
+	}
+
+	[Fact]
+	public void The_hellgate_wakes_the_hellhounds_wave_by_wave_and_then_the_boss()
+	{
+		Play.Start("Boss Arena Hellgate", ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1));
+		Play.Do("wait 0.5");
+		for (int i = 0; i < 4; i++) PhotonNetwork.AddLoopbackPlayer("Boss Arena Hellgate_0", PhotonNetwork.room.name, "p" + i);
+		Play.Do("wait 5");
+		Assert.Equal(3, Tagged("EnemyWolf").Length);
+		Assert.All(Tagged("EnemyWolf"), g => Assert.True(g.GetComponent<Attack_Animals_Hellhound>().start_flag));
+		Kill("EnemyWolf");
+		Play.Do("wait 6");
+		Assert.Equal(6, Tagged("EnemyWolf").Length);
+		Kill("EnemyWolf");
+		Play.Do("wait 11");
+		Assert.Equal(10, Tagged("EnemyWolf").Length);
+		Assert.Equal(11, Count("Hellhound(Clone)") - Tagged("Ragdoll").Length);
+		Kill("EnemyWolf");
+		Play.Do("wait 2");
+		var boss = Boss("Hellhound_Boss");
+		Assert.Equal("EnemyWolf", boss.tag);
+		Assert.NotEqual(-1, boss.GetComponent<Attack_Animals_Hellhound_Boss>().status);
+	}
+
+	[Fact]
+	public void The_golem_pieces_assemble_when_a_player_comes_and_fall_apart_at_its_death()
+	{
+		Raid("GOLEM");
+		Assert.NotNull(Boss("GOLEM_Controller"));
+		Assert.NotNull(Boss("GOLEM"));
+		Assert.Null(Boss("GOLEM_Pieces"));
+		var player = Play.Find<ThirdPersonController>().gameObject;
+		player.GetComponent<RPC_Damage>().damage = 100000;
+		while (Boss("GOLEM") != null) { player.SendMessage("Send_Damage", Boss("GOLEM")); Engine.Frame(); }
+		Play.Do("wait 2");
+		Assert.Equal(Monster_States_Golem_Pieces.IntoPices, Boss("GOLEM_Pieces").GetComponent<Attack_Animals_Golem_Pieces>().monster_States);
+		Assert.Null(Boss("GOLEM"));
+		Assert.Equal(Monster_States_Golem_Controller.Wait, Boss("GOLEM_Controller").GetComponent<Attack_Animals_Golem_Controller>().monster_States);
+	}
 }
