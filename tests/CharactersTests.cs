@@ -94,9 +94,8 @@ public class CharactersTests
 
 	static Popup_Info OpenInfo(float points)
 	{
-		Play.Start("WolfOnline_Main", ("START_CHARACTER", 1), ("PLAYER_POINT_0", points));
-		Object.Instantiate(Resources.Load("Popup_Info"));
-		Engine.Frame();
+		Play.Start("4Force Online Dwarf's Town", ("START_CHARACTER", 1), ("DATA_CAMP_0", 1), ("DATA_CHARACTER_0", 3), ("PLAYER_POINT_0", points));
+		Play.Do("wait 0.5", "click Create_Info");
 		return Play.Find<Popup_Info>();
 	}
 
@@ -109,8 +108,10 @@ public class CharactersTests
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("STATUS_LEVEL_0_0"));
 		Assert.Equal("Lv.2", info.transform.Find("Sprite Attack/Label Attack Level").GetComponent<UILabel>().text);
 		Assert.Equal("1960", info.transform.Find("Sprite Attack/Label Attack Level Point").GetComponent<UILabel>().text);
+		Play.Do("click Obj_Destroy", "click Button_Speed");
+		Assert.Equal(6.03f, GameObject.FindWithTag("Player").GetComponent<ThirdPersonController>().runSpeed, 3);
 		Play.Do("click Obj_Destroy", "click Button_Attack");
-		Assert.Equal(1520f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
+		Assert.Equal(241f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
 		Assert.Same(HUDRoot_Popup.go.transform, GameObject.Find("Popup_Point(Clone)").transform.parent);
 	}
 
@@ -119,14 +120,13 @@ public class CharactersTests
 	{
 		OpenInfo(3000f);
 		Admob.bannerView = new GoogleMobileAds.Api.BannerView("test", GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
-		Admob.bannerView.Hide();
+		Admob.bannerView.Hide();	// a banner that the master's spawn did not destroy, hidden while the popup is open
 		Play.Do("click Button_Speed", "click Button_Speed", "click Button_Close");
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("STATUS_LEVEL_2_0"));
 		Assert.NotNull(Play.Find<Popup_Info>());
 		Play.Do("click Obj_Destroy", "click Button_Close");
 		Assert.Null(Play.Find<Popup_Info>());
 		Assert.True(Admob.bannerView.IsShown);
-		NoAds();
 	}
 
 	[Fact]
