@@ -14,7 +14,7 @@ public static partial class SceneTable
 	static void Group_A()
 	{
 		Engine.Scene("Main_Loading", () => MainCamera(typeof(Main_Loading)));
-		Engine.Scene("Default", () => MainCamera(typeof(Default)));
+		Engine.Scene("Default", () => { MainCamera(typeof(Default)); Obj("Banner_Clear", typeof(Banner_Clear)); });
 		Engine.Scene("Intro_1", () => MainCamera(typeof(Intro_1)));
 		Engine.Scene("WolfOnline_Main", () =>
 		{

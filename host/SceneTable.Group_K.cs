@@ -39,6 +39,7 @@ public static partial class SceneTable
 	{
 		var cam = MainCamera(typeof(Scene_Game), typeof(MobileSimpleRpgCamera), typeof(RadarSystem));
 		Obj("Camera");
+		AdObject("AdMob");
 		var ui = Obj("GameUI");
 		var joystick = Child(ui, "Joystick", typeof(UIJoystick));
 		joystick.tag = "NGUI_JOYSTICK";

@@ -137,9 +137,8 @@ public class CharactersTests
 		Play.Do("click Start_Button");
 		var banner = Admob.bannerView;
 		Assert.True(banner.IsShown);
-		GameObject.Find("Admob").SendMessage("DestroyBannerView");
-		Assert.True(banner.IsDestroyed);
 		Play.Do("click Start_Button");
+		Assert.True(banner.IsDestroyed);
 		Assert.True(Admob.bannerView.IsShown);
 		PlayerPrefs.SetInt("ADMOB_INTERTITIAL", 1);
 		Play.Do("click Back_Button", "click Back_Button");
@@ -147,6 +146,21 @@ public class CharactersTests
 		Assert.True(Admob.bannerView.IsDestroyed);
 		Assert.NotNull(Admob_Interstitial.interstitial_end);
 		Assert.Equal(0, PlayerPrefs.GetInt("ADMOB_INTERTITIAL"));
+
+		NoAds();
+		OpenInfo(0f);	// the master's player sends DestroyBannerView to "Admob"
+		Assert.True(Admob.bannerView.IsDestroyed);
+
+		Play.Start("Life Of Black Tiger Scene Snow", ("MISSION", 1), ("PLAY_MISSION", 1));
+		Assert.True(Admob.bannerView.IsShown);
+		Play.Do("click ExitGame_Yes");	// Scene_Game sends DestroyBanner to "AdMob"
+		Assert.True(Admob.bannerView.IsDestroyed);
+
+		Play.Start("Default");	// Banner_Clear stays and clears the banner in the story's result scenes
+		Admob.bannerView = new GoogleMobileAds.Api.BannerView("test", GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
+		Camera.main.SendMessage("Move_Scene", "Life Of Black Tiger Scene Game Result");
+		Play.Do("wait 0.1");
+		Assert.True(Admob.bannerView.IsDestroyed);
 		NoAds();
 	}
 
