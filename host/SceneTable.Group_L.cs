@@ -38,8 +38,8 @@ public static partial class SceneTable
 		Engine.Scene("Network Demo", () => Obj("Network", typeof(PhotonView), typeof(Network)));
 		Engine.Scene("ConnectionManager Demo", () =>
 		{
-			// Both servers are on this machine; no named host is resolved or pinged.
-			MainCamera(typeof(ConnectionManager)).Get<ConnectionManager>().servers = new[] { "127.0.0.1", "127.0.0.2" };
+			// Both servers point at this machine; no named host is resolved or pinged.
+			MainCamera(typeof(ConnectionManager)).Get<ConnectionManager>().servers = new[] { "127.0.0.1", "127.0.0.1" };
 		});
 		Engine.Prefab("Tiger Player Network", g => g.AddComponent<PhotonView>());
 

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.WWW and Ping: real requests and pings, made in the background.
 // WWW.Redirect maps a URL prefix to another (a setting that points the game's content host at this machine).
+// Ping reaches this machine only (a loopback address); any other address is not sent and answers -1.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -49,6 +50,12 @@ namespace UnityEngine
 			ip = address;
 			task = Task.Run(() =>
 			{
+				// Only this machine is reached: the scene table points pings at 127.0.0.1.
+				if (!System.Net.IPAddress.TryParse(address, out var a) || !System.Net.IPAddress.IsLoopback(a))
+				{
+					Console.WriteLine("[ping] " + address + " not sent: not this machine");
+					return -1L;
+				}
 				try
 				{
 					using (var p = new System.Net.NetworkInformation.Ping())
