@@ -66,10 +66,10 @@ public class RemainingScriptsTests
 		if (scene.StartsWith("Connection")) Assert.Equal(1, PlayerPrefs.GetInt("NETWORK"));
 	}
 
-	/// <summary>Real pings to this machine take real time: frames run until they are answered (at most 3 s).</summary>
+	/// <summary>Real pings to this machine take real time: frames run until they are answered (at most 10 s).</summary>
 	static void WaitForPings(Func<bool> done)
 	{
-		var until = DateTime.UtcNow.AddSeconds(3);
+		var until = DateTime.UtcNow.AddSeconds(10);
 		while (!done() && DateTime.UtcNow < until) { Engine.Frame(); System.Threading.Thread.Sleep(5); }
 	}
 
@@ -82,16 +82,18 @@ public class RemainingScriptsTests
 		try
 		{
 			Play.Start("Small Scripts Demo");
-			Play.Do("wait 1");
 			WaitForPings(() => System.Text.RegularExpressions.Regex.IsMatch(log.ToString(), @"(?m)^-?\d+\r?$"));
 		}
 		finally { Console.SetOut(stdout); }
 		Assert.Matches(@"(?m)^-?\d+\r?$", log.ToString()); // PingTest's time, from 127.0.0.1
-		Assert.True(GUI.color.a < 0.75f);
+		var runner = GameObject.Find("Runner").transform;
+		float x = runner.position.x, alpha = GUI.color.a;
+		Play.Do("wait 1");
+		Assert.Equal(x + 3f, runner.position.x, 1);
+		Assert.Equal(Mathf.Max(0f, alpha - 0.3f), GUI.color.a, 2);
 		Assert.Equal(320f / 720f, GameObject.Find("UI Root/Camera").GetComponent<Camera>().orthographicSize, 3);
 		Assert.Equal(440f, Play.Find<UIPanel>().width, 1);
 		Assert.Equal("Wolf_Snow", GameObject.Find("Banner").renderer.material.mainTexture.name);
-		Assert.InRange(GameObject.Find("Runner").transform.position.x, 2.9f, 3.2f);
 		Assert.Equal(4, WaypointCam.waypoints.Length);
 		var wolf = GameObject.Find("Wolf");
 		Assert.True(wolf.animation.IsPlaying("swim"));
@@ -99,7 +101,7 @@ public class RemainingScriptsTests
 		Assert.True(wolf.animation.IsPlaying("eat"));
 		Play.Do("mouse 640 360", "mouse 600 360", "mouse up");
 		Assert.Equal(40f, wolf.transform.eulerAngles.y, 1);
-		float alpha = GUI.color.a;
+		alpha = GUI.color.a;
 		Play.Do("click StartZoom", "click fadeOut", "click ChangeTexture Textures/Wolf_Snow", "wait 0.5");
 		Assert.Equal(1f, Play.Find<CameraZoom>().smooth);
 		Assert.True(GUI.color.a > alpha);
