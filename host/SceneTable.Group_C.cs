@@ -98,11 +98,15 @@ public static partial class SceneTable
 
 	static AnimationClip Clip(string name, float length = 1f) { return new AnimationClip { name = name, length = length }; }
 
-	/// <summary>Layer Animal, the animation (its default clip the first idle), the body, the network view and the damage RPCs.</summary>
+	/// <summary>Layer Animal, the animation (its default clip the first idle), a trigger a bite reaches, the network view and the damage RPCs.</summary>
 	static void Animal(GameObject g, MonoBehaviour remote, AnimationClip idle)
 	{
 		g.layer = LayerMask.NameToLayer("Animal");
 		g.AddComponent<Animation>().clip = idle;
+		var hit = Child(g, "Hit_Area", typeof(BoxCollider));
+		hit.layer = g.layer;
+		hit.Get<BoxCollider>().isTrigger = true;
+		hit.Get<BoxCollider>().size = new Vector3(2, 2, 2);
 		g.AddComponent<Rigidbody>();
 		g.AddComponent<PhotonView>().observed = remote;
 		var rpc = g.AddComponent<RPC_Damage>();
@@ -130,7 +134,7 @@ public static partial class SceneTable
 		g.tag = "AttackAnimal";
 		var a = g.AddComponent<Attack_Animals>();
 		a.body_collider = g.AddComponent<BoxCollider>();
-		a.health = a.health_Max = 40;
+		a.health = a.health_Max = 18;
 		a.ragdoll_name = g.name + "_Ragdoll";
 		Placeholders.Leave.Add("Attack_Animals.ragdoll");
 		a.idleAnimation = new[] { Clip("idle"), Clip("sniff", 2) };
@@ -139,6 +143,7 @@ public static partial class SceneTable
 		a.attackAnimation = Clip("bite");
 		g.AddComponent<AudioSource>().clip = new AudioClip { name = "bite" };
 		Animal(g, g.AddComponent<Attack_Animals_Remote>(), a.idleAnimation[0]);
+		g.Get<RPC_Damage>().damage = 6;
 		g.Get<RPC_Damage>().exp = 200;
 		g.Get<RPC_Damage>().point = 30;
 	}

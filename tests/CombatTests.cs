@@ -31,15 +31,16 @@ public class CombatTests
 	static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 
 	[Fact]
-	public void A_bite_goes_through_Net_Damage_to_the_animals_int_Damage_and_it_bleeds()
+	public void Bites_go_through_Net_Damage_to_the_animals_int_Damage_and_it_bleeds()
 	{
 		var player = Join();
-		var deer = Spawn("Deer", player, 1);
+		var deer = Spawn("Deer", player, 0.5f);
 		Engine.Frame();
+		deer.Get<Weak_Animals>().isControll = false;
 		int blood = Count("BloodEffect(Clone)");
-		player.SendMessage("Send_Damage", deer);
-		Assert.Equal(20 - (int)player.Get<RPC_Damage>().damage, deer.Get<Weak_Animals>().health);
-		Assert.Equal(blood + 1, Count("BloodEffect(Clone)"));
+		Play.Do("key Fire3", "wait 1.5", "key Fire3", "wait 1.5");
+		Assert.Equal(20 - 2 * (int)player.Get<RPC_Damage>().damage, deer.Get<Weak_Animals>().health);
+		Assert.Equal(blood + 2, Count("BloodEffect(Clone)"));
 	}
 
 	[Fact]

@@ -34,7 +34,7 @@ public class Attack_Animals : MonoBehaviour
 	//==============================Move
 	public float walk_speed = 1f;
 	public float run_speed = 4f;
-	public float watch_Distance = 15;
+	public float watch_Distance = 30;
 	public float attack_Distance = 1.5f;
 	public float attack_range = 45;
 

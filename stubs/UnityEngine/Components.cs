@@ -71,7 +71,7 @@ namespace UnityEngine
 		{
 			var s = State(name, true);
 			if (s == null) return false;
-			foreach (var o in states) if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) o.enabled = false;
+			foreach (var o in states) if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) { o.enabled = false; o.time = 0; }
 			if (!s.enabled) s.time = 0;
 			s.enabled = true; s.weight = 1;
 			return true;
