@@ -114,7 +114,7 @@ public static class Commands
 	{
 		if (!g.activeInHierarchy) return;
 		var names = g.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
-		string text = g.GetComponents<Component>().Select(c => Get(c, "text") as string ?? (Get(c, "value") is float v ? v.ToString("0.##", CultureInfo.InvariantCulture) : null)).FirstOrDefault(s => s != null);
+		string text = g.GetComponents<Component>().Select(c => Get(c, "text") as string ?? (Get(c, "value") is float v ? v.ToString("0.##", CultureInfo.InvariantCulture) : null) ?? (Get(c, "lines") is List<string> l ? string.Join(" | ", l) : null)).FirstOrDefault(s => s != null);
 		string at = depth == 1 && g.transform.position != Vector3.zero ? " @ " + g.transform.position : "";
 		Console.WriteLine(new string(' ', depth * 2) + g.name + " [" + string.Join(", ", names) + "]" + at + (text != null ? " \"" + text + "\"" : ""));
 		foreach (Transform c in g.transform) ShowTree(c.gameObject, depth + 1);

@@ -186,4 +186,23 @@ public class OnlineFieldTests
 		Assert.Null(GameObject.Find("Menu"));
 		Assert.NotNull(GameObject.Find("Joystick"));
 	}
+
+	[Fact]
+	public void Remote_wolves_are_tagged_by_camp_lose_their_controller_and_follow_the_stream()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var rival = PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0", PhotonNetwork.room.name, "rival");
+		var ally = PhotonNetwork.AddLoopbackObject(rival, "Players/dwarf_1", Vector3.zero, Quaternion.identity);
+		var foe = PhotonNetwork.AddLoopbackObject(rival, "Players/barbarian_2", Vector3.zero, Quaternion.identity);
+		Assert.Equal("OurWolf", ally.tag);
+		Assert.Equal("EnemyWolf", foe.tag);
+		Assert.Null(ally.GetComponent<CharacterController>());
+		Assert.Equal("dwarf_1(Clone)" + ally.GetComponent<PhotonView>().viewID, ally.name);
+
+		var pose = new Vector3(5, 0, 5);
+		ally.GetComponent<ThirdPersonNetwork>().OnPhotonSerializeView(new PhotonStream(false, new object[] { CharacterState.Idle, 0, 80f, 100f, pose, Quaternion.identity, false, 1, "idle", 1f }), null);
+		Assert.Equal(pose, ally.transform.position);
+		Assert.Equal(80f, ally.GetComponent<ThirdPersonController>().hp);
+	}
 }

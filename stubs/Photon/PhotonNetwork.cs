@@ -188,9 +188,11 @@ public static class PhotonNetwork
 		var prefab = Resources.Load(prefabName) as GameObject;
 		if (prefab == null) { Debug.LogError("Instantiate failed: no prefab " + prefabName + " in Resources"); return null; }
 		EnsureRunner();
+		// As PUN does: the views' ids and owner are set on the prefab before cloning, so the clone's Awake sees them.
+		var views = prefab.GetComponentsInChildren<PhotonView>(true);
+		foreach (var v in views) v.Assign(owner);
 		var go = (GameObject)Object.Instantiate(prefab, position, rotation);
-		go.name = prefab.name + "(Clone)";
-		foreach (var v in go.GetComponentsInChildren<PhotonView>(true)) v.Assign(owner);
+		foreach (var v in views) v.Assign(0, 0);
 		return go;
 	}
 
@@ -222,6 +224,12 @@ public static class PhotonNetwork
 		r.players.Add(p);
 		if (r == room) Send("OnPhotonPlayerConnected", p);
 		return p;
+	}
+
+	// Another client's PhotonNetwork.Instantiate reaching this client: a copy owned by that player of this room.
+	public static GameObject AddLoopbackObject(PhotonPlayer owner, string prefabName, Vector3 position, Quaternion rotation)
+	{
+		return Spawn(prefabName, position, rotation, owner.ID);
 	}
 
 	// ---- the frame loop: answers, then serialization of owned views ----

@@ -12,7 +12,8 @@ public class PhotonView : MonoBehaviour
 	// A view placed in a scene without an id gets a scene id (owned by the room).
 	void Awake() { if (id == 0) id = ++lastViewID; }
 
-	internal void Assign(int owner) { id = ++lastViewID; ownerID = creatorID = owner; }
+	internal void Assign(int owner) { Assign(++lastViewID, owner); }
+	internal void Assign(int viewId, int owner) { id = viewId; ownerID = creatorID = owner; }
 
 	public int viewID { get { return id; } set { id = value; } }
 	public int ownerId { get { return ownerID; } set { ownerID = value; } }
