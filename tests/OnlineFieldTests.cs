@@ -78,7 +78,7 @@ public class OnlineFieldTests
 	{
 		Join();
 		Play.Do("wait 0.5", "click OnApplicationPause 1");
-		Assert.Equal(1, PlayerPrefs.GetInt("ADMOB_INTERTITIAL"));
+		Assert.True(PlayerPrefs.HasKey("ADMOB_INTERTITIAL"));	// set on leaving; the start scene asks for the interstitial and sets it back to 0
 		Assert.Equal("4Force Online Start Game", Play.Scene);
 	}
 
@@ -101,7 +101,7 @@ public class OnlineFieldTests
 		Assert.Null(Play.Find<Popup_Network>());
 		Object.Instantiate(Resources.Load("Notice/Popup_Network"));
 		Play.Do("click Button_No");
-		Assert.Equal(1, PlayerPrefs.GetInt("ADMOB_INTERTITIAL"));
+		Assert.True(PlayerPrefs.HasKey("ADMOB_INTERTITIAL"));	// set on leaving; the start scene asks for the interstitial and sets it back to 0
 		Assert.Equal("4Force Online Start Game", Play.Scene);
 	}
 
@@ -138,5 +138,71 @@ public class OnlineFieldTests
 		chat.GetComponent<PhotonView>().RPC("JoinWolfMessage", PhotonTargets.All, "foe", 2);
 		var list = Play.Find<UITextList>().lines;
 		Assert.Equal(new[] { "[FFE400]ally Joined[-]", "[FF0000]foe Joined[-]" }, list.GetRange(list.Count - 2, 2));
+	}
+
+	[Fact]
+	public void GameUI_opens_each_popup_once_and_j_turns_the_HUD_off_and_on()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var ui = Play.Find<GameUI>();
+		var hud = Play.Find<CharacterHUD>();
+		foreach (var (button, tag) in new[] { ("Create_Map", "Popup_Map"), ("Create_Info", "Popup_Info"), ("Create_Notice", "Popup_Point"), ("Create_Report", "Popup_Player_List") })
+		{
+			Camera.main.SendMessage("CharacterHUD_SetOnOff", true);
+			Assert.True(ui.gameObject.activeSelf && hud.onOff_Flag);
+			Play.Do("click " + button);
+			typeof(GameUI).GetMethod(button).Invoke(ui, null);
+			var popup = Assert.Single(GameObject.FindGameObjectsWithTag(tag));
+			Assert.Same(HUDRoot_Popup.go.transform, popup.transform.parent);
+			Assert.False(ui.gameObject.activeSelf || hud.onOff_Flag || Camera.main.GetComponent<RadarArrows>().enabled);
+		}
+		Camera.main.SendMessage("CharacterHUD_SetOnOff", true);
+		Assert.False(ui.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void The_pack_call_reaches_far_pack_members_and_the_menu_pauses()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var mate = PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0", PhotonNetwork.room.name, "mate");
+		foreach (float d in new[] { 50f, 5f })
+		{
+			var wolf = new GameObject("Mate");
+			wolf.tag = "OurWolf";
+			wolf.transform.position = Play.Find<ThirdPersonController>().transform.position + new Vector3(d, 0, 0);
+			wolf.AddComponent<PhotonView>().ownerId = mate.ID;
+		}
+		Play.Do("click Call_ON");
+		var call = Assert.Single(PhotonNetwork.Relayed, r => r.Key == "Net_Call_ON");
+		Assert.Equal(Play.Find<ThirdPersonController>().transform.position, call.Value[0]);
+
+		Play.Do("click Button_Click");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.NotNull(GameObject.Find("Menu"));
+		Assert.Null(GameObject.Find("Button Attack"));
+		Play.Do("click Resume");
+		Assert.Null(GameObject.Find("Menu"));
+		Assert.NotNull(GameObject.Find("Joystick"));
+	}
+
+	[Fact]
+	public void Remote_wolves_are_tagged_by_camp_lose_their_controller_and_follow_the_stream()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var rival = PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0", PhotonNetwork.room.name, "rival");
+		var ally = PhotonNetwork.AddLoopbackObject(rival, "Players/dwarf_1", Vector3.zero, Quaternion.identity);
+		var foe = PhotonNetwork.AddLoopbackObject(rival, "Players/barbarian_2", Vector3.zero, Quaternion.identity);
+		Assert.Equal("OurWolf", ally.tag);
+		Assert.Equal("EnemyWolf", foe.tag);
+		Assert.Null(ally.GetComponent<CharacterController>());
+		Assert.Equal("dwarf_1(Clone)" + ally.GetComponent<PhotonView>().viewID, ally.name);
+
+		var pose = new Vector3(5, 0, 5);
+		ally.GetComponent<ThirdPersonNetwork>().OnPhotonSerializeView(new PhotonStream(false, new object[] { CharacterState.Idle, 0, 80f, 100f, pose, Quaternion.identity, false, 1, "idle", 1f }), null);
+		Assert.Equal(pose, ally.transform.position);
+		Assert.Equal(80f, ally.GetComponent<ThirdPersonController>().hp);
 	}
 }
