@@ -44,6 +44,8 @@ public static partial class SceneTable
 	static void Group_D()
 	{
 		Placeholders.Leave.Add("Scene_Select_Boss.create_boss");
+		Placeholders.Leave.Add("model.idle_animation");
+		Placeholders.Leave.Add("model.attack_animation");
 		foreach (var map in BossMaps) Engine.Scene(map, BossMap);
 
 		Engine.Scene("4Force Online Select Boss", () =>
@@ -73,7 +75,7 @@ public static partial class SceneTable
 			s.hellgate_1_heart = hearts[0]; s.hellgate_2_heart = hearts[1]; s.hellgate_3_heart = hearts[2]; s.hellgate_4_heart = hearts[3];
 		});
 
-		// The turning preview of each boss in the select scene, with its idle and attack1 clips.
+		// The preview of each boss in the select scene: its Animation holds the idle and attack1 clips that model falls back to.
 		foreach (var row in Hellgates)
 			foreach (var boss in row)
 				Engine.Prefab("Raid Monsters/model/" + boss, g =>

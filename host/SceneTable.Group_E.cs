@@ -24,7 +24,7 @@ public static partial class SceneTable
 	};
 
 	/// <summary>A boss as its prefab holds it: PhotonView, body, animation, sounds, RPC_Damage, the AI and its network half,
-	/// the prefab's own references between them, six clips (speeds 1) in each clip list, a default clip.</summary>
+	/// its bite and reward (RPC_Damage), the prefab's own references between them, six clips (speeds 1) in each clip list, a default clip.</summary>
 	public static Component Boss(GameObject g, Type ai, Type remote)
 	{
 		g.tag = ai == typeof(Attack_Animals_Hellhound) ? "AttackAnimal" : "Fantasy_AttackAnimal";
@@ -32,7 +32,8 @@ public static partial class SceneTable
 		foreach (var t in new[] { typeof(PhotonView), typeof(Rigidbody), typeof(SphereCollider), typeof(Animation), typeof(AudioSource), typeof(Effect_Sound), typeof(RPC_Damage), ai })
 			g.AddComponent(t);
 		if (remote != null) g.AddComponent(remote);
-		g.Get<RPC_Damage>().damage = 10;
+		var rpc = g.Get<RPC_Damage>();
+		rpc.damage = 10; rpc.exp = 1000; rpc.point = 100;
 		g.Get<Animation>().clip = new AnimationClip { name = "idle" };
 		var brain = g.GetComponent(ai);
 		var mesh = Child(g, "Mesh", typeof(SkinnedMeshRenderer), typeof(Change_Shader));

@@ -302,6 +302,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(All | BindingFlags.DeclaredOnly))
 					if (!f.IsInitOnly && !f.IsLiteral) f.SetValue(to, Remap(f.GetValue(from), map));
 			if (from is Behaviour b) ((Behaviour)to).enabledValue = b.enabledValue;
+			if (from is Animation an) foreach (AnimationState st in an) ((Animation)to).AddClip(st.clip, st.name);
 		}
 		static object Remap(object v, Dictionary<Object, Object> map)
 		{
