@@ -28,6 +28,7 @@ public static class Commands
 				Engine.Frame();
 				break;
 			case "key": Input.Press(rest); Engine.Frame(); break;
+			case "gui": GUI.Pressed = rest; Engine.Frame(); if (GUI.Pressed != null) Console.WriteLine("no GUI button " + rest); GUI.Pressed = null; break;
 			case "mouse": Mouse(rest); break;
 			case "rpc": Rpc(rest); break;
 			case "prefs": Prefs(rest); break;

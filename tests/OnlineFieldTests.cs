@@ -174,7 +174,7 @@ public class OnlineFieldTests
 			wolf.transform.position = Play.Find<ThirdPersonController>().transform.position + new Vector3(d, 0, 0);
 			wolf.AddComponent<PhotonView>().ownerId = mate.ID;
 		}
-		Play.Do("click Call_ON");
+		Play.Do("gui Call ON");
 		var call = Assert.Single(PhotonNetwork.Relayed, r => r.Key == "Net_Call_ON");
 		Assert.Equal(Play.Find<ThirdPersonController>().transform.position, call.Value[0]);
 

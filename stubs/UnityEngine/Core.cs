@@ -245,9 +245,11 @@ namespace UnityEngine
 	{
 		public static Color color = Color.white;
 		public static int depth;
-		public static bool Button(Rect r, string text) { return false; }
-		public static bool Button(Rect r, Texture t) { return false; }
-		public static bool Button(Rect r, string text, GUIStyle s) { return false; }
+		/// <summary>The caption of the button the player presses: the next OnGUI that draws it gets true once.</summary>
+		public static string Pressed;
+		public static bool Button(Rect r, string text) { if (Pressed == null || Pressed != text) return false; Pressed = null; return true; }
+		public static bool Button(Rect r, Texture t) { return t != null && Button(r, t.name); }
+		public static bool Button(Rect r, string text, GUIStyle s) { return Button(r, text); }
 		public static void Label(Rect r, string text) { }
 		public static void Label(Rect r, string text, GUIStyle s) { }
 		public static void Box(Rect r, string text) { }
