@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.WWW and Ping: real requests and pings, made in the background.
 // WWW.Redirect maps a URL prefix to another (a setting that points the game's content host at this machine).
-// Ping reaches this machine only (a loopback address); any other address is not sent and answers -1.
+// Ping reaches this machine only (a loopback address); any other address is not sent, and is never done.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -67,8 +67,9 @@ namespace UnityEngine
 				catch (Exception) { return -1L; }
 			});
 		}
-		public bool isDone { get { return task.IsCompleted; } }
-		public int time { get { return task.IsCompleted ? (int)task.Result : -1; } }
+		// A ping that gets no answer never completes, as in Unity.
+		public bool isDone { get { return task.IsCompleted && task.Result >= 0; } }
+		public int time { get { return isDone ? (int)task.Result : -1; } }
 		public void DestroyPing() { }
 	}
 }
