@@ -29,6 +29,8 @@ public static class Commands
 				break;
 			case "key": Input.Press(rest); Engine.Frame(); break;
 			case "mouse": Mouse(rest); break;
+			case "stick": Stick(rest); break;
+			case "drag": Drag(rest); break;
 			case "prefs": Prefs(rest); break;
 			case "show": Show(); break;
 			default: Console.WriteLine("unknown command: " + cmd); break;
@@ -46,6 +48,28 @@ public static class Commands
 			Input.mousePosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0f);
 			if (!Input.Held.Contains("Mouse0")) { Input.Press("Mouse0"); Input.Sticky.Add("Mouse0"); }
 		}
+		Engine.Frame();
+	}
+
+	static float[] Numbers(string rest) { return rest.Split(' ').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray(); }
+
+	/// <summary>Holds every on-screen joystick (UIJoystick) at H V until the next stick command.</summary>
+	static void Stick(string rest)
+	{
+		var hv = Numbers(rest);
+		foreach (var j in UnityEngine.Object.FindObjectsOfType<UIJoystick>()) j.position = new Vector2(hv[0], hv[1]);
+		Engine.Frame();
+	}
+
+	/// <summary>One finger: down at X Y, moving there for SECONDS, then lifted.</summary>
+	static void Drag(string rest)
+	{
+		var n = Numbers(rest);
+		var t = new Touch { fingerId = 0, position = new Vector2(n[0], n[1]), phase = TouchPhase.Began };
+		Input.Touches.Add(t);
+		Engine.Frame();
+		for (float s = 0; s < n[2]; s += Engine.FrameStep) { t.phase = TouchPhase.Moved; Input.Touches.Clear(); Input.Touches.Add(t); Engine.Frame(); }
+		t.phase = TouchPhase.Ended; Input.Touches.Clear(); Input.Touches.Add(t);
 		Engine.Frame();
 	}
 

@@ -10,7 +10,7 @@ public static class Program
 	{
 		SceneTable.RegisterAll();
 		string scene = args.Length > 0 ? args[0] : FirstScene;
-		Console.WriteLine("[host] booting " + scene + "; commands: click METHOD[#N] [ARG], submit TEXT, wait SECONDS, axis H V, key NAME, mouse X Y|up, prefs [KEY [VALUE]], show, quit");
+		Console.WriteLine("[host] booting " + scene + "; commands: click METHOD[#N] [ARG], submit TEXT, wait SECONDS, axis H V, key NAME, mouse X Y|up, stick H V, drag X Y SECONDS, prefs [KEY [VALUE]], show, quit");
 		Engine.Boot(scene);
 		Engine.Frame();
 		string line;

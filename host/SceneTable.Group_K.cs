@@ -17,37 +17,28 @@ public static partial class SceneTable
 		("FluffySheep", 1, 1, new Vector3(40, 0, 0)), ("Wolf_Attack", 101, 1, new Vector3(0, 0, 40)), ("Stag", 2, 1, new Vector3(-40, 0, 0)),
 	};
 
-	/// <summary>An animal prefab driven by Attack_Animal_AI.</summary>
-	static void AnimalPrefab(string name, int type, float damage)
+	/// <summary>An animal driven by Attack_Animal_AI (a prefab root or a scene object).</summary>
+	public static GameObject Animal(GameObject g, int type, float damage)
 	{
-		Engine.Prefab(name, g =>
-		{
-			g.AddComponent<CharacterController>();
-			g.AddComponent<Animation>();
-			g.AddComponent<AudioSource>();
-			var ai = g.AddComponent<Attack_Animal_AI>();
-			ai.type = type;
-			ai.damage = damage;
-			ai.FloatingText = (GameObject)Resources.Load("FloatingText");
-			Child(g, "mesh", typeof(SkinnedMeshRenderer));
-			g.layer = LayerMask.NameToLayer("Animal");
-		});
+		g.AddComponent<CharacterController>();
+		g.AddComponent<Animation>();
+		g.AddComponent<AudioSource>();
+		var ai = g.AddComponent<Attack_Animal_AI>();
+		ai.type = type;
+		ai.damage = damage;
+		ai.FloatingText = (GameObject)Resources.Load("FloatingText");
+		Child(g, "mesh", typeof(SkinnedMeshRenderer));
+		g.layer = LayerMask.NameToLayer("Animal");
+		return g;
 	}
 
-	/// <summary>A mission map: Scene_Game on the camera, the Info object, the player's start points and the animal spawners.</summary>
-	static void MissionMap()
+	/// <summary>The offline player's surroundings: the "Camera" it looks for, the joystick (named Joystick, tagged NGUI_JOYSTICK)
+	/// under GameUI, and Create_Player with a start point per mission (x = mission * 100). Returns the joystick.</summary>
+	public static GameObject OfflinePlayer()
 	{
-		var cam = MainCamera(typeof(Scene_Game), typeof(MobileSimpleRpgCamera), typeof(RadarSystem));
 		Obj("Camera");
-		var ui = Obj("GameUI");
-		var joystick = Child(ui, "Joystick", typeof(UIJoystick));
+		var joystick = Child(Obj("GameUI"), "Joystick", typeof(UIJoystick));
 		joystick.tag = "NGUI_JOYSTICK";
-		cam.Get<Scene_Game>().gameUI = ui;
-		Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
-
-		var info = Obj("Info", typeof(NewInfo));
-		info.tag = "Info";
-
 		var cp = Obj("Create_Player", typeof(Create_Player)).Get<Create_Player>();
 		cp.player = new[] { (GameObject)Resources.Load("Black_Tiger"), (GameObject)Resources.Load("Tiger_Cub"), (GameObject)Resources.Load("Hunter") };
 		cp.create_position = new Transform[39];
@@ -56,16 +47,30 @@ public static partial class SceneTable
 			cp.create_position[i] = Obj("create_position_" + i).transform;
 			cp.create_position[i].position = new Vector3(i * 100, 0, 0);
 		}
+		return joystick;
+	}
 
-		int mission = PlayerPrefs.GetInt("PLAY_MISSION");
-		Vector3 start = cp.create_position[Mathf.Clamp(mission, 0, 38)].position;
+	/// <summary>Spawners of the map animals around the player's start, creating at once or when told to.</summary>
+	public static void Spawners(bool create)
+	{
+		Vector3 start = new Vector3(Mathf.Clamp(PlayerPrefs.GetInt("PLAY_MISSION"), 0, 38) * 100, 0, 0);
 		foreach (var a in MapAnimals)
 		{
 			var r = Obj("Respawn " + a.name, typeof(Respawn_Animal)).Get<Respawn_Animal>();
 			r.transform.position = start + a.at;
 			r.animal = (GameObject)Resources.Load(a.name);
-			r.create_flag = true;
+			r.create_flag = create;
 		}
+	}
+
+	/// <summary>A mission map: Scene_Game on the camera, the Info object, the player and the animal spawners.</summary>
+	static void MissionMap()
+	{
+		var cam = MainCamera(typeof(Scene_Game), typeof(MobileSimpleRpgCamera), typeof(RadarSystem));
+		cam.Get<Scene_Game>().gameUI = OfflinePlayer().transform.parent.gameObject;
+		Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
+		Obj("Info", typeof(NewInfo)).tag = "Info";
+		Spawners(true);
 	}
 
 	static void Group_K()
@@ -92,7 +97,10 @@ public static partial class SceneTable
 				g.layer = LayerMask.NameToLayer("Player");
 			});
 		foreach (var a in MapAnimals)
-			AnimalPrefab(a.name, a.type, a.damage);
+		{
+			var x = a;
+			Engine.Prefab(x.name, g => Animal(g, x.type, x.damage));
+		}
 		Engine.Prefab("FloatingText", g => g.AddComponent<FloatingText>());
 	}
 }

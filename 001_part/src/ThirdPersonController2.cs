@@ -346,6 +346,7 @@ public class ThirdPersonController2 : MonoBehaviour
 						// runMaxAnimationSpeed, so a speed of 4 plays the run clip at 1.0.
 						_animation[runAnimation.name].speed = Mathf.Clamp(controller.velocity.magnitude, 0.0f, runMaxAnimationSpeed);					
 						_animation.CrossFade(runAnimation.name);	
+						Camera.main.SendMessage("Enabled_Run", SendMessageOptions.DontRequireReceiver);
 					}
 					else if(_characterState == CharacterState.Walking)
 					{
@@ -498,7 +499,7 @@ public class ThirdPersonController2 : MonoBehaviour
 	public virtual void Hunting(Collider other)
 	{
 		if(other.transform.root != transform && (other.tag == "Target" || other.tag == "AttackAnimal" || LayerMask.LayerToName(other.gameObject.layer) == "Animal"))
-			other.transform.root.SendMessage("Damage", 1, SendMessageOptions.DontRequireReceiver);
+			other.SendMessage("Damage", 1, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	
@@ -540,6 +541,7 @@ public class ThirdPersonController2 : MonoBehaviour
 		if(!isControllable)
 			return;
 		
+		Camera.main.SendMessage("Enabled_Attack", SendMessageOptions.DontRequireReceiver);
 		foreach(Collider other in Physics.OverlapSphere(transform.position, 2.0f))
 			Hunting(other);
 	}
@@ -570,6 +572,8 @@ public class ThirdPersonController2 : MonoBehaviour
 		// Capped at hpmax only; a negative heal lowers hp with no lower bound.
 		hp += heal;
 		if(hp>hpmax)	hp = hpmax;
+		
+		if(heal > 0) Camera.main.SendMessage("Enabled_Eat", SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public virtual void Set_AutoHP()

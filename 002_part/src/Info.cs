@@ -109,7 +109,7 @@ public class Info : MonoBehaviour {
 			OpenObjectives ();
 			Set_Target ();
 		} else if (game_type == 1) {
-		
+			player = GameObject.FindWithTag ("Player");
 		} else {
 			if(game_type==2){
 				raddar = Camera.main.GetComponent<RadarSystem> ();
