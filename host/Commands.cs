@@ -31,6 +31,7 @@ public static class Commands
 			case "mouse": Mouse(rest); break;
 			case "stick": Stick(rest); break;
 			case "drag": Drag(rest); break;
+			case "rpc": Rpc(rest); break;
 			case "prefs": Prefs(rest); break;
 			case "show": Show(); break;
 			default: Console.WriteLine("unknown command: " + cmd); break;
@@ -70,6 +71,21 @@ public static class Commands
 		Engine.Frame();
 		for (float s = 0; s < n[2]; s += Engine.FrameStep) { t.phase = TouchPhase.Moved; Input.Touches.Clear(); Input.Touches.Add(t); Engine.Frame(); }
 		t.phase = TouchPhase.Ended; Input.Touches.Clear(); Input.Touches.Add(t);
+		Engine.Frame();
+	}
+
+	/// <summary>"rpc METHOD": the RPC as another client in the room sends it to All, on every view whose scripts have it;
+	/// a PhotonPlayer parameter (the sender) is this client's player, the only one the loopback reaches.</summary>
+	static void Rpc(string method)
+	{
+		var views = UnityEngine.Object.FindObjectsOfType<PhotonView>().Where(v => v.GetComponents<MonoBehaviour>()
+			.Any(b => b.GetType().GetMethods(All).Any(m => m.Name == method && m.IsDefined(typeof(PunRPC), true)))).ToList();
+		if (views.Count == 0) Console.WriteLine("no view here has the RPC " + method);
+		foreach (var v in views)
+		{
+			var m = v.GetComponents<MonoBehaviour>().SelectMany(b => b.GetType().GetMethods(All)).First(x => x.Name == method && x.IsDefined(typeof(PunRPC), true));
+			v.RPC(method, PhotonTargets.All, m.GetParameters().Select(p => p.ParameterType == typeof(PhotonPlayer) ? (object)PhotonNetwork.player : null).ToArray());
+		}
 		Engine.Frame();
 	}
 
@@ -139,7 +155,8 @@ public static class Commands
 		if (!g.activeInHierarchy) return;
 		var names = g.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
 		string text = g.GetComponents<Component>().Select(c => Get(c, "text") as string ?? (Get(c, "value") is float v ? v.ToString("0.##", CultureInfo.InvariantCulture) : null)).FirstOrDefault(s => s != null);
-		Console.WriteLine(new string(' ', depth * 2) + g.name + " [" + string.Join(", ", names) + "]" + (text != null ? " \"" + text + "\"" : ""));
+		string at = depth == 1 && g.transform.position != Vector3.zero ? " @ " + g.transform.position : "";
+		Console.WriteLine(new string(' ', depth * 2) + g.name + " [" + string.Join(", ", names) + "]" + at + (text != null ? " \"" + text + "\"" : ""));
 		foreach (Transform c in g.transform) ShowTree(c.gameObject, depth + 1);
 	}
 }
