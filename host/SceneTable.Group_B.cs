@@ -27,6 +27,7 @@ public static partial class SceneTable
 				p.transform.localPosition = new Vector3(20 * c + 2 * p.transform.GetSiblingIndex(), 0, 10);
 		Obj("Load_Animals", typeof(LoadSceneObject)).Get<LoadSceneObject>().load_object_name = "Respawn_Animals";
 		Obj("Player_Info", typeof(Player_Info));
+		AdObject();
 		Obj("Howl_String", typeof(Howl_String));
 		Obj("Sound_Effect", typeof(AudioSource), typeof(Sound_Effect));
 

@@ -67,6 +67,7 @@ public static partial class SceneTable
 	static void MissionMap()
 	{
 		var cam = MainCamera(typeof(Scene_Game), typeof(MobileSimpleRpgCamera), typeof(RadarSystem));
+		AdObject("AdMob");
 		cam.Get<Scene_Game>().gameUI = OfflinePlayer().transform.parent.gameObject;
 		Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
 		Obj("Info", typeof(NewInfo)).tag = "Info";
