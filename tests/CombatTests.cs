@@ -80,6 +80,42 @@ public class CombatTests
 	}
 
 	[Fact]
+	public void The_predators_network_copy_mirrors_its_clip_bite_sound_and_bleeding()
+	{
+		var player = Join();
+		var bear = Spawn("Bear", player, 20);
+		Engine.Frame();
+		var write = new PhotonStream(true, null);
+		bear.Get<Attack_Animals_Remote>().OnPhotonSerializeView(write, null);
+		Assert.Equal(new object[] { bear.animation.clip.name, 1f, 18f }, write.ToArray().Skip(2));
+
+		int blood = Count("BloodEffect(Clone)");
+		foreach (var health in new[] { 18f, 12f })
+			bear.Get<Attack_Animals_Remote>().OnPhotonSerializeView(new PhotonStream(false, new object[] { Vector3.one, Quaternion.identity, "bite", 1f, health }), null);
+		Assert.Equal(12f, bear.Get<Attack_Animals>().health);
+		Assert.Equal(blood + 1, Count("BloodEffect(Clone)"));
+		Assert.Equal("bite", bear.animation.clip.name);
+		Assert.Contains("bite", bear.Get<AudioSource>().Played);
+	}
+
+	[Fact]
+	public void A_boss_kill_without_a_raid_rewards_the_hunters_camp_and_names_it_to_the_others()
+	{
+		var player = Join();
+		var other = new GameObject("dwarf") { layer = LayerMask.NameToLayer("Player_1") };
+		other.AddComponent<PhotonView>().ownerId = PhotonNetwork.player.ID;
+		other.AddComponent<RPC_Damage>();
+		var boss = Spawn("Bear", player, 20);
+		Engine.Frame();
+		player.SendMessage("Send_Damage", boss);
+		boss.SendMessage("Death_Boss");
+		Assert.Equal(30f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
+		var messages = Object.FindObjectsOfType<Popup_Infomation>().Select(p => p.label.text).ToList();
+		Assert.Contains("congraturation=======", messages);
+		Assert.Contains("Barbarian is key", messages);
+	}
+
+	[Fact]
 	public void Enough_experience_raises_the_grade_and_shows_the_level_up_popup()
 	{
 		var player = Join(false, ("PLAYER_EX_0", 150f), ("PLAYER_ASSIST_0", 2));
