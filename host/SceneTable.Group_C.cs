@@ -15,6 +15,15 @@ public static partial class SceneTable
 		foreach (var name in Prey) Engine.Prefab("Animals/" + name, g => Prey_Animal(g));
 		foreach (var name in Predators) Engine.Prefab("Animals/" + name, g => Predator_Animal(g));
 		foreach (var name in Prey.Concat(Predators)) Engine.Prefab("Animals/" + name + "_Ragdoll", g => Corpse(g));
+		// The blood a bitten animal sheds: a one-shot particle that removes itself when it has played.
+		Engine.Prefab("Effects/Blood", g =>
+		{
+			var p = g.AddComponent<ParticleSystem>();
+			p.loop = false;
+			p.duration = 1.5f;
+			g.AddComponent<PhotonView>();
+			g.AddComponent<Particle_Destroy>();
+		});
 		Engine.Prefab("tresure_box", g => { g.tag = "Tresure_box"; g.AddComponent<PhotonView>(); g.AddComponent<BoxCollider>(); });
 
 		// Notices: a label that removes itself (Popup_Infomation has the Set_Label receiver).
@@ -121,6 +130,7 @@ public static partial class SceneTable
 		g.AddComponent<BoxCollider>();
 		var w = g.AddComponent<Weak_Animals>();
 		w.health = w.health_Max = 20;
+		w.BloodEffect = Resources.Load("Effects/Blood") as GameObject;
 		w.ragdoll_name = g.name + "_Ragdoll";
 		Placeholders.Leave.Add("Weak_Animals.ragdoll");
 		w.idleAnimation = new[] { Clip("idle"), Clip("graze", 2) };
@@ -135,6 +145,7 @@ public static partial class SceneTable
 		var a = g.AddComponent<Attack_Animals>();
 		a.body_collider = g.AddComponent<BoxCollider>();
 		a.health = a.health_Max = 18;
+		a.BloodEffect = Resources.Load("Effects/Blood") as GameObject;
 		a.ragdoll_name = g.name + "_Ragdoll";
 		Placeholders.Leave.Add("Attack_Animals.ragdoll");
 		a.idleAnimation = new[] { Clip("idle"), Clip("sniff", 2) };

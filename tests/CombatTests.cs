@@ -37,10 +37,11 @@ public class CombatTests
 		var deer = Spawn("Deer", player, 0.5f);
 		Engine.Frame();
 		deer.Get<Weak_Animals>().isControll = false;
-		int blood = Count("BloodEffect(Clone)");
-		Play.Do("key Fire3", "wait 1.5", "key Fire3", "wait 1.5");
+		Play.Do("key Fire3", "wait 1.5", "key Fire3", "wait 1");
 		Assert.Equal(20 - 2 * (int)player.Get<RPC_Damage>().damage, deer.Get<Weak_Animals>().health);
-		Assert.Equal(blood + 2, Count("BloodEffect(Clone)"));
+		Assert.Equal(1, Count("Blood(Clone)"));
+		Play.Do("wait 1.5");
+		Assert.Equal(0, Count("Blood(Clone)"));
 	}
 
 	[Fact]
@@ -89,11 +90,11 @@ public class CombatTests
 		bear.Get<Attack_Animals_Remote>().OnPhotonSerializeView(write, null);
 		Assert.Equal(new object[] { bear.animation.clip.name, 1f, 18f }, write.ToArray().Skip(2));
 
-		int blood = Count("BloodEffect(Clone)");
+		int blood = Count("Blood(Clone)");
 		foreach (var health in new[] { 18f, 12f })
 			bear.Get<Attack_Animals_Remote>().OnPhotonSerializeView(new PhotonStream(false, new object[] { Vector3.one, Quaternion.identity, "bite", 1f, health }), null);
 		Assert.Equal(12f, bear.Get<Attack_Animals>().health);
-		Assert.Equal(blood + 1, Count("BloodEffect(Clone)"));
+		Assert.Equal(blood + 1, Count("Blood(Clone)"));
 		Assert.Equal("bite", bear.animation.clip.name);
 		Assert.Contains("bite", bear.Get<AudioSource>().Played);
 	}

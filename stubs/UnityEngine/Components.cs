@@ -187,18 +187,20 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		bool playing;
+		bool? playing;	// unset: plays from the start when playOnAwake
 		public int maxParticles = 1000;
 		public float emissionRate = 10f, startSize = 1f, startSpeed = 1f, startLifetime = 1f, duration = 1f, playbackSpeed = 1f, time;
 		public bool enableEmission = true, loop = true, playOnAwake = true;
 		public Color startColor = Color.white;
-		public bool isPlaying { get { return playing; } }
-		public bool isStopped { get { return !playing; } }
-		public void Play() { playing = true; }
-		public void Play(bool withChildren) { playing = true; }
+		public bool isPlaying { get { return playing ?? playOnAwake; } }
+		public bool isStopped { get { return !isPlaying; } }
+		public void Play() { playing = true; time = 0; }
+		public void Play(bool withChildren) { Play(); }
 		public void Stop() { playing = false; }
 		public void Stop(bool withChildren) { playing = false; }
 		public void Pause() { playing = false; }
+		// A system that does not loop stops after its duration.
+		internal override void Tick(float dt) { if (isPlaying && !loop && (time += dt * playbackSpeed) >= duration) playing = false; }
 		public void Clear() { }
 		public void Emit(int count) { }
 	}
