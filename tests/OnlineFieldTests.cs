@@ -205,4 +205,33 @@ public class OnlineFieldTests
 		Assert.Equal(pose, ally.transform.position);
 		Assert.Equal(80f, ally.GetComponent<ThirdPersonController>().hp);
 	}
+
+	[Fact]
+	public void Remote_network_objects_drop_their_controller_and_go_kinematic()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		Engine.Prefab("Test/Network_Object", g => { foreach (var t in new[] { typeof(PhotonView), typeof(CharacterController), typeof(Rigidbody), typeof(Network_Object_Optimization), typeof(Network_Rigidbody_Remote) }) g.AddComponent(t); });
+		var own = PhotonNetwork.Instantiate("Test/Network_Object", Vector3.zero, Quaternion.identity, 0);
+		var copy = PhotonNetwork.AddLoopbackObject(PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0", PhotonNetwork.room.name, "rival"), "Test/Network_Object", Vector3.zero, Quaternion.identity);
+		Play.Do("wait 0.1");
+		Assert.NotNull(own.GetComponent<CharacterController>());
+		Assert.False(own.GetComponent<Rigidbody>().isKinematic);
+		Assert.Null(copy.GetComponent<CharacterController>());
+		Assert.Null(copy.GetComponent<Network_Object_Optimization>());
+		Assert.True(copy.GetComponent<Rigidbody>().isKinematic);
+	}
+
+	[Fact]
+	public void The_hunter_notice_shows_its_text_and_goes_after_five_seconds()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		Play.Find<RPC_Damage>().GetComponent<PhotonView>().RPC("Net_Show_Hunter", PhotonTargets.All, "wolfy hunted a deer");
+		var notice = Play.Find<Popup_Infomation>();
+		Assert.Equal("wolfy hunted a deer", notice.label.text);
+		Assert.Same(HUDRoot_Popup.go.transform, notice.transform.parent);
+		Play.Do("wait 5.1");
+		Assert.Null(Play.Find<Popup_Infomation>());
+	}
 }
