@@ -56,6 +56,17 @@ public static partial class SceneTable
 				Engine.Prefab(name, g => { player(g); g.Get<ThirdPersonController>().ragdoll = Resources.Load(name + "_Ragdoll") as GameObject; });
 				Engine.Prefab(name + "_Ragdoll", g => Player_Ragdoll(g, network));
 			}
+		// The form a player takes after 30 player kills (RPC_Damage → Master_Join.Create_Hellrot): stronger, no saved stats.
+		Engine.Prefab("Players/HELLROT", g =>
+		{
+			Player(g, 0);
+			var t = g.Get<ThirdPersonController>();
+			t.hellrot_flag = true;
+			t.damage = 10;
+			t.hp = t.hpmax = 300;
+			t.ragdoll = Resources.Load("Players/HELLROT_Ragdoll") as GameObject;
+		});
+		Engine.Prefab("Players/HELLROT_Ragdoll", g => Player_Ragdoll(g, false));
 	}
 
 	/// <summary>Respawn_Animals (with Respawn_Animals_OnOff, which guardians switch) and its spawn points near the camps.</summary>

@@ -117,7 +117,7 @@ public class CombatTests
 	}
 
 	[Fact]
-	public void Enough_experience_raises_the_grade_and_shows_the_level_up_popup()
+	public void Experience_raises_the_grade_with_its_popup_and_thirty_player_kills_make_a_hellrot()
 	{
 		var player = Join(false, ("PLAYER_EX_0", 150f), ("PLAYER_ASSIST_0", 2));
 		player.Get<RPC_Damage>().Net_Last_Damage_Hunter(60, 5, "Player");
@@ -130,6 +130,13 @@ public class CombatTests
 		player.Get<RPC_Damage>().Net_Last_Damage_Hunter(10, 5, "DefenseAnimal");
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_0"));
 		Assert.Equal(1, Count("Popup_LevelUP(Clone)"));
+
+		EncryptedPlayerPrefs.SetInt("PLAYER_USER_KILL", 29);
+		player.Get<RPC_Damage>().Net_Last_Damage_Hunter(10, 5, "Player");
+		Engine.Frame();
+		Assert.False(player);
+		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("PLAYER_USER_KILL"));
+		Assert.True(Play.Find<ThirdPersonController>().hellrot_flag);
 	}
 
 	[Fact]
