@@ -72,6 +72,9 @@ public static partial class SceneTable
 		Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
 		Obj("Info", typeof(NewInfo)).tag = "Info";
 		Spawners(true);
+		// Mission 20's mushroom, right at the player's start point.
+		if (PlayerPrefs.GetInt("PLAY_MISSION") == 20)
+			Object.Instantiate(Resources.Load("MagicMushroom"), new Vector3(2000, 0, 0), Quaternion.identity);
 	}
 
 	static void Group_K()
@@ -103,5 +106,11 @@ public static partial class SceneTable
 			Engine.Prefab(x.name, g => Animal(g, x.type, x.damage));
 		}
 		Engine.Prefab("FloatingText", g => g.AddComponent<FloatingText>());
+		Engine.Prefab("MagicMushroom", g =>
+		{
+			g.AddComponent<SphereCollider>().isTrigger = true;
+			g.AddComponent<MagicMushroom>();
+			g.AddComponent<ManaRegenaerationEffect>().type = 1002;
+		});
 	}
 }

@@ -56,6 +56,21 @@ public class OfflineStoryTests
 		Assert.Equal(2, PlayerPrefs.GetInt("MISSION"));
 		Play.Do("click Button_Next");
 		Assert.Equal(S + "Mission", Play.Scene);
+		// The mission left no network flag behind: the next briefing loads the next map, not the network test.
+		Play.Do("click MissionButton_Close", "wait 3.5");
+		Assert.Equal(S + "Forest 0", Play.Scene);
+	}
+
+	[Fact]
+	public void Standing_on_the_mushroom_accomplishes_mission_20()
+	{
+		Play.Start(S + "Forest 3", ("MISSION", 20), ("PLAY_MISSION", 20));
+		Play.Do("wait 2.9");
+		Assert.Equal(0, PlayerPrefs.GetInt("TARGET"));
+		Play.Do("wait 0.3");
+		Assert.Equal(1, PlayerPrefs.GetInt("TARGET"));
+		Assert.Null(Play.Find<ManaRegenaerationEffect>());
+		Assert.True(GameObject.Find("button_next").activeSelf);
 	}
 
 	[Fact]
