@@ -1,6 +1,7 @@
 /*
  * Reads the saved pet choice from encrypted player preferences at start and raises a public flag
- * when a pet is saved; Update does nothing.
+ * when a pet is saved; the pet button saves the choice. Update creates the pet over the network
+ * beside the player once the flag is up and the player is there, then hides the button.
  */
 using UnityEngine;
 
@@ -23,8 +24,19 @@ public class Create_Pet : MonoBehaviour {
 		}
 	}
 	
+	// The pet button (shown only with PET_FLAG_n, see ThirdPersonNetwork) saves the choice
+	void Button_Pet () {
+		EncryptedPlayerPrefs.SetInt("PLAYER_PET", 1);
+		create_pet_flag = true;
+	}
+
 	// Update is called once per frame
 	void Update () {
-	
+		GameObject player = GameObject.FindWithTag("Player");
+		if (create_pet_flag && player) {
+			create_pet_flag = false;
+			PhotonNetwork.Instantiate(pet.name, player.transform.position + player.transform.right, player.transform.rotation, 0);
+			gameObject.SetActive(false);
+		}
 	}
 }
