@@ -35,6 +35,7 @@ public static partial class SceneTable
 		Child(root, "Popup", typeof(HUDRoot_Popup));
 		Child(root, "Panel_Progress", typeof(UISlider), typeof(Loading_Bar_Network)).Get<Loading_Bar_Network>().slider = root.transform.Find("Panel_Progress").gameObject.Get<UISlider>();
 		var ui = Child(root, "GameUI", typeof(GameUI));
+		PetButton(ui);
 		var attack = Child(ui, "Button Attack");
 		var joystick = Child(ui, "Joystick", typeof(UIJoystick));
 		joystick.tag = "NGUI_JOYSTICK";

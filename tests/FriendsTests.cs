@@ -34,6 +34,9 @@ public class FriendsTests
 		Assert.Equal("Room_7", PlayerPrefs.GetString("SEARHC_FRIEND_MOVE_SCENE_room"));
 		Assert.Equal("4Force Online Dwarf's Town", PlayerPrefs.GetString("SEARHC_FRIEND_MOVE_SCENE_appVersion"));
 		Assert.Equal("4Force Online Dwarf's Town", Play.Scene);
+		Play.Do("wait 0.5");
+		Assert.Equal("Room_7", PhotonNetwork.room.name);
+		Assert.Equal(0, PlayerPrefs.GetInt("SEARHC_FRIEND_MOVE_SCENE"));
 	}
 
 	[Fact]

@@ -1,0 +1,87 @@
+// Group H: the paid pet. Only these tests set the billing stand-in to paid.
+using UnityEngine;
+using Xunit;
+
+public class PetTests
+{
+	const string Dwarf = "4Force Online Dwarf's Town";
+	static readonly (string, object)[] Slot = { ("START_CHARACTER", 1), ("DATA_CAMP_0", 1), ("DATA_CHARACTER_0", 3), ("USER_ID_0", "wolfy") };
+
+	static void Field()
+	{
+		Camera.main.SendMessage("Move_Scene", Dwarf);
+		Play.Do("wait 0.5");
+	}
+
+	[Fact]
+	public void Unpaid_the_pet_button_stays_hidden_and_no_pet_comes()
+	{
+		ShopTests.ResetBilling(false);
+		Play.Start("4Force Online Shop Point", Slot);
+		Play.Do("click OnClick#6");
+		Field();
+		Assert.NotNull(GameObject.Find("dwarf_3(Clone)"));
+		Assert.Null(GameObject.FindWithTag("Button_Pet"));
+		Play.Do("click Button_Pet", "wait 0.5");
+		Assert.Null(GameObject.Find("Pet_Wolf(Clone)"));
+	}
+
+	[Fact]
+	public void Paid_the_pet_comes_follows_attacks_and_grows()
+	{
+		ShopTests.ResetBilling(true);
+		try { Play.Start("4Force Online Shop Point", Slot); Play.Do("click OnClick#6"); }
+		finally { ShopTests.ResetBilling(false); }
+		Field();
+		var player = GameObject.Find("dwarf_3(Clone)");
+		Assert.NotNull(GameObject.FindWithTag("Button_Pet"));
+		Play.Do("click Button_Pet", "wait 0.1");
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_PET"));
+		var pet = Play.Find<Pet_Wolf>();
+		Assert.Equal(1f, Vector3.Distance(pet.transform.position, player.transform.position), 2);
+		Assert.Null(GameObject.FindWithTag("Button_Pet"));
+
+		// the player runs off: the pet follows
+		player.transform.position += new Vector3(25, 0, 0);
+		Play.Do("wait 10");
+		Assert.True(Vector3.Distance(pet.transform.position, player.transform.position) < 8, "pet at " + pet.transform.position);
+
+		// the player attacks an animal: the pet bites it too
+		var prey = new GameObject("Prey");
+		prey.layer = LayerMask.NameToLayer("Animal");
+		prey.AddComponent<BoxCollider>().isTrigger = true;
+		prey.AddComponent<PhotonView>();
+		var rpc = prey.AddComponent<RPC_Damage>();
+		prey.transform.position = player.transform.position + new Vector3(0, 0, 0.5f);
+		Play.Do("wait 0.1", "click AttackON", "wait 1");
+		Assert.Equal(PET_WOLF.Chasing_Target, pet.pet_state);
+		rpc.hunter = null; // the player's own bite is over
+		Play.Do("wait 2");
+		Assert.Same(PhotonNetwork.player, rpc.hunter);
+
+		// a kill's share of experience raises the pet's exp and grade
+		player.GetComponent<RPC_Damage>().Net_Last_Damage_Hunter(300f, 10f, "Deer");
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PET_GRADE_0"));
+		Assert.Equal(6f, EncryptedPlayerPrefs.GetFloat("PET_EXP_0"));
+		Assert.Equal(3.3f, pet.GetComponent<RPC_Damage>().damage, 3);
+	}
+
+	[Fact]
+	public void A_remote_pet_mirrors_the_owners_stream_and_exp_climbs_several_grades()
+	{
+		Play.Start("4Force Online Shop Point", ("START_CHARACTER", 1));
+		var copy = (GameObject)Object.Instantiate(Resources.Load("Pet_Wolf"));
+		copy.GetComponent<PhotonView>().ownerId = 7;
+		Play.Do("wait 0.1");
+		var pet = copy.GetComponent<Pet_Wolf>();
+		Assert.False(pet.isControll);
+		copy.GetComponent<Pet_Wolf_Remote>().OnPhotonSerializeView(new PhotonStream(false, new object[] { new Vector3(3, 0, 4), Quaternion.identity, "run", 1f, PET_WOLF.Attack, 50, 1 }), null);
+		Assert.Equal(PET_WOLF.Attack, pet.pet_state);
+		Assert.Equal(new Vector3(1.9f, 1.9f, 1.9f), copy.transform.localScale);
+		Assert.Equal(new Vector3(3, 0, 4), copy.transform.position);
+
+		pet.Set_EXP(100f);
+		Assert.Equal(2, EncryptedPlayerPrefs.GetInt("PET_GRADE_0"));
+		Assert.Equal(12f, EncryptedPlayerPrefs.GetFloat("PET_EXP_0"));
+	}
+}
