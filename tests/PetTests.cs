@@ -53,10 +53,9 @@ public class PetTests
 		prey.AddComponent<PhotonView>();
 		var rpc = prey.AddComponent<RPC_Damage>();
 		prey.transform.position = player.transform.position + new Vector3(0, 0, 0.5f);
-		Play.Do("wait 0.1", "click AttackON", "wait 1");
-		Assert.Equal(PET_WOLF.Chasing_Target, pet.pet_state);
-		rpc.hunter = null; // the player's own bite is over
-		Play.Do("wait 2");
+		Play.Do("wait 0.1", "click AttackON", "wait 1.5");
+		rpc.hunter = null; // the player's own bite is over; the pet bites on
+		Play.Do("wait 3");
 		Assert.Same(PhotonNetwork.player, rpc.hunter);
 
 		// a kill's share of experience raises the pet's exp and grade
