@@ -46,17 +46,18 @@ public class PetTests
 		Play.Do("wait 10");
 		Assert.True(Vector3.Distance(pet.transform.position, player.transform.position) < 8, "pet at " + pet.transform.position);
 
-		// the player attacks an animal: the pet bites it too
-		var prey = new GameObject("Prey");
-		prey.layer = LayerMask.NameToLayer("Animal");
-		prey.AddComponent<BoxCollider>().isTrigger = true;
-		prey.AddComponent<PhotonView>();
-		var rpc = prey.AddComponent<RPC_Damage>();
-		prey.transform.position = player.transform.position + new Vector3(0, 0, 0.5f);
-		Play.Do("wait 0.1", "click AttackON", "wait 1.5");
-		rpc.hunter = null; // the player's own bite is over; the pet bites on
-		Play.Do("wait 3");
-		Assert.Same(PhotonNetwork.player, rpc.hunter);
+		// the player attacks a deer: the pet bites it too
+		Play.Find<Respawn_Animals>().enabled = false;
+		foreach (var tag in new[] { "DefenseAnimal", "AttackAnimal" })
+			foreach (var a in GameObject.FindGameObjectsWithTag(tag)) PhotonNetwork.Destroy(a);
+		var deer = PhotonNetwork.InstantiateSceneObject("Animals/Deer", player.transform.position + Vector3.forward * 0.5f, Quaternion.identity, 0, null).GetComponent<Weak_Animals>();
+		Engine.Frame();
+		deer.isControll = false;
+		Play.Do("click AttackON", "wait 1.5");
+		int health = deer.health; // the player's own bite is over; the pet bites on
+		Play.Do("wait 2.5");
+		Assert.NotEqual(CharacterState.Attack, player.GetComponent<ThirdPersonController>()._characterState);
+		Assert.True(deer.health <= health - 3, "deer health " + deer.health);
 
 		// a kill's share of experience raises the pet's exp and grade
 		player.GetComponent<RPC_Damage>().Net_Last_Damage_Hunter(300f, 10f, "Deer");
