@@ -15,6 +15,15 @@ public static partial class SceneTable
 		foreach (var name in Prey) Engine.Prefab("Animals/" + name, g => Prey_Animal(g));
 		foreach (var name in Predators) Engine.Prefab("Animals/" + name, g => Predator_Animal(g));
 		foreach (var name in Prey.Concat(Predators)) Engine.Prefab("Animals/" + name + "_Ragdoll", g => Corpse(g));
+		// The blood a bitten animal sheds: a one-shot particle that removes itself when it has played.
+		Engine.Prefab("Effects/Blood", g =>
+		{
+			var p = g.AddComponent<ParticleSystem>();
+			p.loop = false;
+			p.duration = 1.5f;
+			g.AddComponent<PhotonView>();
+			g.AddComponent<Particle_Destroy>();
+		});
 		Engine.Prefab("tresure_box", g => { g.tag = "Tresure_box"; g.AddComponent<PhotonView>(); g.AddComponent<BoxCollider>(); });
 
 		// Notices: a label that removes itself (Popup_Infomation has the Set_Label receiver).
@@ -47,6 +56,17 @@ public static partial class SceneTable
 				Engine.Prefab(name, g => { player(g); g.Get<ThirdPersonController>().ragdoll = Resources.Load(name + "_Ragdoll") as GameObject; });
 				Engine.Prefab(name + "_Ragdoll", g => Player_Ragdoll(g, network));
 			}
+		// The form a player takes after 30 player kills (RPC_Damage → Master_Join.Create_Hellrot): stronger, no saved stats.
+		Engine.Prefab("Players/HELLROT", g =>
+		{
+			Player(g, 0);
+			var t = g.Get<ThirdPersonController>();
+			t.hellrot_flag = true;
+			t.damage = 10;
+			t.hp = t.hpmax = 300;
+			t.ragdoll = Resources.Load("Players/HELLROT_Ragdoll") as GameObject;
+		});
+		Engine.Prefab("Players/HELLROT_Ragdoll", g => Player_Ragdoll(g, false));
 	}
 
 	/// <summary>Respawn_Animals (with Respawn_Animals_OnOff, which guardians switch) and its spawn points near the camps.</summary>
@@ -121,6 +141,7 @@ public static partial class SceneTable
 		g.AddComponent<BoxCollider>();
 		var w = g.AddComponent<Weak_Animals>();
 		w.health = w.health_Max = 20;
+		w.BloodEffect = Resources.Load("Effects/Blood") as GameObject;
 		w.ragdoll_name = g.name + "_Ragdoll";
 		Placeholders.Leave.Add("Weak_Animals.ragdoll");
 		w.idleAnimation = new[] { Clip("idle"), Clip("graze", 2) };
@@ -135,6 +156,7 @@ public static partial class SceneTable
 		var a = g.AddComponent<Attack_Animals>();
 		a.body_collider = g.AddComponent<BoxCollider>();
 		a.health = a.health_Max = 18;
+		a.BloodEffect = Resources.Load("Effects/Blood") as GameObject;
 		a.ragdoll_name = g.name + "_Ragdoll";
 		Placeholders.Leave.Add("Attack_Animals.ragdoll");
 		a.idleAnimation = new[] { Clip("idle"), Clip("sniff", 2) };
