@@ -27,7 +27,8 @@ public static partial class SceneTable
 	/// its bite and reward (RPC_Damage), the prefab's own references between them, six clips (speeds 1) in each clip list, a default clip.</summary>
 	public static Component Boss(GameObject g, Type ai, Type remote)
 	{
-		g.tag = ai == typeof(Attack_Animals_Hellhound) ? "AttackAnimal" : "Fantasy_AttackAnimal";
+		// Only the bosses that wait behind the gate answer to its tag (Hellhound_Boss_Cube, Hell_Controller find them by it).
+		g.tag = ai == typeof(Attack_Animals_Hellhound_Boss) || ai == typeof(Attack_Animals_Bullhound) ? "Fantasy_AttackAnimal" : "AttackAnimal";
 		g.layer = LayerMask.NameToLayer("Animal");
 		foreach (var t in new[] { typeof(PhotonView), typeof(Rigidbody), typeof(SphereCollider), typeof(Animation), typeof(AudioSource), typeof(Effect_Sound), typeof(RPC_Damage), ai })
 			g.AddComponent(t);
@@ -52,7 +53,12 @@ public static partial class SceneTable
 	static void Group_E()
 	{
 		foreach (var (name, ai, remote) in Bosses)
-			Engine.Prefab("Raid Monsters/" + name, g => Boss(g, ai, remote));
+			Engine.Prefab("Raid Monsters/" + name, g =>
+			{
+				var brain = Boss(g, ai, remote);
+				// The guardians take at most health_Max/500 a hit: their prefabs hold a large health.
+				if (name.EndsWith("_Guardian")) { ai.GetField("health").SetValue(brain, 50000f); ai.GetField("health_Max").SetValue(brain, 50000f); }
+			});
 		Engine.Prefab("Raid Monsters/DRAGONIDE", g =>
 		{
 			var d = (Attack_Animals_Dragon)Boss(g, typeof(Attack_Animals_Dragon), typeof(Attack_Animals_Dragon_Remote));
@@ -61,9 +67,16 @@ public static partial class SceneTable
 			d.waypoints = new Transform[3];
 			for (int i = 0; i < 3; i++) d.waypoints[i] = Child(g, "Waypoint_" + i).transform;
 		});
+		Engine.Prefab("Raid Monsters/Hellhound", g =>
+		{
+			Boss(g, typeof(Attack_Animals_Hellhound), null);
+			g.transform.Find("Mesh").gameObject.AddComponent<ChangeTexture_Hellhound>();
+		});
+		for (int i = 0; i < 10; i++) Engine.Assets["Hellhound/zd_" + i] = typeof(Texture2D);
 		Engine.Prefab("Raid Monsters/Snow_queen", g =>
 		{
 			var q = (Attack_Animals_Snow_Wolf_Guardian)Boss(g, typeof(Attack_Animals_Snow_Wolf_Guardian), typeof(Attack_Animals_Snow_Wolf_Guardian_Remote));
+			q.health = q.health_Max = 50000;
 			q.frostWave = Resources.Load("FrostWave") as GameObject;
 			q.frostStakes = Resources.Load("FrostStakes") as GameObject;
 		});
