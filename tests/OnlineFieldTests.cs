@@ -183,6 +183,7 @@ public class OnlineFieldTests
 		Assert.NotNull(GameObject.Find("Menu"));
 		Assert.Null(GameObject.Find("Button Attack"));
 		Play.Do("click Resume");
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(GameObject.Find("Menu"));
 		Assert.NotNull(GameObject.Find("Joystick"));
 	}

@@ -1,6 +1,6 @@
 /*
  * Pauses the game by setting timeScale to zero and shows the menu while hiding the attack and
- * joystick controls; Resume hides the menu and shows those controls again.
+ * joystick controls; Resume restores time, hides the menu and shows those controls again.
  */
 using UnityEngine;
 
@@ -29,6 +29,7 @@ public class Button_Menu : MonoBehaviour
 	void Resume()
 	{
 		Debug.Log("Resume");
+		Time.timeScale = 1;
 		menu.SetActive(false);
 		button_attack.SetActive(true);
 		button_joystick.SetActive(true);
