@@ -119,16 +119,18 @@ public class CombatTests
 	[Fact]
 	public void Experience_raises_the_grade_with_its_popup_and_thirty_player_kills_make_a_hellrot()
 	{
-		var player = Join(false, ("PLAYER_EX_0", 150f), ("PLAYER_ASSIST_0", 2));
+		var player = Join(false, ("PLAYER_GRADE_0", 6), ("PLAYER_EX_0", 8950f), ("PLAYER_ASSIST_0", 2));
 		player.Get<RPC_Damage>().Net_Last_Damage_Hunter(60, 5, "Player");
-		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_0"));
-		Assert.Equal(10f, EncryptedPlayerPrefs.GetFloat("PLAYER_EX_0"));
+		Assert.Equal(7, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_0"));
+		Assert.Equal(20f, EncryptedPlayerPrefs.GetFloat("PLAYER_EX_0"));
 		Assert.Equal(3, EncryptedPlayerPrefs.GetInt("PLAYER_ASSIST_0"));
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_USER_KILL"));
 		Assert.Equal(1, Count("Popup_LevelUP(Clone)"));
+		Assert.Equal(1, PlayerPrefs.GetInt("REVIEW_FLAG"));
+		Assert.NotNull(Play.Find<_Popup_Review>());
 
 		player.Get<RPC_Damage>().Net_Last_Damage_Hunter(10, 5, "DefenseAnimal");
-		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_0"));
+		Assert.Equal(7, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE_0"));
 		Assert.Equal(1, Count("Popup_LevelUP(Clone)"));
 
 		EncryptedPlayerPrefs.SetInt("PLAYER_USER_KILL", 29);
