@@ -1,4 +1,5 @@
 // Group H: the paid pet. Only these tests set the billing stand-in to paid.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -17,7 +18,7 @@ public class PetTests
 	public void Unpaid_the_pet_button_stays_hidden_and_no_pet_comes()
 	{
 		ShopTests.ResetBilling(false);
-		Play.Start("4Force Online Shop Point", Slot);
+		Play.Start("4Force Online Shop Point", Slot.Append(("PLAYER_PET", 1)).ToArray()); // a pet chosen by another slot
 		Play.Do("click OnClick#6");
 		Field();
 		Assert.NotNull(GameObject.Find("dwarf_3(Clone)"));
