@@ -24,7 +24,7 @@ public static partial class SceneTable
 	};
 
 	/// <summary>A boss as its prefab holds it: PhotonView, body, animation, sounds, RPC_Damage, the AI and its network half,
-	/// its bite and reward (RPC_Damage), the prefab's own references between them, six clips (speeds 1) in each clip list, a default clip.</summary>
+	/// its bite and reward (RPC_Damage), a trigger the players' bites reach, the prefab's own references between them, six clips (speeds 1) in each clip list, a default clip.</summary>
 	public static Component Boss(GameObject g, Type ai, Type remote)
 	{
 		// Only the bosses that wait behind the gate answer to its tag (Hellhound_Boss_Cube, Hell_Controller find them by it).
@@ -38,6 +38,10 @@ public static partial class SceneTable
 		g.Get<Animation>().clip = new AnimationClip { name = "idle" };
 		var brain = g.GetComponent(ai);
 		var mesh = Child(g, "Mesh", typeof(SkinnedMeshRenderer), typeof(Change_Shader));
+		var hit = Child(g, "Hit_Area", typeof(BoxCollider));
+		hit.layer = g.layer;
+		hit.Get<BoxCollider>().isTrigger = true;
+		hit.Get<BoxCollider>().size = new Vector3(3, 3, 3);
 		foreach (var c in g.GetComponents<Component>())
 			foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
@@ -112,6 +116,21 @@ public static partial class SceneTable
 			Engine.Scene("Boss Arena " + name, () => { Field(); Arena(name); });
 		Engine.Scene("Boss Arena GOLEM_Controller", () => { Field(); Arena("GOLEM_Controller"); });
 
+		// The guardians' maps (Popup_Map travels there): the guardian at its respawn point; on the snow map, the safe area
+		// at the camps that sends intruders back to its start point.
+		Engine.Scene("WolfOnline_Map_Mountain_Guardian", () => { Field(); Arena("Mountain_Wolf_Guardian").tag = "Respawn_Guardian"; });
+		Engine.Scene("WolfOnline_Map_Snow_Guardian", () =>
+		{
+			Field();
+			Arena("Snow_queen").tag = "Respawn_Guardian";
+			var safe = Obj("SafeArea", typeof(BoxCollider), typeof(SnowWolf_SafeArea));
+			safe.transform.position = new Vector3(30, 0, 10);
+			safe.Get<BoxCollider>().isTrigger = true;
+			safe.Get<BoxCollider>().size = new Vector3(10, 4, 10);
+			safe.Get<SnowWolf_SafeArea>().init_transform = Child(safe, "Start").transform;
+			safe.Get<SnowWolf_SafeArea>().init_transform.position = new Vector3(30, 0, -20);
+		});
+
 		// The hellgate: Hell_Controller with ten hellhound points (the master fills them on joining, the last wave again),
 		// the hellhounds sleeping (tag AttackAnimal) until a wave wakes them, and the sleeping Hellhound_Boss.
 		Engine.Scene("Boss Arena Hellgate", () =>
@@ -134,7 +153,7 @@ public static partial class SceneTable
 	}
 
 	/// <summary>The camera shaker (tag CameraShake) and a LoadSceneObject for the boss 6 m in front of the camp.</summary>
-	static void Arena(string boss)
+	static GameObject Arena(string boss)
 	{
 		var shake = Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake));
 		shake.tag = "CameraShake";
@@ -142,5 +161,6 @@ public static partial class SceneTable
 		load.transform.position = new Vector3(2, 0, 16);
 		load.transform.rotation = Quaternion.Euler(0, 180, 0);
 		load.Get<LoadSceneObject>().load_object_name = "Raid Monsters/" + boss;
+		return load;
 	}
 }

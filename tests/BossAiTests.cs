@@ -171,4 +171,17 @@ public class BossAiTests
 		Assert.Null(Boss("GOLEM"));
 		Assert.Equal(Monster_States_Golem_Controller.Wait, Boss("GOLEM_Controller").GetComponent<Attack_Animals_Golem_Controller>().monster_States);
 	}
+
+	[Theory]
+	[InlineData(0, -20f)]
+	[InlineData(1, 10f)]
+	public void The_snow_safe_area_sends_other_camps_back_to_its_start(int camp, float z)
+	{
+		Play.Start("WolfOnline_Map_Snow_Guardian", ("START_CHARACTER", 1), ("DATA_CAMP_0", camp), ("DATA_CHARACTER_0", 1));
+		Play.Do("wait 0.5");
+		var player = Play.Find<ThirdPersonController>().transform;
+		player.position = new Vector3(30, 0, 10);
+		Play.Do("wait 0.1");
+		Assert.Equal(z, player.position.z, 1);
+	}
 }
