@@ -184,4 +184,20 @@ public class BossAiTests
 		Play.Do("wait 0.1");
 		Assert.Equal(z, player.position.z, 1);
 	}
+
+	[Fact]
+	public void Below_half_health_the_vampire_turns_transparent_and_back()
+	{
+		Raid("VAMPIRE");
+		var v = Boss("VAMPIRE").GetComponent<Attack_Animals_Vampire>();
+		var material = v.GetComponentInChildren<Renderer>().material;
+		v.health = 50;
+		Play.Find<ThirdPersonController>().SendMessage("Send_Damage", v.gameObject);
+		Play.Do("wait 0.1");
+		Assert.Same(v.change_shader.transparent_Shader, material.shader);
+		Assert.Equal(0.2f, material.color.a);
+		Play.Do("wait 10");
+		Assert.Null(material.shader);
+		Assert.Equal(1f, material.color.a);
+	}
 }

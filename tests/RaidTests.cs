@@ -18,7 +18,10 @@ public class RaidTests
 		Assert.True(s.create_boss.GetComponent<Animation>().IsPlaying("attack1"));
 		Play.Do("wait 1");
 		Assert.True(s.create_boss.GetComponent<Animation>().IsPlaying("idle"));
-		Play.Do("click Toggle_Game_mode_hard", "click Button_Hunting", "wait 0.1");
+		s.toggle_single.value = true;
+		Play.Do("click Toggle_Game_mode_single", "click Toggle_Game_mode_hard");
+		Assert.Equal(1, PlayerPrefs.GetInt("BOSS_SINGLE_FLAG"));
+		Play.Do("click Button_Hunting", "wait 0.1");
 		Assert.Equal("4Force Online Map Boss 3 Jungle", Play.Scene);
 		Assert.Equal("DRAGONIDE", PlayerPrefs.GetString("LOAD_RAID_BOSS"));
 		Assert.Equal(1, PlayerPrefs.GetInt("BOSS_MODE"));
