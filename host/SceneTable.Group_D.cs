@@ -20,6 +20,7 @@ public static partial class SceneTable
 	static void BossMap()
 	{
 		Field(true);
+		Object.DestroyImmediate(GameObject.Find("Load_Animals")); // a raid map has its bosses and no wild animals
 		var shake = Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake));
 		shake.tag = "CameraShake";
 		var raid = Obj("Raid_manager", typeof(PhotonView), typeof(Raid_manager));

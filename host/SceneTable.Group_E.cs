@@ -155,6 +155,7 @@ public static partial class SceneTable
 	/// <summary>The camera shaker (tag CameraShake) and a LoadSceneObject for the boss 6 m in front of the camp.</summary>
 	static GameObject Arena(string boss)
 	{
+		UnityEngine.Object.DestroyImmediate(GameObject.Find("Load_Animals")); // the boss alone, no wild animals
 		var shake = Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake));
 		shake.tag = "CameraShake";
 		var load = Obj("Load_Boss", typeof(LoadSceneObject));

@@ -21,10 +21,10 @@ public class BossAiTests
 	[Theory]
 	[InlineData("bullhound")] [InlineData("fishman")] [InlineData("gargoyle")] [InlineData("CERBERUS")] [InlineData("CHIMERA")]
 	[InlineData("DRAGONIDE")] [InlineData("Snow_queen")] [InlineData("Mountain_Wolf_Guardian")] [InlineData("Wild_Wolf_Guardian")]
-	[InlineData("Barghest")] [InlineData("VAMPIRE")] [InlineData("Hellhound")] [InlineData("Hellhound_Boss")] [InlineData("GOLEM")]
-	public void A_boss_beside_the_player_chases_and_hits_it(string boss)
+	[InlineData("Barghest")] [InlineData("VAMPIRE")] [InlineData("Hellhound")] [InlineData("Hellhound_Boss", 1)] [InlineData("GOLEM")]
+	public void A_boss_beside_the_player_chases_and_hits_it(string boss, int hard = 0)
 	{
-		Raid(boss);
+		Raid(boss, ("BOSS_MODE", hard)); // hard mode: the hellhound boss without its gargoyles
 		var player = Play.Find<ThirdPersonController>();
 		Play.Do("wait 30");
 		Assert.True(player.hp < player.hpmax, boss + " never hit the player");
