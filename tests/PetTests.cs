@@ -1,4 +1,4 @@
-// Group H: the paid pet. Only these tests set the billing stand-in to paid.
+// Group H: the paid pet. Only the tests complete a purchase (ShopTests.Buy_Paid).
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -17,9 +17,11 @@ public class PetTests
 	[Fact]
 	public void Unpaid_the_pet_button_stays_hidden_and_no_pet_comes()
 	{
-		ShopTests.ResetBilling(false);
+		ShopTests.ResetBilling();
 		Play.Start("4Force Online Shop Point", Slot.Append(("PLAYER_PET", 1)).ToArray()); // a pet chosen by another slot
-		Play.Do("click OnClick#6");
+		// a typed save with a check value computed without the stand-in's secret does not pass the paid check
+		string forged = System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("PET_FLAG_0\nint\n1")));
+		Play.Do("click OnClick#6", "prefs PET_FLAG_0 1", "prefs PET_FLAG_0__check " + forged);
 		Field();
 		Assert.NotNull(GameObject.Find("dwarf_3(Clone)"));
 		Assert.Null(GameObject.FindWithTag("Button_Pet"));
@@ -30,9 +32,9 @@ public class PetTests
 	[Fact]
 	public void Paid_the_pet_comes_follows_attacks_and_grows()
 	{
-		ShopTests.ResetBilling(true);
-		try { Play.Start("4Force Online Shop Point", Slot); Play.Do("click OnClick#6"); }
-		finally { ShopTests.ResetBilling(false); }
+		ShopTests.ResetBilling();
+		Play.Start("4Force Online Shop Point", Slot);
+		ShopTests.Buy_Paid(6);
 		Field();
 		var player = GameObject.Find("dwarf_3(Clone)");
 		Assert.NotNull(GameObject.FindWithTag("Button_Pet"));

@@ -1,5 +1,6 @@
 // Stand-in for EncryptedPlayerPrefs: each value sits in PlayerPrefs under its own key, with a check value
-// (MD5 of key, type and value) under "<key>__check"; a value changed behind its back reads as the default.
+// (HMAC of key, type and value, keyed by a secret made when the program starts) under "<key>__check"; a value
+// changed or written behind its back reads as the default.
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
@@ -10,9 +11,11 @@ public static class EncryptedPlayerPrefs
 	// Accepted and not used: the scripts set different placeholder tables.
 	public static string[] keys;
 
+	static readonly byte[] secret = RandomNumberGenerator.GetBytes(32);
+
 	static string Check(string key, string type, string value)
 	{
-		byte[] hash = MD5.HashData(Encoding.UTF8.GetBytes(key + "\n" + type + "\n" + value));
+		byte[] hash = HMACSHA256.HashData(secret, Encoding.UTF8.GetBytes(key + "\n" + type + "\n" + value));
 		return System.Convert.ToHexString(hash);
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for Unibill (billing): the item list comes from items.txt beside it (embedded as "Unibill.items.txt");
-// a purchase never completes here, it fails. Only a test may set Unibiller.completePurchases.
+// a purchase never completes here, it fails.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,9 +22,6 @@ public class PurchaseEvent
 
 public static class Unibiller
 {
-	// Set by tests alone: makes purchases complete.
-	public static bool completePurchases;
-
 	public static event Action<UnibillState> onBillerReady;
 	public static event Action<bool> onTransactionsRestored;
 	public static event Action<PurchasableItem> onPurchaseCancelled;
@@ -63,12 +60,6 @@ public static class Unibiller
 
 	public static void initiatePurchase(PurchasableItem item)
 	{
-		if (completePurchases)
-		{
-			Debug.Log("Unibiller: purchase of " + item.Id + " completed");
-			if (onPurchaseCompleteEvent != null) onPurchaseCompleteEvent(new PurchaseEvent(item));
-			return;
-		}
 		Debug.Log("Unibiller: purchase of " + item.Id + " failed (no billing service)");
 		if (onPurchaseFailed != null) onPurchaseFailed(item);
 	}
