@@ -49,8 +49,9 @@ public static partial class SceneTable
 			var cam = MainCamera(typeof(CameraZoom), typeof(FadeInOut), typeof(Cube_Click), typeof(Drag_GameObject), typeof(PingTest));
 			cam.Get<PingTest>().ping_address = "127.0.0.1";
 			var ui = Obj("UI Root", typeof(NGUI_Resoultion));
-			Child(ui, "Camera", typeof(Camera));
+			var uiCamera = Child(ui, "Camera", typeof(Camera));
 			var scroll = Child(ui, "Scroll View", typeof(UIPanel), typeof(NGUI_Resoultion_ScrollView), typeof(UITable_ItemMargin));
+			scroll.Get<NGUI_Resoultion_ScrollView>()._Camera = uiCamera.Get<Camera>();
 			scroll.Get<UIPanel>().width = 400; scroll.Get<UIPanel>().height = 300;
 			var wolf = Obj("Wolf", typeof(MeshRenderer), typeof(TextureSwapper), typeof(BoxCollider), typeof(Animation), typeof(AnimationBlending));
 			wolf.tag = "Player"; wolf.layer = LayerMask.NameToLayer("Player");

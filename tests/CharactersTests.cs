@@ -70,7 +70,7 @@ public class CharactersTests
 		Assert.Equal("4Force Online Select Character", Play.Scene);
 		Play.Do("click Create_Character_Next", "click Create_Button");
 		Assert.NotNull(Play.Find<Input_ID>());
-		Play.Do("submit Big Shit Troll", "click Obj_Destroy", "click Create_Button");
+		Play.Do("submit Big Mierda Troll", "click Obj_Destroy", "click Create_Button");
 		Assert.Equal("big  troll", EncryptedPlayerPrefs.GetString("USER_ID_0"));
 		Assert.Equal("big  troll", PlayerPrefs.GetString("_USER_ID_0"));
 		Assert.Equal(1, PlayerPrefs.GetInt("DATA_SAVE_0"));

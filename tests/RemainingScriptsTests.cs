@@ -86,6 +86,8 @@ public class RemainingScriptsTests
 		}
 		finally { Console.SetOut(stdout); }
 		Assert.Matches(@"(?m)^-?\d+\r?$", log.ToString()); // PingTest's time, from 127.0.0.1
+		Assert.Contains("123.46", log.ToString()); // and the format line of its other half
+		Assert.Contains("_Camera.orthographicSize: 0.444", log.ToString()); // the scroll view reads the UI camera
 		var runner = GameObject.Find("Runner").transform;
 		float x = runner.position.x, alpha = GUI.color.a;
 		Play.Do("wait 1");

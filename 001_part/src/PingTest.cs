@@ -10,6 +10,8 @@ public partial class PingTest : MonoBehaviour
 
 	public virtual void Start()
 	{
+		float f = 10.111f;
+		Debug.Log(string.Format("{0:0.##}", 123.4567));
 		StartCoroutine(PingGoogle());
 	}
 	

@@ -20,7 +20,7 @@ public class String_Replace : MonoBehaviour {
 	public bool Search_String(string text){
 		bool returnValue = false;
 		for(int i = 0; characters.Length > i; i++){			
-			returnValue = text.Contains(characters[i]);
+			returnValue = text.Contains(characters[i].ToLower());
 			if(returnValue){
 				break;
 			}		
@@ -32,7 +32,7 @@ public class String_Replace : MonoBehaviour {
 	public string Replace_String(string text){
 		string returnValue = text;
 		for(int i = 0; characters.Length > i; i++){			
-			returnValue = Check_Replace(returnValue, characters[i]);
+			returnValue = Check_Replace(returnValue, characters[i].ToLower());
 		}
 		
 		return returnValue;
