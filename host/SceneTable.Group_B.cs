@@ -66,8 +66,10 @@ public static partial class SceneTable
 			g.AddComponent(t);
 		Child(g, "Pivot");
 		var tpc = g.Get<ThirdPersonController>();
+		g.Get<Animation>().clip = tpc.idleAnimation = new AnimationClip { name = "idle" };
 		tpc._attackAnimation = new[] { new AnimationClip { name = "attack_0" }, new AnimationClip { name = "attack_1" } };
 		tpc._attackAnimationSpeed = new[] { 1f, 1f };
+		tpc.BloodEffect = Resources.Load("Effects/Blood") as GameObject;
 		var cp = g.Get<ChatParticipant>();
 		cp.prefab = Resources.Load("Player_Name_Tag") as GameObject;
 		cp.lookAt = g.transform.Find("Pivot");
@@ -89,7 +91,8 @@ public static partial class SceneTable
 		for (int c = 0; c < Camps.Length; c++)
 		{
 			int camp = c;
-			for (int i = 1; i <= Camps[c].count; i++) Engine.Prefab("Players/" + Camps[c].cls + i, g => Player(g, camp));
+			// character 0: no slot started (START_CHARACTER unset, as after WolfOnline_Select_Wolf) forms "Players/barbarian_0"
+			for (int i = 0; i <= Camps[c].count; i++) Engine.Prefab("Players/" + Camps[c].cls + i, g => Player(g, camp));
 		}
 		// The name tag over a player (ChatParticipant.prefab), kept under the HUD root.
 		Engine.Prefab("Player_Name_Tag", g =>

@@ -48,7 +48,7 @@ public static partial class SceneTable
 		// Each player's ragdoll ("Players/<character>_Ragdoll", ThirdPersonController.ragdoll): the first two camps
 		// wait with Ragdoll_Player, the other two with Ragdoll_Network.
 		for (int c = 0; c < Camps.Length; c++)
-			for (int i = 1; i <= Camps[c].count; i++)
+			for (int i = 0; i <= Camps[c].count; i++)
 			{
 				string name = "Players/" + Camps[c].cls + i;
 				bool network = c >= 2;

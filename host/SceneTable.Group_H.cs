@@ -35,6 +35,7 @@ public static partial class SceneTable
 				typeof(RPC_Damage), typeof(Effect_Wolf_Fire), typeof(Pet_Wolf), typeof(Pet_Wolf_Remote) })
 				g.AddComponent(t);
 			var pet = g.Get<Pet_Wolf>();
+			g.Get<Animation>().clip = new AnimationClip { name = "idle" };
 			var remote = g.Get<Pet_Wolf_Remote>();
 			pet._PhotonView = remote._PhotonView = g.Get<PhotonView>();
 			pet.body_collider = g.Get<SphereCollider>();

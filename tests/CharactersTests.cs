@@ -64,7 +64,7 @@ public class CharactersTests
 	[Fact]
 	public void New_character_takes_a_camp_a_class_and_a_filtered_name()
 	{
-		Play.Start(Start);
+		Play.Start(Start, ("PLAYER_START_TIME", "12/1/2026 10:00:00")); // a first character's start
 		Play.Do("click Start_Button", "click Create_Character_3", "click Start_Button");
 		Assert.Equal(3, PlayerPrefs.GetInt("PLAYER_CAMP"));
 		Assert.Equal("4Force Online Select Character", Play.Scene);
@@ -77,6 +77,7 @@ public class CharactersTests
 		Assert.Equal(3, PlayerPrefs.GetInt("DATA_CAMP_0"));
 		Assert.Equal(2, PlayerPrefs.GetInt("DATA_CHARACTER_0"));
 		Assert.Equal(1, PlayerPrefs.GetInt("START_CHARACTER"));
+		Assert.Equal("12/1/2026 10:00:00", EncryptedPlayerPrefs.GetString("PLAYER_START_TIME"));
 		Assert.Equal("4Force Online Troll's Stone", Play.Scene);
 	}
 

@@ -78,6 +78,8 @@ public class CombatTests
 		while (bear) { player.SendMessage("Send_Damage", bear); Engine.Frame(); }
 		Assert.Equal(1, Count("Bear_Ragdoll(Clone)"));
 		Assert.Equal(30f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
+		Play.Do("wait 2");
+		Assert.Equal(0, Count("Blood(Clone)") + Count("BloodEffect(Clone)")); // the player's blood too goes when played
 	}
 
 	[Fact]

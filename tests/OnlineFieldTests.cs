@@ -27,6 +27,28 @@ public class OnlineFieldTests
 	}
 
 	[Fact]
+	public void Travelling_to_another_field_while_connected_joins_a_room_there()
+	{
+		Join();
+		Play.Do("wait 0.5", "click Create_Map", "click Button_barbarians_wood", "wait 0.5");
+		Assert.StartsWith("TestRoom4Force Online Barbarian's Wood", PhotonNetwork.room.name);
+		Assert.NotNull(GameObject.Find("dwarf_3(Clone)"));
+	}
+
+	[Fact]
+	public void A_wolf_without_a_character_slot_spawns_and_new_wolves_and_pets_send_their_state_at_once()
+	{
+		Play.Start("WolfOnline_Map_Snow");
+		Play.Do("wait 0.5");
+		Assert.NotNull(GameObject.Find("barbarian_0(Clone)").GetComponent<ThirdPersonController>());
+		var wolf = new PhotonStream(true, null);
+		var pet = new PhotonStream(true, null);
+		PhotonNetwork.Instantiate("Players/barbarian_0", Vector3.zero, Quaternion.identity, 0).GetComponent<ThirdPersonNetwork>().OnPhotonSerializeView(wolf, null);
+		PhotonNetwork.Instantiate("Pet_Wolf", Vector3.zero, Quaternion.identity, 0).GetComponent<Pet_Wolf_Remote>().OnPhotonSerializeView(pet, null);
+		Assert.Equal(new[] { 10, 7 }, new[] { wolf.ToArray().Length, pet.ToArray().Length });
+	}
+
+	[Fact]
 	public void The_version_string_carries_scene_server_version_and_pass()
 	{
 		Join(("SERVER_VERSION_ANDROID", 1.5f), ("PASS", 1));

@@ -191,7 +191,10 @@ public class Scene_Select_Character : MonoBehaviour
 		PlayerPrefs.SetInt( "DATA_CHARACTER_" + save_position, character_focus );
 		
 		PlayerPrefs.SetInt( "START_CHARACTER", save_position + 1 );
-		EncryptedPlayerPrefs.SetString( "PLAYER_START_TIME", System.DateTime.Now.ToString() );
+		if( EncryptedPlayerPrefs.GetString( "PLAYER_START_TIME" ).Length < 1 )
+		{
+			EncryptedPlayerPrefs.SetString( "PLAYER_START_TIME", System.DateTime.Now.ToString() );
+		}
 		
 		if( camp == 0 )
 		{

@@ -64,7 +64,8 @@ public static class PhotonNetwork
 		LeaveRoom();
 		session++;
 		state = ClientState.Disconnected;
-		Send("OnDisconnectedFromPhoton");
+		// answered next frame, unless a new connection was started meanwhile
+		Post(() => { if (state == ClientState.Disconnected) Send("OnDisconnectedFromPhoton"); });
 	}
 
 	// ---- rooms ----
