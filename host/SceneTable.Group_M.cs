@@ -22,12 +22,12 @@ public static partial class SceneTable
 		return t;
 	}
 
-	/// <summary>A hunt-list area: Info (with the Move_Scene receiver) on the object named Info, the player, and two animals of
-	/// each of the area's kinds under a group tagged with the animal's name.</summary>
+	/// <summary>A hunt-list area: Info (with the Move_Scene receiver) on the object named Info, the player (one start point), and
+	/// two animals of each of the area's kinds under a group tagged with the animal's name.</summary>
 	static void LeopardArea(int area)
 	{
 		MainCamera(typeof(MobileSimpleRpgCamera), typeof(RadarSystem));
-		OfflinePlayer();
+		OfflinePlayer(1);
 		var g = Obj("Info", typeof(Info), typeof(Scene_Move));
 		var info = g.Get<Info>();
 		info.huntList_Count = area;
@@ -37,13 +37,12 @@ public static partial class SceneTable
 		for (int i = 0; i < HuntAnimals.Length; i++) info.objectives_animal[i] = Child(g, HuntAnimals[i]);
 		info.objectives_animal_info = Child(g, "objectives_animal_info", typeof(UILabel)).Get<UILabel>();
 
-		Vector3 start = new Vector3(Mathf.Clamp(PlayerPrefs.GetInt("PLAY_MISSION"), 0, 38) * 100, 0, 0);
 		var list = AreaAnimals[Mathf.Min(area, 4)];
 		for (int k = 0; k < list.Length; k++)
 		{
 			var group = Obj(HuntAnimals[list[k]] + " Group");
 			group.tag = HuntAnimals[list[k]];
-			group.transform.position = start + new Vector3(k * 20, 0, 1);
+			group.transform.position = new Vector3(k * 20, 0, 1);
 			for (int n = 0; n < 2; n++)
 				Animal(Child(group, HuntAnimals[list[k]] + n), HuntTypes[list[k]], 1).transform.localPosition = new Vector3(n - 0.5f, 0, 0);
 		}
@@ -55,14 +54,14 @@ public static partial class SceneTable
 		{
 			var cam = MainCamera(typeof(Scene_Tutorial), typeof(MobileSimpleRpgCamera), typeof(RadarSystem));
 			var t = cam.Get<Scene_Tutorial>();
-			t.button_Joystick = OfflinePlayer();
+			t.button_Joystick = OfflinePlayer(1);
 			t.label = Children(cam, "label", 5);
 			t.label_objective = Child(cam, "label_objective", typeof(UILabel), typeof(TweenPosition), typeof(TweenScale));
 			t.texture_Move = TouchTexture("texture_Move", 0.25f);
 			t.texture_Zoom = TouchTexture("texture_Zoom", 0.75f);
 			Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
 			Obj("Info", typeof(NewInfo)).tag = "Info";
-			Spawners(false);
+			Spawners(Obj("Respawn Animals"), Vector3.zero, false);
 		});
 		Engine.Scene("Life Of Leopard Main", () => LeopardArea(0));
 		for (int i = 1; i <= 4; i++)

@@ -62,6 +62,29 @@ public class OfflineStoryTests
 	}
 
 	[Fact]
+	public void Two_sheep_accomplish_mission_2()
+	{
+		Play.Start(S + "Forest 0", ("MISSION", 2), ("PLAY_MISSION", 2));
+		Play.Do("wait 2", "click AttackON");
+		GameObject.Find("FluffySheep(Clone)").SendMessage("Damage", 1);
+		Play.Do("wait 16.5");
+		GameObject.Find("FluffySheep(Clone)").SendMessage("Damage", 1);
+		Assert.EndsWith("2/2", Play.Find<NewInfo>().label_objective.text);
+		Play.Do("click MissionAccomplished_Button_Next");
+		Assert.Equal("MISSION SUCCESS", Label("title"));
+		Assert.Equal(3, PlayerPrefs.GetInt("MISSION"));
+	}
+
+	[Fact]
+	public void Leaving_Ice_Valley_starts_mission_1()
+	{
+		Play.Start(S + "Ice Valley");
+		Play.Do("stick 1 0.01", "wait 2");
+		Assert.Equal(S + "Snow", Play.Scene);
+		Assert.Equal(1, PlayerPrefs.GetInt("MISSION"));
+	}
+
+	[Fact]
 	public void Standing_on_the_mushroom_accomplishes_mission_20()
 	{
 		Play.Start(S + "Forest 3", ("MISSION", 20), ("PLAY_MISSION", 20));
@@ -76,15 +99,19 @@ public class OfflineStoryTests
 	[Fact]
 	public void Game_over_shows_failure_and_retry()
 	{
-		Play.Start(S + "Snow", ("MISSION", 1), ("PLAY_MISSION", 1), ("MISSION_RESULT", 1));
+		// Mission 7 is a timer mission: its time running out after the player's death accomplishes nothing.
+		Play.Start(S + "Forest 0", ("MISSION", 7), ("PLAY_MISSION", 7), ("MISSION_RESULT", 1));
 		Play.Do("wait 15");
 		Assert.Null(Play.Find<ThirdPersonController2>());
 		Assert.True(GameObject.Find("gameOver").activeSelf);
+		Play.Do("wait 170");
+		Assert.Equal("Time: 0", Play.Find<NewInfo>().label_objective2.text);
+		Assert.False(Play.Find<Label_Mission_Accomplished>().button_next.activeSelf);
 		Play.Do("click MissionAccomplished_Button_Next");
 		Assert.Equal("MISSION FAILED", Label("title"));
 		Assert.NotNull(GameObject.Find("button_retry"));
 		Assert.Null(GameObject.Find("button_next"));
-		Assert.Equal(1, PlayerPrefs.GetInt("MISSION"));
+		Assert.Equal(7, PlayerPrefs.GetInt("MISSION"));
 	}
 
 	[Fact]

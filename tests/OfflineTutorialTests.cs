@@ -26,7 +26,11 @@ public class OfflineTutorialTests
 		Assert.Null(GameObject.Find("dog(Clone)"));
 		Play.Do("wait 18");
 		Assert.NotNull(GameObject.Find("dog(Clone)"));
-		Play.Do("click Set_HP 30");
+		// Killing the animals beside the player leaves a body under it: eating it heals and ends the tutorial.
+		var player = Play.Find<ThirdPersonController2>();
+		player.hp = 50;
+		Play.Do("click AttackON", "wait 0.1");
+		Assert.Equal(60, player.hp);
 		Assert.True(Play.Find<Label_Mission_Accomplished>().button_next.activeSelf);
 		Assert.False(Play.Find<ThirdPersonController2>().isControllable);
 		Assert.False(tutorial.button_Attack.activeSelf);

@@ -32,7 +32,7 @@ public class Ragdoll_Humans : MonoBehaviour {
 		else{
 			if(dontDestroy)
 				return;
-			if( Time.time >= time_destroy_start + time_destroy_max && player_controller._characterState != CharacterState.Eating && player_controller.catch_animal != gameObject)
+			if( Time.time >= time_destroy_start + time_destroy_max && (!player_controller || player_controller._characterState != CharacterState.Eating && player_controller.catch_animal != gameObject))
 				Init_Start_Destroy();
 		}
 	}

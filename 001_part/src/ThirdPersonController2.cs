@@ -526,6 +526,9 @@ public class ThirdPersonController2 : MonoBehaviour
 		
 	public virtual void OnTriggerEnter(Collider other)
 	{		
+		// A body the player stands on is eaten: it dissolves and heals the player.
+		if(isControllable && LayerMask.LayerToName(other.gameObject.layer) == "Ragdoll")
+			other.transform.root.SendMessage("Start_Destroy", SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public virtual void OnTriggerStay(Collider other)

@@ -2611,6 +2611,11 @@ public class NewInfo : MonoBehaviour
 
 	    else if (purpose_number == 2)
          {
+			if (animal_type == 1) 
+			{
+				SetAdd_PlayerPrefs("TARGET");
+
+			}
 				}
 
         else if (purpose_number == 3)

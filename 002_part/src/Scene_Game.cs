@@ -44,6 +44,8 @@ public class Scene_Game : MonoBehaviour
 	
 	private Color color = Color.black;
 
+	private bool game_over_flag = false;
+
 
 	/*======================================
 	 * Start
@@ -79,6 +81,7 @@ public class Scene_Game : MonoBehaviour
 	
 	void Set_GameOver(bool flag)
 	{
+		game_over_flag = flag;
 		gameOver.SetActive(flag);
 		PlayerPrefs.SetInt("MISSION_RESULT", 0);
 		PlayerPrefs.SetInt("PLAYEDTIME", (int)Time.time - time_Start_Game);
@@ -180,6 +183,9 @@ public class Scene_Game : MonoBehaviour
 	
 	void Mission_Accomplished()
 	{
+		if(game_over_flag)
+			return;
+
 		Label_Mission_Accomplished label_mission_accomplished = FindObjectOfType(typeof(Label_Mission_Accomplished)) as Label_Mission_Accomplished;
 		label_mission_accomplished.Start_Mission_Accomplished();
 		player.SendMessage("Set_isControllable", false, SendMessageOptions.DontRequireReceiver);

@@ -177,7 +177,8 @@ namespace UnityEngine
 		}
 		internal static void Send(GameObject g, string name, object value, bool hasValue, SendMessageOptions options)
 		{
-			if (g == null || !g.activeInHierarchy) return;
+			if (g.destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
+			if (!g.activeInHierarchy) return;
 			bool any = false;
 			foreach (var c in g.components.ToList())
 				if (!c.destroyed && c is MonoBehaviour && Methods(c.GetType(), name).Length > 0) { any = true; Call(c, name, value, hasValue); }

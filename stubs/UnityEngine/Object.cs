@@ -10,6 +10,8 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 	public enum HideFlags { None = 0, HideAndDontSave = 61 }
+	/// <summary>Thrown when a script uses an object that has been destroyed.</summary>
+	public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 
 	public class Object
 	{
