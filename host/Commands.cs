@@ -33,6 +33,8 @@ public static class Commands
 			case "stick": Stick(rest); break;
 			case "drag": Drag(rest); break;
 			case "rpc": Rpc(rest); break;
+			case "player": Player(rest); break;
+			case "spawn": Spawn(rest); break;
 			case "prefs": Prefs(rest); break;
 			case "show": Show(); break;
 			default: Console.WriteLine("unknown command: " + cmd); break;
@@ -75,19 +77,81 @@ public static class Commands
 		Engine.Frame();
 	}
 
-	/// <summary>"rpc METHOD": the RPC as another client in the room sends it to All, on every view whose scripts have it;
-	/// a PhotonPlayer parameter (the sender) is this client's player, the only one the loopback reaches.</summary>
-	static void Rpc(string method)
+	/// <summary>"rpc METHOD[#N] [ARG…]": the RPC as another client in the room sends it to All, on every view whose scripts have it
+	/// (METHOD#N: only the N-th of those views). The words are read as the method's parameters take them (int, float, bool,
+	/// string, Vector3 as three numbers; a last string takes the rest of the line); a PhotonPlayer parameter (the sender) is this client's player.</summary>
+	static void Rpc(string rest)
 	{
+		var parts = rest.Split(new[] { ' ' }, 2);
+		string method = parts[0];
+		int nth = Nth(ref method);
+		var words = parts.Length > 1 ? parts[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
 		var views = UnityEngine.Object.FindObjectsOfType<PhotonView>().Where(v => v.GetComponents<MonoBehaviour>()
 			.Any(b => b.GetType().GetMethods(All).Any(m => m.Name == method && m.IsDefined(typeof(PunRPC), true)))).ToList();
+		if (nth >= 0) views = views.Skip(nth).Take(1).ToList();
 		if (views.Count == 0) Console.WriteLine("no view here has the RPC " + method);
 		foreach (var v in views)
 		{
 			var m = v.GetComponents<MonoBehaviour>().SelectMany(b => b.GetType().GetMethods(All)).First(x => x.Name == method && x.IsDefined(typeof(PunRPC), true));
-			v.RPC(method, PhotonTargets.All, m.GetParameters().Select(p => p.ParameterType == typeof(PhotonPlayer) ? (object)PhotonNetwork.player : null).ToArray());
+			var args = Args(m.GetParameters().Where(p => p.ParameterType != typeof(PhotonMessageInfo)).ToArray(), words);
+			if (args == null) { Console.WriteLine("rpc " + method + " takes (" + string.Join(", ", m.GetParameters().Select(p => p.ParameterType.Name + " " + p.Name)) + ")"); continue; }
+			Console.WriteLine("rpc " + method + " on " + v.name + " (view " + v.viewID + ")");
+			v.RPC(method, PhotonTargets.All, args);
 		}
 		Engine.Frame();
+	}
+
+	static object[] Args(ParameterInfo[] ps, string[] words)
+	{
+		var args = new List<object>();
+		int w = 0;
+		try
+		{
+			foreach (var p in ps)
+			{
+				Type t = p.ParameterType;
+				if (t == typeof(PhotonPlayer)) args.Add(PhotonNetwork.player);
+				else if (t == typeof(Vector3)) { args.Add(new Vector3(Number(words[w]), Number(words[w + 1]), Number(words[w + 2]))); w += 3; }
+				else if (t == typeof(string) && p == ps.Last()) { args.Add(string.Join(" ", words.Skip(w))); w = words.Length; }
+				else args.Add(Convert.ChangeType(words[w++], t, CultureInfo.InvariantCulture));
+			}
+		}
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is InvalidCastException || e is OverflowException) { return null; }
+		return w == words.Length ? args.ToArray() : null;
+	}
+
+	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	/// <summary>"player NAME [ROOM [VERSION]]": another client NAME enters ROOM of VERSION (default: this client's room and version).</summary>
+	static void Player(string rest)
+	{
+		var p = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		string room = p.Length > 1 ? p[1] : PhotonNetwork.room != null ? PhotonNetwork.room.name : null;
+		if (p.Length == 0 || room == null) { Console.WriteLine("player NAME [ROOM [VERSION]]: this client is in no room, name one"); return; }
+		var player = PhotonNetwork.AddLoopbackPlayer(p.Length > 2 ? p[2] : null, room, p[0]);
+		Console.WriteLine("player " + player + " is in room " + room);
+		Engine.Frame();
+	}
+
+	/// <summary>"spawn NAME PREFAB X Y Z": client NAME's network Instantiate of PREFAB reaches this client (a copy owned by NAME).</summary>
+	static void Spawn(string rest)
+	{
+		var p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		var owner = p.Length == 5 ? PhotonNetwork.playerList.FirstOrDefault(x => x.name == p[0]) : null;
+		if (owner == null) { Console.WriteLine("spawn NAME PREFAB X Y Z: no player " + (p.Length > 0 ? p[0] : "") + " in this client's room"); return; }
+		var go = PhotonNetwork.AddLoopbackObject(owner, p[1], new Vector3(Number(p[2]), Number(p[3]), Number(p[4])), Quaternion.identity);
+		if (go != null) Console.WriteLine("spawned " + go.name + " owned by " + owner);
+		Engine.Frame();
+	}
+
+	/// <summary>METHOD#N: N (from 0), and METHOD without it; -1 when not given.</summary>
+	static int Nth(ref string method)
+	{
+		int i = method.IndexOf('#');
+		if (i < 0) return -1;
+		int n = int.Parse(method.Substring(i + 1));
+		method = method.Substring(0, i);
+		return n;
 	}
 
 	static object Parse(string s)
@@ -102,13 +166,15 @@ public static class Commands
 	{
 		var parts = rest.Split(new[] { ' ' }, 2);
 		string method = parts[0];
-		int nth = -1; // METHOD#N: only the N-th object (from 0, scene order) that answers, as one of a row of like buttons
-		if (method.Contains('#')) { nth = int.Parse(method.Substring(method.IndexOf('#') + 1)); method = method.Substring(0, method.IndexOf('#')); }
+		int nth = Nth(ref method); // METHOD#N: only the N-th object (from 0, scene order) that answers, as one of a row of like buttons
 		var targets = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
 			.Where(b => b.GetType().GetMethods(All).Any(m => m.Name == method && m.GetParameters().Length <= 1))
 			.Select(b => b.gameObject).Distinct().ToList();
 		if (nth >= 0) targets = targets.Skip(nth).Take(1).ToList();
-		if (targets.Count == 0) Console.WriteLine("nothing here answers " + method);
+		// No method of that name: a tap on that item of an open popup list chooses it.
+		var lists = targets.Count == 0 ? UnityEngine.Object.FindObjectsOfType<UIPopupList>().Where(l => l.items.Contains(rest)).ToList() : new List<UIPopupList>();
+		foreach (var l in lists) l.value = rest;
+		if (targets.Count == 0 && lists.Count == 0) Console.WriteLine("nothing here answers " + method);
 		foreach (var g in targets)
 			if (parts.Length > 1) g.SendMessage(method, Parse(parts[1]), SendMessageOptions.DontRequireReceiver);
 			else g.SendMessage(method, SendMessageOptions.DontRequireReceiver);
@@ -133,7 +199,7 @@ public static class Commands
 
 	static void Prefs(string rest)
 	{
-		var parts = rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		var parts = PlayerPrefs.HasKey(rest) ? new[] { rest } : rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 		if (parts.Length == 2)
 		{
 			var v = Parse(parts[1]);

@@ -10,7 +10,7 @@ public static class Program
 	{
 		SceneTable.RegisterAll();
 		string scene = args.Length > 0 ? args[0] : FirstScene;
-		Console.WriteLine("[host] booting " + scene + "; commands: click METHOD[#N] [ARG], submit TEXT, wait SECONDS, axis H V, key NAME, gui CAPTION, mouse X Y|up, rpc METHOD, stick H V, drag X Y SECONDS, prefs [KEY [VALUE]], show, quit");
+		Console.WriteLine("[host] booting " + scene + "; commands: click METHOD[#N] [ARG], submit TEXT, wait SECONDS, axis H V, key NAME, gui CAPTION, mouse X Y|up, rpc METHOD[#N] [ARG...], player NAME [ROOM [VERSION]], spawn NAME PREFAB X Y Z, stick H V, drag X Y SECONDS, prefs [KEY [VALUE]], show, quit");
 		Engine.Boot(scene);
 		Engine.Frame();
 		string line;

@@ -132,8 +132,9 @@ public static partial class SceneTable
 		});
 
 		// The hellgate: Hell_Controller with ten hellhound points (the master fills them on joining, the last wave again),
-		// the hellhounds sleeping (tag AttackAnimal) until a wave wakes them, and the sleeping Hellhound_Boss.
-		Engine.Scene("Boss Arena Hellgate", () =>
+		// the hellhounds sleeping (tag AttackAnimal) until a wave wakes them, and the sleeping Hellhound_Boss; the same on the
+		// wolves' hellgate map (Popup_Map's Button_HellGate).
+		foreach (var hellgate in new[] { "Boss Arena Hellgate", "WolfOnline_Map_Hell" }) Engine.Scene(hellgate, () =>
 		{
 			Field();
 			var hell = Obj("Hell_Controller", typeof(PhotonView), typeof(Hell_Controller));

@@ -40,7 +40,8 @@ public static partial class SceneTable
 			Child(g, "Label Content", typeof(UILabel));
 		});
 
-		string[] versions = { "WolfOnline_Map_Mountain_1", "WolfOnline_Map_Snow_1", "WolfOnline_Map_Wild_1" };
+		// The versions the wolf maps join with (Master_Join: the scene name and SERVER_VERSION_ANDROID, 0 on the wolves' start, which loads no server info).
+		string[] versions = { "WolfOnline_Map_Mountain_0", "WolfOnline_Map_Snow_0", "WolfOnline_Map_Wild_0" };
 		Engine.Scene("WolfOnline_Option", () =>
 		{
 			var cam = MainCamera(typeof(WolfOnline_Option));

@@ -136,9 +136,8 @@ public class BossAiTests
 	[Fact]
 	public void The_hellgate_wakes_the_hellhounds_wave_by_wave_and_then_the_boss()
 	{
-		Play.Start("Boss Arena Hellgate", ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1));
-		Play.Do("wait 0.5");
-		for (int i = 0; i < 4; i++) PhotonNetwork.AddLoopbackPlayer("Boss Arena Hellgate_0", PhotonNetwork.room.name, "p" + i);
+		Play.Start("WolfOnline_Map_Hell", ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1));
+		Play.Do("wait 0.5", "player p0", "player p1", "player p2", "player p3");
 		Play.Do("wait 5");
 		Assert.Equal(3, Tagged("EnemyWolf").Length);
 		Assert.All(Tagged("EnemyWolf"), g => Assert.True(g.GetComponent<Attack_Animals_Hellhound>().start_flag));

@@ -202,9 +202,23 @@ public class OnlineFieldTests
 		Assert.Equal("dwarf_1(Clone)" + ally.GetComponent<PhotonView>().viewID, ally.name);
 
 		var pose = new Vector3(5, 0, 5);
-		ally.GetComponent<ThirdPersonNetwork>().OnPhotonSerializeView(new PhotonStream(false, new object[] { CharacterState.Idle, 0, 80f, 100f, pose, Quaternion.identity, false, 1, "idle", 1f }), null);
+		ally.GetComponent<ThirdPersonNetwork>().OnPhotonSerializeView(new PhotonStream(false, new object[] { CharacterState.Idle, 0, 80f, 100f, pose, Quaternion.identity, true, 1, "idle", 1f }), null);
 		Assert.Equal(pose, ally.transform.position);
 		Assert.Equal(80f, ally.GetComponent<ThirdPersonController>().hp);
+	}
+
+	[Fact]
+	public void A_rival_added_from_the_host_stays_where_spawned_takes_bites_and_its_client_reports_the_kill()
+	{
+		Join();
+		Play.Do("wait 0.5", "player rival");
+		var at = Play.Find<ThirdPersonController>().transform.position + new Vector3(0.5f, 0, 0);
+		Play.Do(System.FormattableString.Invariant($"spawn rival Players/barbarian_2 {at.x} {at.y} {at.z}"), "wait 0.5", "key Fire3", "wait 1");
+		Assert.Equal(at, GameObject.FindWithTag("EnemyWolf").transform.position);
+		Assert.Contains(PhotonNetwork.Relayed, r => r.Key == "Net_Damage");
+		Play.Do("rpc JoinWolfMessage rival 0", "rpc Net_Last_Damage_Hunter#0 60 5 Player");
+		Assert.Equal("[FF0000]rival Joined[-]", Play.Find<UITextList>().lines[^1]);
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_ASSIST_0"));
 	}
 
 	[Fact]

@@ -100,13 +100,13 @@ public class StartupTests
 	public void Option_counts_players_of_each_version_on_every_server_then_back_disconnects()
 	{
 		Play.Start("WolfOnline_Option");
-		PhotonNetwork.AddLoopbackPlayer("WolfOnline_Map_Snow_1", "a", "u1");
-		PhotonNetwork.AddLoopbackPlayer("WolfOnline_Map_Snow_1", "a", "u2");
-		PhotonNetwork.AddLoopbackPlayer("WolfOnline_Map_Wild_1", "b", "u3");
+		PhotonNetwork.AddLoopbackPlayer("WolfOnline_Map_Snow_0", "a", "u1");
+		PhotonNetwork.AddLoopbackPlayer("WolfOnline_Map_Snow_0", "a", "u2");
+		PhotonNetwork.AddLoopbackPlayer("WolfOnline_Map_Wild_0", "b", "u3", "app-jp.exitgamescloud.com");
 		Play.Do("wait 1");
 		var o = Play.Find<WolfOnline_Option>();
-		Assert.Equal(new[] { "0", "2", "1" }, System.Array.ConvertAll(o.label_count, l => l.text));
-		Assert.Equal((3 * o.server.Length).ToString(), o.label_total_count.text);
+		Assert.Equal(new[] { "0", "0", "1" }, System.Array.ConvertAll(o.label_count, l => l.text)); // the last region's counts
+		Assert.Equal("3", o.label_total_count.text);
 		Assert.Equal(o.server[o.server.Length - 1], o.label_server.text);
 		Play.Do("click Button_Back");
 		Assert.Equal(ConnectionState.Disconnected, PhotonNetwork.connectionState);
@@ -119,15 +119,14 @@ public class StartupTests
 		Play.Start("Scene Network Option", ("MASTER_SERVER", 2));
 		var n = Play.Find<Scene_Network_Option>();
 		Assert.True(n.toggle[2].value);
-		PhotonNetwork.AddLoopbackPlayer("1.0", "r", "u1");
+		PhotonNetwork.AddLoopbackPlayer("1.0", "r", "u1", "app-eu.exitgamescloud.com");
 		Play.Do("click Button_EU");
 		Assert.Equal(1, PlayerPrefs.GetInt("MASTER_SERVER"));
 		Assert.Equal("app-eu.exitgamescloud.com", PlayerPrefs.GetString("MASTER_SERVER_ADDRESS"));
 		Play.Do("wait 0.2");
 		Assert.Equal("Connection Total User: 1", n.label.text);
 
-		n.popupList.value = "Korean";
-		Play.Do("click Button_Select_Languge");
+		Play.Do("click Korean", "click Button_Select_Languge");
 		Assert.Equal("Korean", PlayerPrefs.GetString("LANGUAGE"));
 		Play.Do("click Button_Back");
 		Assert.False(PhotonNetwork.connected);

@@ -1,5 +1,5 @@
 // Stand-in for Photon PUN (Photon Unity Networking) and its server: in-process loopback, one client.
-// The server keeps rooms in memory per version string; this client is the master of its room.
+// The server keeps rooms in memory per master address and version string; this client is the master of its room.
 // Callbacks go by name to every MonoBehaviour, one frame after the request, from a hidden runner.
 // No host is contacted: the address given to ConnectToMaster is only recorded.
 using System;
@@ -13,11 +13,11 @@ using Object = UnityEngine.Object;
 public static class PhotonNetwork
 {
 	const float SerializeInterval = 1f / 10f; // sendRateOnSerialize 10/s of game time
-	static readonly Dictionary<string, List<Room>> rooms = new Dictionary<string, List<Room>>();
+	static readonly Dictionary<(string master, string version), List<Room>> rooms = new Dictionary<(string, string), List<Room>>();
 	static readonly List<KeyValuePair<int, Action>> queue = new List<KeyValuePair<int, Action>>();
 	static ClientState state = ClientState.PeerCreated;
 	static int session;
-	static string version, serverAddress;
+	static string version, serverAddress, master;
 	static float serializeTime;
 	static PhotonLoopbackRunner runner;
 
@@ -49,6 +49,7 @@ public static class PhotonNetwork
 			return false;
 		}
 		serverAddress = masterServerAddress + ":" + port;
+		Adopt(masterServerAddress);
 		version = gameVersion;
 		state = ClientState.ConnectingToMasterserver;
 		Debug.Log("Photon loopback: connect as version " + version + " (" + serverAddress + " recorded, not contacted)");
@@ -126,12 +127,20 @@ public static class PhotonNetwork
 	}
 
 	static bool Full(Room r) { return r.maxPlayers > 0 && r.playerCount >= r.maxPlayers; }
-	static List<Room> Rooms(string v = null)
+	static List<Room> Rooms(string v = null, string m = null)
 	{
 		List<Room> l;
-		v = v ?? version ?? "";
-		if (!rooms.TryGetValue(v, out l)) rooms[v] = l = new List<Room>();
+		var key = (m ?? master, v ?? version ?? "");
+		if (!rooms.TryGetValue(key, out l)) rooms[key] = l = new List<Room>();
 		return l;
+	}
+	// The first master address this client connects to is where the players added before any connection are.
+	static void Adopt(string address)
+	{
+		if (master == null)
+			foreach (var k in new List<(string master, string version)>(rooms.Keys))
+				if (k.master == null) { Rooms(k.version, address).AddRange(rooms[k]); rooms.Remove(k); }
+		master = address;
 	}
 	static bool Ready(string op)
 	{
@@ -210,26 +219,30 @@ public static class PhotonNetwork
 	public static void ResetLoopback()
 	{
 		rooms.Clear(); queue.Clear(); Relayed.Clear(); session++;
-		room = null; version = null; serverAddress = null; Friends = null; AuthValues = null;
+		room = null; version = null; serverAddress = null; master = null; Friends = null; AuthValues = null;
 		state = ClientState.PeerCreated; serializeTime = 0f;
 		player = new PhotonPlayer(-1, "");
 	}
 
-	// Another client's player in a room of the given version (the room is made if missing), for friends and joins.
-	public static PhotonPlayer AddLoopbackPlayer(string gameVersion, string roomName, string userId)
+	// Another client's player in a room of the given version (the room is made if missing), for friends and joins;
+	// on the master address this client last connected to, unless one is given.
+	public static PhotonPlayer AddLoopbackPlayer(string gameVersion, string roomName, string userId, string masterAddress = null)
 	{
-		var r = Rooms(gameVersion).Find(x => x.name == roomName);
-		if (r == null) Rooms(gameVersion).Add(r = new Room(roomName) { maxPlayers = 20 });
+		var r = Rooms(gameVersion, masterAddress).Find(x => x.name == roomName);
+		if (r == null) Rooms(gameVersion, masterAddress).Add(r = new Room(roomName) { maxPlayers = 20 });
 		var p = new PhotonPlayer(++r.lastActor, userId);
 		r.players.Add(p);
 		if (r == room) Send("OnPhotonPlayerConnected", p);
 		return p;
 	}
 
-	// Another client's PhotonNetwork.Instantiate reaching this client: a copy owned by that player of this room.
+	// Another client's PhotonNetwork.Instantiate reaching this client: a copy owned by that player of this room, with the first
+	// update of that client, which then holds still: the state the copy has here.
 	public static GameObject AddLoopbackObject(PhotonPlayer owner, string prefabName, Vector3 position, Quaternion rotation)
 	{
-		return Spawn(prefabName, position, rotation, owner.ID);
+		var go = Spawn(prefabName, position, rotation, owner.ID);
+		if (go != null) foreach (var v in go.GetComponentsInChildren<PhotonView>()) v.Serialize(true);
+		return go;
 	}
 
 	// ---- the frame loop: answers, then serialization of owned views ----

@@ -43,7 +43,7 @@ public class PhotonView : MonoBehaviour
 		if (!Sendable(methodName)) return;
 		if (targetPlayer == null) Debug.LogError("RPC " + methodName + " not sent: the target player is null");
 		else if (targetPlayer == PhotonNetwork.player) Execute(methodName, parameters);
-		else PhotonNetwork.Relay(methodName, parameters);
+		else { PhotonNetwork.Relay(methodName, parameters); Debug.Log("Photon loopback: " + methodName + " relayed to " + targetPlayer + ", whose client is not run here"); }
 	}
 
 	bool Sendable(string methodName)
@@ -68,16 +68,28 @@ public class PhotonView : MonoBehaviour
 	}
 
 	// One writing stream per view, passed to the observed component, or to every component of the object that serializes.
-	internal void Serialize()
+	// echo: the first update of another loopback player's view, whose client holds still: the state its copy has here,
+	// written and read back in the same order (nothing when the copy cannot write it).
+	internal void Serialize(bool echo = false)
 	{
 		var stream = new PhotonStream(true, null);
-		var args = new object[] { stream, new PhotonMessageInfo(PhotonNetwork.player, Time.time, this) };
+		var info = new PhotonMessageInfo(echo ? owner : PhotonNetwork.player, Time.time, this);
 		var b = observed as MonoBehaviour;
 		IEnumerable<MonoBehaviour> targets = b != null && b.gameObject == gameObject ? new[] { b } : GetComponents<MonoBehaviour>();
 		foreach (var t in targets)
 		{
 			object[] call;
-			var m = PhotonNetwork.Method(t.GetType(), "OnPhotonSerializeView", false, args, null, out call);
+			var m = PhotonNetwork.Method(t.GetType(), "OnPhotonSerializeView", false, new object[] { stream, info }, null, out call);
+			if (m == null || call.Length != 2) continue;
+			if (!echo) PhotonNetwork.Deliver(t, m, call);
+			else try { PhotonNetwork.Invoke(t, m, call); } catch (System.Exception) { return; }
+		}
+		if (!echo) return;
+		var reading = new PhotonStream(false, stream.ToArray());
+		foreach (var t in targets)
+		{
+			object[] call;
+			var m = PhotonNetwork.Method(t.GetType(), "OnPhotonSerializeView", false, new object[] { reading, info }, null, out call);
 			if (m != null && call.Length == 2) PhotonNetwork.Deliver(t, m, call);
 		}
 	}

@@ -84,7 +84,16 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static SystemLanguage systemLanguage = SystemLanguage.English;
+		public static SystemLanguage systemLanguage = Language(System.Globalization.CultureInfo.CurrentUICulture);
+		// The device language is the process's UI language (LANG): the culture or a parent named as a SystemLanguage
+		// ("Korean", "Chinese (Simplified)"); no language set (C/POSIX): English; another one: Unknown.
+		static SystemLanguage Language(System.Globalization.CultureInfo c)
+		{
+			if (c.Equals(System.Globalization.CultureInfo.InvariantCulture)) return SystemLanguage.English;
+			for (; !c.Equals(System.Globalization.CultureInfo.InvariantCulture); c = c.Parent)
+				if (Enum.TryParse(new string(c.EnglishName.Where(char.IsLetter).ToArray()), out SystemLanguage l)) return l;
+			return SystemLanguage.Unknown;
+		}
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string loadedLevelName = "";
 		public static int loadedLevel = -1;
