@@ -65,10 +65,9 @@ public static partial class SceneTable
 			typeof(ThirdPersonController), typeof(ThirdPersonNetwork), typeof(RPC_Damage), typeof(Call_Same_Family), typeof(ChatParticipant), typeof(Effect_Wolf_Fire) })
 			g.AddComponent(t);
 		Child(g, "Pivot");
-		g.Get<Animation>().clip = new AnimationClip { name = "idle" }; // the default clip, which a copy sends before its controller plays any
 		g.AddComponent<BoxCollider>().isTrigger = true; // the body that other players' bites reach on a copy, which loses its CharacterController
 		var tpc = g.Get<ThirdPersonController>();
-		g.Get<Animation>().clip = tpc.idleAnimation = new AnimationClip { name = "idle" };
+		g.Get<Animation>().clip = tpc.idleAnimation = new AnimationClip { name = "idle" }; // the default clip, which a copy sends before its controller plays any
 		tpc._attackAnimation = new[] { new AnimationClip { name = "attack_0" }, new AnimationClip { name = "attack_1" } };
 		tpc._attackAnimationSpeed = new[] { 1f, 1f };
 		tpc.BloodEffect = Resources.Load("Effects/Blood") as GameObject;
