@@ -16,7 +16,8 @@ public static partial class SceneTable
 		"4Force Online Map Boss 3 Jungle", "4Force Online Map Boss 4 Lava", "4Force Online Map Boss 5 Snow" };
 
 	/// <summary>A boss map: the field with Master_Join in raid mode, the camera shaker, Raid_manager with ten boss points
-	/// 6 m ahead of the camps' points, the gate (Hellhound_Boss_Cube) as a trigger between the camps and the bosses, the paper-bag boy.</summary>
+	/// 6 m ahead of the camps' points, the gate (Hellhound_Boss_Cube) as a trigger between the camps and the bosses, the paper-bag boy,
+	/// the dragon's flight points.</summary>
 	static void BossMap()
 	{
 		Field(true);
@@ -40,6 +41,7 @@ public static partial class SceneTable
 		box.size = new Vector3(30, 4, 2);
 		gate.Get<Hellhound_Boss_Cube>().respawn_boss = new[] { rm.respawn_boss[0], rm.respawn_boss[9] };
 		Obj("Load_Paperbag_boy", typeof(LoadSceneObject)).Get<LoadSceneObject>().load_object_name = "Paperbag_boy";
+		Dragon_Flight();
 	}
 
 	static void Group_D()

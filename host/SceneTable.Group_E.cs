@@ -21,6 +21,19 @@ public static partial class SceneTable
 		("Hellhound", typeof(Attack_Animals_Hellhound), null),
 		("Hellhound_Boss", typeof(Attack_Animals_Hellhound_Boss), null),
 		("GOLEM", typeof(Attack_Animals_Golem), null),
+		// The raid bosses with no AI of their own: a flyer's (the gargoyle's) or a ground boss's (the chimera's) halves, blank art.
+		("wyvern", typeof(Attack_Animals_Gargoyle), typeof(Attack_Animals_Gargoyle_Remote)),
+		("EVIL_WATCHER", typeof(Attack_Animals_Gargoyle), typeof(Attack_Animals_Gargoyle_Remote)),
+		("WEREWOLF", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("MUMMY", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("skeleton", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("Demon", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("ogre", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("TREE_ENT", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("TROLL", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("CYCLOP", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("CYCLOP_big", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
+		("Cave_Monster", typeof(Attack_Animals_Chimera), typeof(Attack_Animals_Chimera_Remote)),
 	};
 
 	/// <summary>A boss as its prefab holds it: PhotonView, body, animation, sounds, RPC_Damage, the AI and its network half,
@@ -63,13 +76,12 @@ public static partial class SceneTable
 				// The guardians take at most health_Max/500 a hit: their prefabs hold a large health.
 				if (name.EndsWith("_Guardian")) { ai.GetField("health").SetValue(brain, 50000f); ai.GetField("health_Max").SetValue(brain, 50000f); }
 			});
+		Placeholders.Leave.Add("Attack_Animals_Dragon.waypoints"); // the dragon takes its arena's flight points
 		Engine.Prefab("Raid Monsters/DRAGONIDE", g =>
 		{
 			var d = (Attack_Animals_Dragon)Boss(g, typeof(Attack_Animals_Dragon), typeof(Attack_Animals_Dragon_Remote));
 			d.flame = Child(g, "Flame", typeof(ParticleSystem), typeof(Flame_Emit));
 			d.flame.Get<Flame_Emit>()._ParticleSystem = d.flame.Get<ParticleSystem>();
-			d.waypoints = new Transform[3];
-			for (int i = 0; i < 3; i++) d.waypoints[i] = Child(g, "Waypoint_" + i).transform;
 		});
 		Engine.Prefab("Raid Monsters/Hellhound", g =>
 		{
@@ -115,6 +127,7 @@ public static partial class SceneTable
 		foreach (var (name, _, _) in Bosses)
 			Engine.Scene("Boss Arena " + name, () => { Field(); Arena(name); });
 		Engine.Scene("Boss Arena GOLEM_Controller", () => { Field(); Arena("GOLEM_Controller"); });
+		Engine.Scene("Boss Arena DRAGONIDE", () => { Field(); Arena("DRAGONIDE"); Dragon_Flight(); });
 
 		// The guardians' maps (Popup_Map travels there): the guardian at its respawn point; on the snow map, the safe area
 		// at the camps that sends intruders back to its start point.
@@ -150,6 +163,18 @@ public static partial class SceneTable
 		var load = point.AddComponent<LoadSceneObject>();
 		load.load_object_name = "Raid Monsters/" + boss;
 		return load;
+	}
+
+	/// <summary>The dragon's flight points where it fights: two high over the bosses' side, then its landing point (tag Waypoint_Dragon, in this order).</summary>
+	static void Dragon_Flight()
+	{
+		var flight = new[] { new Vector3(-10, 12, 26), new Vector3(14, 12, 30), new Vector3(4, 0, 22) };
+		for (int i = 0; i < flight.Length; i++)
+		{
+			var point = Obj("Waypoint_Dragon_" + i);
+			point.tag = "Waypoint_Dragon";
+			point.transform.position = flight[i];
+		}
 	}
 
 	/// <summary>The camera shaker (tag CameraShake) and a LoadSceneObject for the boss 6 m in front of the camp.</summary>

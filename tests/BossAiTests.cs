@@ -82,6 +82,21 @@ public class BossAiTests
 		Assert.True(seen, boss + ": " + (watch ?? "object") + " never " + expected);
 	}
 
+	[Fact]
+	public void The_dragon_flies_over_its_arena_and_lands()
+	{
+		Raid("DRAGONIDE");
+		var d = Boss("DRAGONIDE").GetComponent<Attack_Animals_Dragon>();
+		d.fly_check_time = 1000;
+		for (int f = 0; f < 30 * 40 && d.status != 4; f++) Engine.Frame();
+		var start = d.transform.position;
+		Play.Do("wait 1");
+		Assert.True(Vector3.Distance(start, d.transform.position) > 5, "the dragon stayed at " + start);
+		Assert.True(d.transform.position.y > 1);
+		Play.Do("wait 15");
+		Assert.NotEqual(4, d.status);
+	}
+
 	// The master's _Remote writes position and health; a copy that reads the stream takes the health and bleeds when it falls.
 	[Theory]
 	[InlineData("bullhound")] [InlineData("fishman")] [InlineData("gargoyle")] [InlineData("CERBERUS")] [InlineData("CHIMERA")] [InlineData("DRAGONIDE")]

@@ -1,4 +1,5 @@
 // Group D: boss select, the raid on a boss map and its result, the hearts of the cleared bosses, map travel.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -29,11 +30,11 @@ public class RaidTests
 
 	static GameObject Kill_The_Boss(string layer)
 	{
-		BossAiTests.Raid("gargoyle", ("HELLGATE_LEVEL_SELECT", 0), ("HELLGATE_LEVEL_SELECT_CUR_0", 11));
+		BossAiTests.Raid("WEREWOLF", ("HELLGATE_LEVEL_SELECT", 0), ("HELLGATE_LEVEL_SELECT_CUR_0", 0));
 		EncryptedPlayerPrefs.SetString("USER_WOLF_LAYER", layer); // this device's camp (the barbarian killer's is "Player")
 		var player = Play.Find<ThirdPersonController>().gameObject;
 		player.GetComponent<RPC_Damage>().damage = 100000;
-		for (int i = 0; i < 4; i++) player.SendMessage("Send_Damage", GameObject.Find("gargoyle(Clone)"));
+		for (int i = 0; i < 4; i++) player.SendMessage("Send_Damage", GameObject.Find("WEREWOLF(Clone)"));
 		return GameObject.Find("Popup_Raid(Clone)");
 	}
 
@@ -41,10 +42,10 @@ public class RaidTests
 	public void The_killers_team_wins_the_raid_saves_the_clear_and_closes_the_room()
 	{
 		var popup = Kill_The_Boss("Player");
-		Assert.Equal(16, PhotonNetwork.room.maxPlayers);
+		Assert.Equal(10, PhotonNetwork.room.maxPlayers);
 		Assert.True(popup.GetComponent<Popup_Raid_Result>().victory.activeSelf);
 		Assert.Equal("victory", popup.GetComponent<AudioSource>().clip.name);
-		Assert.Equal(1, PlayerPrefs.GetInt("BOSS_CLEAR_HELLGATE_0_11"));
+		Assert.Equal(1, PlayerPrefs.GetInt("BOSS_CLEAR_HELLGATE_0_0"));
 		Assert.Equal(100f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
 		Assert.False(PhotonNetwork.room.open);
 		Assert.False(PhotonNetwork.room.visible);
@@ -57,8 +58,23 @@ public class RaidTests
 		Assert.True(popup.GetComponent<Popup_Raid_Result>().fail.activeSelf);
 		Assert.Equal("Victory Camp is BARBARIAN", popup.GetComponent<Popup_Raid_Result>().label.GetComponent<UILabel>().text);
 		Assert.Equal("fail", popup.GetComponent<AudioSource>().clip.name);
-		Assert.Equal(0, PlayerPrefs.GetInt("BOSS_CLEAR_HELLGATE_0_11"));
+		Assert.Equal(0, PlayerPrefs.GetInt("BOSS_CLEAR_HELLGATE_0_0"));
 		Assert.Equal(0f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
+	}
+
+	[Fact]
+	public void The_hard_hellhound_raid_is_won_only_when_the_big_cyclopes_fall_too()
+	{
+		BossAiTests.Raid("Hellhound_Boss", ("BOSS_MODE", 1));
+		var player = Play.Find<ThirdPersonController>().gameObject;
+		player.GetComponent<RPC_Damage>().damage = 100000;
+		foreach (var boss in new[] { "Hellhound_Boss", "CYCLOP_big", "CYCLOP_big" })
+		{
+			Assert.Null(GameObject.Find("Popup_Raid(Clone)"));
+			var target = Object.FindObjectsOfType<Transform>().First(t => t.name == boss + "(Clone)" && t.tag != "Ragdoll").gameObject;
+			for (int i = 0; i < 4; i++) player.SendMessage("Send_Damage", target);
+		}
+		Assert.True(GameObject.Find("Popup_Raid(Clone)").GetComponent<Popup_Raid_Result>().victory.activeSelf);
 	}
 
 	[Fact]

@@ -61,6 +61,13 @@ public class Attack_Animals_Dragon : MonoBehaviour
 		
 		damage_max = health_Max/((360 * health_Max)/10000);
 		
+		if(waypoints==null || waypoints.Length==0){					// 비행 웨이포인트는 아레나의 씬 포인트(태그 Waypoint_Dragon)
+			GameObject[] points = GameObject.FindGameObjectsWithTag("Waypoint_Dragon");
+			waypoints = new Transform[points.Length];
+			for(int i=0;i<points.Length;i++)
+				waypoints[i]=points[i].transform;
+		}
+		
 		Set_Flame(false);
 		
 	}//Start 끝~
