@@ -167,6 +167,10 @@ public static class Commands
 		var parts = rest.Split(new[] { ' ' }, 2);
 		string method = parts[0];
 		int nth = Nth(ref method); // METHOD#N: only the N-th object (from 0, scene order) that answers, as one of a row of like buttons
+		// A button of that name that the game keeps hidden (a level lock's button_hunting, say) can't be tapped.
+		var buttons = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).SelectMany(t => t.GetComponentsInChildren<Transform>(true))
+			.Where(t => string.Equals(t.name, method, StringComparison.OrdinalIgnoreCase)).ToList();
+		if (buttons.Count > 0 && buttons.All(t => !t.gameObject.activeInHierarchy)) { Console.WriteLine(method + " is hidden"); Engine.Frame(); return; }
 		var targets = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
 			.Where(b => b.GetType().GetMethods(All).Any(m => m.Name == method && m.GetParameters().Length <= 1))
 			.Select(b => b.gameObject).Distinct().ToList();

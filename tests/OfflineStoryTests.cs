@@ -132,7 +132,9 @@ public class OfflineStoryTests
 
 		Play.Start(S + "End", ("LANGUAGE", "Korean"));
 		Assert.StartsWith("[FF0000]떠돌이 늑대", Play.Find<End>().label.text);
-		Play.Do("click Button_Next");
+		Play.Do("click Button_Next"); // hidden for its first 3 s
+		Assert.Equal(S + "End", Play.Scene);
+		Play.Do("wait 3.1", "click Button_Next");
 		Assert.Equal("Main", Play.Scene);
 	}
 }

@@ -14,6 +14,8 @@ public class RaidTests
 		Assert.Equal("wyvern", PlayerPrefs.GetString("LOAD_RAID_BOSS"));
 		Assert.True(s.button_lock.activeSelf);
 		Assert.Equal("Limited Level 35", s.label_limited_level.text);
+		Play.Do("click Button_Hunting"); // the hidden button can't be tapped
+		Assert.Equal("4Force Online Select Boss", Play.Scene);
 		Play.Do("click Button_Hellgate_1", "click Create_Character_Next", "wait 0.1", "click Button_Play", "wait 0.5");
 		Assert.True(s.button_hunting.activeSelf);
 		Assert.True(s.create_boss.GetComponent<Animation>().IsPlaying("attack1"));
