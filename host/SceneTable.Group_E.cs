@@ -83,11 +83,14 @@ public static partial class SceneTable
 			d.flame = Child(g, "Flame", typeof(ParticleSystem), typeof(Flame_Emit));
 			d.flame.Get<Flame_Emit>()._ParticleSystem = d.flame.Get<ParticleSystem>();
 		});
+		// A bitten hellhound sheds the animals' one-shot blood (Effects/Blood).
 		Engine.Prefab("Raid Monsters/Hellhound", g =>
 		{
-			Boss(g, typeof(Attack_Animals_Hellhound), null);
+			((Attack_Animals_Hellhound)Boss(g, typeof(Attack_Animals_Hellhound), null)).BloodEffect = Resources.Load("Effects/Blood") as GameObject;
 			g.transform.Find("Mesh").gameObject.AddComponent<ChangeTexture_Hellhound>();
 		});
+		Engine.Prefab("Raid Monsters/Hellhound_Boss", g =>
+			((Attack_Animals_Hellhound_Boss)Boss(g, typeof(Attack_Animals_Hellhound_Boss), null)).BloodEffect = Resources.Load("Effects/Blood") as GameObject);
 		for (int i = 0; i < 10; i++) Engine.Assets["Hellhound/zd_" + i] = typeof(Texture2D);
 		Engine.Prefab("Raid Monsters/Snow_queen", g =>
 		{
@@ -155,6 +158,7 @@ public static partial class SceneTable
 			hell.Get<Hell_Controller>().respawn_hellhound = respawn;
 			foreach (var point in Children(respawn, "Point", 10)) Hellhound_Point(point, "Hellhound");
 			Hellhound_Point(Obj("Boss"), "Hellhound_Boss");
+			Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake)).tag = "CameraShake"; // the boss shakes it as it lands and head-butts
 		});
 	}
 

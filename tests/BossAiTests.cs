@@ -168,6 +168,9 @@ public class BossAiTests
 		var boss = Boss("Hellhound_Boss");
 		Assert.Equal("EnemyWolf", boss.tag);
 		Assert.NotEqual(-1, boss.GetComponent<Attack_Animals_Hellhound_Boss>().status);
+		int shakes = ThinksquirrelSoftware.Utilities.CameraShake.shakeCount;
+		Play.Do("wait 5");
+		Assert.True(ThinksquirrelSoftware.Utilities.CameraShake.shakeCount > shakes, "the boss landed without shaking the camera");
 	}
 
 	[Fact]
