@@ -143,7 +143,7 @@ public static class Commands
 			if (parts.Length == 0 || kv.Key == parts[0]) Console.WriteLine("  " + kv.Key + " = " + kv.Value);
 	}
 
-	/// <summary>Prints the scene, its objects and the texts of its labels.</summary>
+	/// <summary>Prints the scene, its objects and the texts of its labels (a disabled label is not drawn: no text).</summary>
 	public static void Show()
 	{
 		Console.WriteLine("scene: " + Application.loadedLevelName + "   time: " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + "   timeScale: " + Time.timeScale);
@@ -155,7 +155,7 @@ public static class Commands
 	{
 		if (!g.activeInHierarchy) return;
 		var names = g.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
-		string text = g.GetComponents<Component>().Select(c => Get(c, "text") as string ?? (Get(c, "value") is float v ? v.ToString("0.##", CultureInfo.InvariantCulture) : null) ?? (Get(c, "lines") is List<string> l ? string.Join(" | ", l) : null)).FirstOrDefault(s => s != null);
+		string text = g.GetComponents<Component>().Where(c => !(c is Behaviour b) || b.enabled).Select(c => Get(c, "text") as string ?? (Get(c, "value") is float v ? v.ToString("0.##", CultureInfo.InvariantCulture) : null) ?? (Get(c, "lines") is List<string> l ? string.Join(" | ", l) : null)).FirstOrDefault(s => s != null);
 		string at = depth == 1 && g.transform.position != Vector3.zero ? " @ " + g.transform.position : "";
 		Console.WriteLine(new string(' ', depth * 2) + g.name + " [" + string.Join(", ", names) + "]" + at + (text != null ? " \"" + text + "\"" : ""));
 		foreach (Transform c in g.transform) ShowTree(c.gameObject, depth + 1);

@@ -141,6 +141,8 @@ public static partial class SceneTable
 		g.AddComponent<BoxCollider>();
 		var w = g.AddComponent<Weak_Animals>();
 		w.health = w.health_Max = 20;
+		// Slower than a player's run (6): a running player catches up, and the bite that lands at half its attack clip still reaches it.
+		w.runSpeed = 2f;
 		w.BloodEffect = Resources.Load("Effects/Blood") as GameObject;
 		w.ragdoll_name = g.name + "_Ragdoll";
 		Placeholders.Leave.Add("Weak_Animals.ragdoll");

@@ -118,11 +118,12 @@ public static partial class SceneTable
 
 		// The guardians' maps (Popup_Map travels there): the guardian at its respawn point; on the snow map, the safe area
 		// at the camps that sends intruders back to its start point.
-		Engine.Scene("WolfOnline_Map_Mountain_Guardian", () => { Field(); Arena("Mountain_Wolf_Guardian").tag = "Respawn_Guardian"; });
+		Engine.Scene("WolfOnline_Map_Mountain_Guardian", () => { Field(); Arena("Mountain_Wolf_Guardian").tag = "Respawn_Guardian"; Respawn_Animals(Obj("Respawn_Animals")); });
 		Engine.Scene("WolfOnline_Map_Snow_Guardian", () =>
 		{
 			Field();
 			Arena("Snow_queen").tag = "Respawn_Guardian";
+			Respawn_Animals(Obj("Respawn_Animals"));	// the spawner the guardian switches, under the name it looks up
 			var safe = Obj("SafeArea", typeof(BoxCollider), typeof(SnowWolf_SafeArea));
 			safe.transform.position = new Vector3(30, 0, 10);
 			safe.Get<BoxCollider>().isTrigger = true;

@@ -112,7 +112,9 @@ public class CharactersTests
 		Assert.Equal(6.03f, GameObject.FindWithTag("Player").GetComponent<ThirdPersonController>().runSpeed, 3);
 		Play.Do("click Obj_Destroy", "click Button_Attack");
 		Assert.Equal(241f, EncryptedPlayerPrefs.GetFloat("PLAYER_POINT_0"));
-		Assert.Same(HUDRoot_Popup.go.transform, GameObject.Find("Popup_Point(Clone)").transform.parent);
+		var notice = GameObject.Find("Popup_Point(Clone)");
+		Assert.Same(HUDRoot_Popup.go.transform, notice.transform.parent);
+		Assert.StartsWith("You do not have enough points", notice.GetComponentInChildren<UILabel>().text);
 	}
 
 	[Fact]

@@ -65,6 +65,19 @@ public class CombatTests
 	}
 
 	[Fact]
+	public void A_running_player_catches_a_fleeing_prey_and_bites_it()
+	{
+		var player = Join();
+		var deer = Spawn("Deer", player, 4).Get<Weak_Animals>();
+		for (int i = 0; i < 300 && deer.health == 20; i++)
+		{
+			var to = (deer.transform.position - player.transform.position).normalized * 1.5f;
+			Play.Do(Vector3.Distance(deer.transform.position, player.transform.position) < 0.7f ? "key Fire3" : System.FormattableString.Invariant($"stick {to.x} {to.z}"));
+		}
+		Assert.True(deer.health < 20);
+	}
+
+	[Fact]
 	public void A_predator_chases_and_bites_the_nearest_player_and_is_killed_for_a_reward()
 	{
 		var player = Join();
@@ -190,6 +203,14 @@ public class CombatTests
 		Assert.True(spawner.enabled);
 		Play.Do("wait 30");
 		Assert.Equal(5, GameObject.FindGameObjectsWithTag("DefenseAnimal").Length);
+	}
+
+	[Fact]
+	public void A_guardian_switches_off_its_maps_spawner()
+	{
+		Play.Start("WolfOnline_Map_Mountain_Guardian", ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1));
+		Play.Do("wait 1");
+		Assert.False(GameObject.Find("Respawn_Animals").GetComponent<Respawn_Animals>().enabled);
 	}
 
 	[Fact]

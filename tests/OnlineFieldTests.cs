@@ -158,7 +158,9 @@ public class OnlineFieldTests
 			Assert.False(ui.gameObject.activeSelf || hud.onOff_Flag || Camera.main.GetComponent<RadarArrows>().enabled);
 		}
 		Camera.main.SendMessage("CharacterHUD_SetOnOff", true);
-		Assert.False(ui.gameObject.activeSelf);
+		Assert.False(ui.gameObject.activeSelf || hud.GetComponentInChildren<UILabel>().enabled);	// the name tag is hidden too
+		Play.Do("click Button_Close");
+		Assert.True(ui.gameObject.activeSelf && hud.GetComponentInChildren<UILabel>().enabled);
 	}
 
 	[Fact]

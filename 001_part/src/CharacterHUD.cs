@@ -3,4 +3,11 @@ using UnityEngine;
 public class CharacterHUD : MonoBehaviour
 {
 	public bool onOff_Flag = true;
+
+	// The HUD switch (j.CharacterHUD_OnOff): this object's widgets are drawn only while it is on.
+	void LateUpdate ()
+	{
+		foreach( UIWidget widget in GetComponentsInChildren<UIWidget>(true) )
+			widget.enabled	=	onOff_Flag;
+	}
 }

@@ -93,7 +93,7 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type) { return Engine.AddComponent(this, type); }
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) { return AddComponent(Engine.TypeByName(className)); }
+		public Component AddComponent(string className) { return AddComponent(Engine.TypeByName(className) ?? throw new ArgumentException("AddComponent: no script named " + className)); }
 
 		internal IEnumerable<Component> Live() { return components.Where(c => !c.destroyed); }
 		public Component GetComponent(Type type) { return Live().FirstOrDefault(type.IsInstanceOfType); }
