@@ -63,6 +63,7 @@ public static partial class SceneTable
 				else if (f.FieldType == typeof(float[]) || f.FieldType == typeof(int[])) f.SetValue(c, f.FieldType == typeof(float[]) ? (object)new[] { 1f, 1f, 1f, 1f, 1f, 1f } : new[] { 1, 1, 1, 1, 1, 1 });
 				else if (f.FieldType == typeof(AnimationClip[])) { var clips = new AnimationClip[6]; for (int i = 0; i < 6; i++) clips[i] = new AnimationClip { name = f.Name + "_" + i }; f.SetValue(c, clips); }
 				else if (f.Name == "isControll" && remote == null) f.SetValue(c, true);
+				else if (f.Name == "BloodEffect" && f.FieldType == typeof(GameObject)) f.SetValue(c, Resources.Load("Effects/Blood")); // the animals' one-shot blood
 			}
 		return brain;
 	}
@@ -83,14 +84,11 @@ public static partial class SceneTable
 			d.flame = Child(g, "Flame", typeof(ParticleSystem), typeof(Flame_Emit));
 			d.flame.Get<Flame_Emit>()._ParticleSystem = d.flame.Get<ParticleSystem>();
 		});
-		// A bitten hellhound sheds the animals' one-shot blood (Effects/Blood).
 		Engine.Prefab("Raid Monsters/Hellhound", g =>
 		{
-			((Attack_Animals_Hellhound)Boss(g, typeof(Attack_Animals_Hellhound), null)).BloodEffect = Resources.Load("Effects/Blood") as GameObject;
+			Boss(g, typeof(Attack_Animals_Hellhound), null);
 			g.transform.Find("Mesh").gameObject.AddComponent<ChangeTexture_Hellhound>();
 		});
-		Engine.Prefab("Raid Monsters/Hellhound_Boss", g =>
-			((Attack_Animals_Hellhound_Boss)Boss(g, typeof(Attack_Animals_Hellhound_Boss), null)).BloodEffect = Resources.Load("Effects/Blood") as GameObject);
 		for (int i = 0; i < 10; i++) Engine.Assets["Hellhound/zd_" + i] = typeof(Texture2D);
 		Engine.Prefab("Raid Monsters/Snow_queen", g =>
 		{

@@ -115,11 +115,11 @@ public class BossAiTests
 		Assert.Contains(g.transform.position, data.OfType<Vector3>());
 		int h = System.Array.IndexOf(data, health);
 		serialize.Invoke(remote, new object[] { new PhotonStream(false, data), null });
-		int blood = Count("BloodEffect(Clone)");
+		int blood = Count("Blood(Clone)");
 		data[h] = health - 10;
 		serialize.Invoke(remote, new object[] { new PhotonStream(false, data), null });
 		Assert.Equal(health - 10, (float)Field(ai, "health"));
-		Assert.Equal(blood + 1, Count("BloodEffect(Clone)"));
+		Assert.Equal(blood + 1, Count("Blood(Clone)"));
 	}
 
 	[Fact]
