@@ -22,8 +22,7 @@ public static partial class SceneTable
 	{
 		Field(true);
 		Object.DestroyImmediate(GameObject.Find("Load_Animals")); // a raid map has its bosses and no wild animals
-		var shake = Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake));
-		shake.tag = "CameraShake";
+		CameraShaker();
 		var raid = Obj("Raid_manager", typeof(PhotonView), typeof(Raid_manager));
 		var points = Children(raid, "Respawn_Boss", 10);
 		var rm = raid.Get<Raid_manager>();

@@ -157,7 +157,7 @@ public static partial class SceneTable
 			hell.Get<Hell_Controller>().respawn_hellhound = respawn;
 			foreach (var point in Children(respawn, "Point", 10)) Hellhound_Point(point, "Hellhound");
 			Hellhound_Point(Obj("Boss"), "Hellhound_Boss");
-			Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake)).tag = "CameraShake"; // the boss shakes it as it lands and head-butts
+			CameraShaker(); // the boss shakes it as it lands and head-butts
 		});
 	}
 
@@ -181,12 +181,17 @@ public static partial class SceneTable
 		}
 	}
 
-	/// <summary>The camera shaker (tag CameraShake) and a LoadSceneObject for the boss 6 m in front of the camp.</summary>
+	/// <summary>The camera shaker the bosses find by its tag (CameraShake).</summary>
+	static void CameraShaker()
+	{
+		Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake)).tag = "CameraShake";
+	}
+
+	/// <summary>The camera shaker and a LoadSceneObject for the boss 6 m in front of the camp.</summary>
 	static GameObject Arena(string boss)
 	{
 		UnityEngine.Object.DestroyImmediate(GameObject.Find("Load_Animals")); // the boss alone, no wild animals
-		var shake = Obj("CameraShake", typeof(CameraShake_Controller), typeof(ThinksquirrelSoftware.Utilities.CameraShake));
-		shake.tag = "CameraShake";
+		CameraShaker();
 		var load = Obj("Load_Boss", typeof(LoadSceneObject));
 		load.transform.position = new Vector3(2, 0, 16);
 		load.transform.rotation = Quaternion.Euler(0, 180, 0);
