@@ -133,13 +133,14 @@ public static class Commands
 		Engine.Frame();
 	}
 
-	/// <summary>"spawn NAME PREFAB X Y Z": client NAME's network Instantiate of PREFAB reaches this client (a copy owned by NAME).</summary>
+	/// <summary>"spawn NAME PREFAB X Y Z": client NAME's network Instantiate of PREFAB (a path that may hold spaces) reaches this client (a copy owned by NAME).</summary>
 	static void Spawn(string rest)
 	{
 		var p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		var owner = p.Length == 5 ? PhotonNetwork.playerList.FirstOrDefault(x => x.name == p[0]) : null;
+		var owner = p.Length >= 5 ? PhotonNetwork.playerList.FirstOrDefault(x => x.name == p[0]) : null;
 		if (owner == null) { Console.WriteLine("spawn NAME PREFAB X Y Z: no player " + (p.Length > 0 ? p[0] : "") + " in this client's room"); return; }
-		var go = PhotonNetwork.AddLoopbackObject(owner, p[1], new Vector3(Number(p[2]), Number(p[3]), Number(p[4])), Quaternion.identity);
+		int n = p.Length;
+		var go = PhotonNetwork.AddLoopbackObject(owner, string.Join(" ", p, 1, n - 4), new Vector3(Number(p[n - 3]), Number(p[n - 2]), Number(p[n - 1])), Quaternion.identity);
 		if (go != null) Console.WriteLine("spawned " + go.name + " owned by " + owner);
 		Engine.Frame();
 	}

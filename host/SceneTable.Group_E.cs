@@ -40,8 +40,9 @@ public static partial class SceneTable
 	/// its bite and reward (RPC_Damage), a trigger the players' bites reach, the prefab's own references between them, six clips (speeds 1) in each clip list, a default clip.</summary>
 	public static Component Boss(GameObject g, Type ai, Type remote)
 	{
-		// Only the bosses that wait behind the gate answer to its tag (Hellhound_Boss_Cube, Hell_Controller find them by it).
-		g.tag = ai == typeof(Attack_Animals_Hellhound_Boss) || ai == typeof(Attack_Animals_Bullhound) ? "Fantasy_AttackAnimal" : "AttackAnimal";
+		// Only the bosses that wait behind the gate answer to its tag (Hellhound_Boss_Cube, Hell_Controller find them by it), and the
+		// guardians, whose map's spawner stays off while one lives (Respawn_Animals.Get_Count_Fantasy_Animals counts them by it).
+		g.tag = ai == typeof(Attack_Animals_Hellhound_Boss) || ai == typeof(Attack_Animals_Bullhound) || ai.Name.EndsWith("_Guardian") ? "Fantasy_AttackAnimal" : "AttackAnimal";
 		g.layer = LayerMask.NameToLayer("Animal");
 		foreach (var t in new[] { typeof(PhotonView), typeof(Rigidbody), typeof(SphereCollider), typeof(Animation), typeof(AudioSource), typeof(Effect_Sound), typeof(RPC_Damage), ai })
 			g.AddComponent(t);

@@ -73,8 +73,13 @@ public static partial class SceneTable
 	{
 		var cam = MainCamera(typeof(Scene_Game), typeof(MobileSimpleRpgCamera), typeof(RadarSystem));
 		AdObject("AdMob");
-		cam.Get<Scene_Game>().gameUI = OfflinePlayer(39).transform.parent.gameObject;
-		Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
+		var game = cam.Get<Scene_Game>();
+		game.gameUI = OfflinePlayer(39).transform.parent.gameObject;
+		// The accomplished panel's Next and the game-over panel's button call MissionAccomplished_Button_Next, named for it; both panels start hidden.
+		var accomplished = Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
+		accomplished.Get<Label_Mission_Accomplished>().button_next = Child(accomplished, "MissionAccomplished_Button_Next");
+		Child(game.gameOver = Child(cam, "gameOver"), "MissionAccomplished_Button_Next");
+		game.gameOver.SetActive(false);
 		var info = Obj("Info", typeof(NewInfo));
 		info.tag = "Info";
 		var data = info.Get<NewInfo>().data_mission = new GameObject[39];

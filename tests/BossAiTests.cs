@@ -123,6 +123,30 @@ public class BossAiTests
 	}
 
 	[Fact]
+	public void Spawn_takes_a_prefab_path_with_spaces_and_the_copy_holds_where_it_was_put()
+	{
+		Play.Start("4Force Online Barbarian's Wood", ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1));
+		Play.Do("wait 0.5", "player Bob", "spawn Bob Raid Monsters/Snow_queen 8 0 20", "wait 3");
+		Assert.Equal(new Vector3(8, 0, 20), Boss("Snow_queen").transform.position);
+	}
+
+	// In a room another client entered first, that client is the master: its boss's copy here runs no AI and mirrors it.
+	[Theory]
+	[InlineData("gargoyle")] [InlineData("DRAGONIDE")]
+	public void A_copy_of_the_masters_boss_runs_no_AI_here(string boss)
+	{
+		Play.Start("Boss Arena " + boss);
+		Play.Do("player Bob Room_9 Boss Arena " + boss + "_0", "wait 1");
+		Assert.Equal("Room_9", PhotonNetwork.room.name);
+		Assert.False(PhotonNetwork.isMasterClient);
+		Assert.Null(Boss(boss));	// the arena's boss is the master's to make
+		Play.Do("spawn Bob Raid Monsters/" + boss + " 8 0 20", "wait 5");
+		var copy = Boss(boss);
+		Assert.False((bool)Field(Brain(copy), "isControll"));
+		Assert.Equal(new Vector3(8, 0, 20), copy.transform.position);
+	}
+
+	[Fact]
 	public void The_dragon_copy_dies_and_flames_as_its_stream_says()
 	{
 		Raid("DRAGONIDE");

@@ -207,12 +207,14 @@ public class CombatTests
 		Assert.Equal(5, GameObject.FindGameObjectsWithTag("DefenseAnimal").Length);
 	}
 
-	[Fact]
-	public void A_guardian_switches_off_its_maps_spawner()
+	[Theory]
+	[InlineData("WolfOnline_Map_Mountain_Guardian")] [InlineData("WolfOnline_Map_Snow_Guardian")]
+	public void A_living_guardian_keeps_its_maps_spawner_off(string map)
 	{
-		Play.Start("WolfOnline_Map_Mountain_Guardian", ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1));
-		Play.Do("wait 1");
+		Play.Start(map, ("START_CHARACTER", 1), ("DATA_CHARACTER_0", 1));
+		Play.Do("wait 62");	// past Respawn_Animals_OnOff's 60 s check
 		Assert.False(GameObject.Find("Respawn_Animals").GetComponent<Respawn_Animals>().enabled);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("DefenseAnimal"));
 	}
 
 	[Fact]

@@ -39,7 +39,7 @@ public class OfflineStoryTests
 		Assert.Equal(5, PlayerPrefs.GetInt("TARGET"));
 		Assert.Equal(4300, PlayerPrefs.GetInt("POINTS"));
 		Assert.Equal(5, PlayerPrefs.GetInt("ANIMALS_HUNTED"));
-		Assert.True(GameObject.Find("button_next").activeSelf);
+		Assert.True(GameObject.Find("Label Mission Accomplished/MissionAccomplished_Button_Next").activeSelf);
 		Assert.False(GameObject.FindWithTag("Player").GetComponent<ThirdPersonController2>().isControllable);
 		Assert.Equal(2, PlayerPrefs.GetInt("PLAYEDTIME"));
 
@@ -76,6 +76,15 @@ public class OfflineStoryTests
 	}
 
 	[Fact]
+	public void The_hidden_Next_of_a_mission_just_started_cant_be_tapped()
+	{
+		Play.Start(S + "Forest 0", ("MISSION", 2), ("PLAY_MISSION", 2), ("MISSION_RESULT", 1)); // mission 1's result left behind
+		Play.Do("wait 1", "click MissionAccomplished_Button_Next", "wait 1");
+		Assert.Equal(S + "Forest 0", Play.Scene);
+		Assert.Equal(2, PlayerPrefs.GetInt("MISSION"));
+	}
+
+	[Fact]
 	public void Leaving_Ice_Valley_starts_mission_1()
 	{
 		Play.Start(S + "Ice Valley");
@@ -93,7 +102,7 @@ public class OfflineStoryTests
 		Play.Do("wait 0.3");
 		Assert.Equal(1, PlayerPrefs.GetInt("TARGET"));
 		Assert.Null(Play.Find<ManaRegenaerationEffect>());
-		Assert.True(GameObject.Find("button_next").activeSelf);
+		Assert.True(GameObject.Find("Label Mission Accomplished/MissionAccomplished_Button_Next").activeSelf);
 	}
 
 	[Fact]

@@ -186,6 +186,22 @@ public class OnlineFieldTests
 	}
 
 	[Fact]
+	public void The_point_notice_waits_for_its_answer_no_brings_the_HUD_back_and_yes_opens_the_point_shop()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var ui = Play.Find<GameUI>().gameObject;
+		Play.Do("click Create_Notice", "wait 6");
+		Assert.NotNull(GameObject.FindWithTag("Popup_Point"));
+		Assert.False(ui.activeSelf);
+		Play.Do("click Button_No");
+		Assert.Null(GameObject.FindWithTag("Popup_Point"));
+		Assert.True(ui.activeSelf);
+		Play.Do("click Create_Notice", "click Button_Yes");
+		Assert.Equal("WolfOnline_Shop_Point", Play.Scene);
+	}
+
+	[Fact]
 	public void The_pack_call_reaches_far_pack_members_and_the_menu_pauses()
 	{
 		Join();

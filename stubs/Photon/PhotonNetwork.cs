@@ -1,5 +1,6 @@
 // Stand-in for Photon PUN (Photon Unity Networking) and its server: in-process loopback, one client.
-// The server keeps rooms in memory per master address and version string; this client is the master of its room.
+// The server keeps rooms in memory per master address and version string; a room's master client is its first player
+// (this client in the rooms it creates or enters first).
 // Callbacks go by name to every MonoBehaviour, one frame after the request, from a hidden runner.
 // No host is contacted: the address given to ConnectToMaster is only recorded.
 using System;
@@ -31,8 +32,8 @@ public static class PhotonNetwork
 	public static bool connecting { get { return state == ClientState.ConnectingToMasterserver; } }
 	public static bool connected { get { return state != ClientState.PeerCreated && state != ClientState.Disconnected && !connecting; } }
 	public static ConnectionState connectionState { get { return connected ? ConnectionState.Connected : connecting ? ConnectionState.Connecting : ConnectionState.Disconnected; } }
-	public static bool isMasterClient { get { return room != null; } }
-	public static PhotonPlayer masterClient { get { return room != null ? player : null; } }
+	public static bool isMasterClient { get { return masterClient == player; } }
+	public static PhotonPlayer masterClient { get { return room != null ? room.players[0] : null; } }
 	public static PhotonPlayer[] playerList { get { return room != null ? room.players.ToArray() : new PhotonPlayer[0]; } }
 	public static int countOfPlayersInRooms { get { int n = 0; if (connected) foreach (var r in Rooms()) n += r.playerCount; return n; } }
 	public static int countOfPlayers { get { return countOfPlayersInRooms + (connected && room == null ? 1 : 0); } }
@@ -238,11 +239,11 @@ public static class PhotonNetwork
 	}
 
 	// Another client's PhotonNetwork.Instantiate reaching this client: a copy owned by that player of this room, with the first
-	// update of that client, which then holds still: the state the copy has here.
+	// update of that client, which then holds still: the state the copy has here, arriving after the copy's scripts have started.
 	public static GameObject AddLoopbackObject(PhotonPlayer owner, string prefabName, Vector3 position, Quaternion rotation)
 	{
 		var go = Spawn(prefabName, position, rotation, owner.ID);
-		if (go != null) foreach (var v in go.GetComponentsInChildren<PhotonView>()) v.Serialize(true);
+		if (go != null) Post(() => { if (go) foreach (var v in go.GetComponentsInChildren<PhotonView>()) v.Serialize(true); });
 		return go;
 	}
 
