@@ -109,12 +109,12 @@ public static partial class SceneTable
 		Engine.Prefab("Notice/Popup_Error_Friend_Join", g => g.AddComponent<Popup_Error_Join>());
 		Engine.Prefab("Notice/Popup_Network", g => g.AddComponent<Popup_Network>());
 		Engine.Prefab("Popup_information", g => g.AddComponent<Popup_Infomation>());
-		// The point notice asks its question (Set_Label) with its yes and no buttons.
-		foreach (var (path, script) in new[] { ("Popup_Map", "Popup_Map"), ("Popup_Info", "Popup_Info"), ("Popup_Point", "Popup_Point"), ("Popup_Player_List", "Popup_Player_List") })
+		// Each popup carries the script of its name; the point notice asks its question (Set_Label) with its yes and no buttons.
+		foreach (var path in new[] { "Popup_Map", "Popup_Info", "Popup_Point", "Popup_Player_List" })
 			Engine.Prefab(path, g =>
 			{
 				g.tag = path;
-				if (!(g.AddComponent(script) is Popup_Point p)) return;
+				if (!(g.AddComponent(path) is Popup_Point p)) return;
 				p.label = Child(g, "Label", typeof(UILabel)).Get<UILabel>();
 				Child(g, "Button_Yes");
 				Child(g, "Button_No");

@@ -78,7 +78,8 @@ public static partial class SceneTable
 		// The accomplished panel's Next and the game-over panel's button call MissionAccomplished_Button_Next, named for it; both panels start hidden.
 		var accomplished = Obj("Label Mission Accomplished", typeof(Label_Mission_Accomplished));
 		accomplished.Get<Label_Mission_Accomplished>().button_next = Child(accomplished, "MissionAccomplished_Button_Next");
-		Child(game.gameOver = Child(cam, "gameOver"), "MissionAccomplished_Button_Next");
+		game.gameOver = Child(cam, "gameOver");
+		Child(game.gameOver, "MissionAccomplished_Button_Next");
 		game.gameOver.SetActive(false);
 		var info = Obj("Info", typeof(NewInfo));
 		info.tag = "Info";
