@@ -241,4 +241,37 @@ public class BossAiTests
 		Assert.Null(material.shader);
 		Assert.Equal(1f, material.color.a);
 	}
+
+	// A player at the boss's left within its reach: the boss turns left, to it, as its attack begins.
+	[Theory]
+	[InlineData("Barghest")] [InlineData("CERBERUS")] [InlineData("CHIMERA")] [InlineData("gargoyle")] [InlineData("GOLEM")]
+	public void Boss_Turns_To_A_Target_On_Its_Left(string boss)
+	{
+		Play.Start("Boss Arena " + boss, ("START_CHARACTER", 1), ("DATA_CAMP_0", 0), ("DATA_CHARACTER_0", 1), ("USER_WOLF_LAYER", "Player"));
+		Play.Do("wait 0.5");
+		var b = Boss(boss).transform;
+		var ai = Brain(b.gameObject);
+		var player = Play.Find<ThirdPersonController>().transform;
+		player.position = b.position - b.right * 0.5f;
+		for (int f = 0; f < 30 * 20 && Field(ai, "monster_States").ToString() != "Attack"; f++) Engine.Frame();
+		Engine.Frame();
+		Assert.Equal("Attack", Field(ai, "monster_States").ToString());
+		var to = b.InverseTransformPoint(player.position);
+		Assert.True(Mathf.Abs(Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg) < 10, boss + " attacks facing " + Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg + " degrees off its target");
+	}
+
+	// A player two metres ahead of the cerberus: it leaps, and after the leap's short pause it chases on (not back to idle).
+	[Fact]
+	public void After_its_jump_the_cerberus_chases_on()
+	{
+		Play.Start("Boss Arena CERBERUS", ("START_CHARACTER", 1), ("DATA_CAMP_0", 0), ("DATA_CHARACTER_0", 1), ("USER_WOLF_LAYER", "Player"));
+		Play.Do("wait 0.5");
+		var c = Boss("CERBERUS").GetComponent<Attack_Animals_Cerberus>();
+		Play.Find<ThirdPersonController>().transform.position = c.transform.position + c.transform.forward * 2;
+		for (int f = 0; f < 30 * 20 && c.monster_States != Monster_States_Cerberus.Jump_Attack_End; f++) Engine.Frame();
+		for (int f = 0; f < 30 * 2 && c.monster_States == Monster_States_Cerberus.Jump_Attack_End; f++) Engine.Frame();
+		Assert.Equal(Monster_States_Cerberus.Chasing, c.monster_States);
+		Engine.Frame();
+		Assert.NotEqual(Monster_States_Cerberus.Idle, c.monster_States);
+	}
 }

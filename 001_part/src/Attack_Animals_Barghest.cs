@@ -157,7 +157,7 @@ public class Attack_Animals_Barghest : MonoBehaviour {
 				if( target != null ){
 					float _angle = Mathf.Abs( RotateTowardsPosition(target.position, 360) );
 					
-					_transform.Rotate( 0, _angle, 0 );
+					_transform.Rotate( 0, RotateTowardsPosition(target.position, 0), 0 );
 
 				}
 
@@ -214,7 +214,7 @@ public class Attack_Animals_Barghest : MonoBehaviour {
 
 				float _angle = Mathf.Abs( RotateTowardsPosition(target.position, 360) );
 				
-				_transform.Rotate( 0, _angle, 0 );
+				_transform.Rotate( 0, RotateTowardsPosition(target.position, 0), 0 );
 			}
 			else{
 				if( !animation.IsPlaying( attackAnimation[attack_type].name ) ){								
@@ -303,7 +303,7 @@ public class Attack_Animals_Barghest : MonoBehaviour {
 			monster_States = Monster_States_Barghest.Attack;
 			check_time = 0;
 
-			_transform.Rotate( 0, _angle2, 0 );
+			_transform.Rotate( 0, RotateTowardsPosition(target.position, 0), 0 );
 			
 			attack_type = Random.Range( 0, attackAnimation.Length );
 		}
@@ -311,7 +311,7 @@ public class Attack_Animals_Barghest : MonoBehaviour {
 			monster_States = Monster_States_Barghest.Jump_Attack;
 			check_time = 0;
 
-			_transform.Rotate( 0, _angle2, 0 );
+			_transform.Rotate( 0, RotateTowardsPosition(target.position, 0), 0 );
 		}
 	}
 

@@ -269,7 +269,7 @@ public class Attack_Animals_Cerberus  : MonoBehaviour
 				if (target != null)
 				{
 					float face_angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-					_transform.Rotate(0, face_angle, 0);
+					_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 				}
 				rigidbody.AddRelativeForce(Vector3.forward*800);
 				
@@ -311,7 +311,7 @@ public class Attack_Animals_Cerberus  : MonoBehaviour
 			
 			
 			float face_angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-			_transform.Rotate(0, face_angle, 0);
+			_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 		}
 		else if (animation.IsPlaying(attackAnimation[attack_type].name) == false){
 			Attack_End(Monster_States_Cerberus.Idle);
@@ -444,7 +444,7 @@ public class Attack_Animals_Cerberus  : MonoBehaviour
 				monster_States = Monster_States_Cerberus.Attack;
 				check_time = 0;
 				
-				_transform.Rotate(0, face_angle, 0);
+				_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 				
 				attack_type = Random.Range(0,attackAnimation.Length);
 			}
@@ -453,7 +453,7 @@ public class Attack_Animals_Cerberus  : MonoBehaviour
 				monster_States = Monster_States_Cerberus.Jump_Attack;
 				check_time = 0;
 				
-				_transform.Rotate(0, face_angle, 0);
+				_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 			}
 		}
 	}
@@ -507,7 +507,8 @@ public class Attack_Animals_Cerberus  : MonoBehaviour
 	{
 		monster_States = _status;
 		check_time = 0;
-		target = null;
+		if(_status != Monster_States_Cerberus.Chasing)
+			target = null;
 		attack_flag = false;
 		attack_type = 0;
 		attack_Check_flag = false;

@@ -229,7 +229,7 @@ public class Attack_Animals_Chimera : MonoBehaviour
 			
 			float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
 			
-			_transform.Rotate(0, angle, 0);
+			_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 		}
 		else
 		{
@@ -338,7 +338,7 @@ public class Attack_Animals_Chimera : MonoBehaviour
 			attack_type = attack_min;
 			check_time = 0;
 			
-			_transform.Rotate(0, angle, 0);
+			_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 		}
 	}
 	

@@ -368,7 +368,7 @@ public class Attack_Animals_Gargoyle : MonoBehaviour {
 						effect_Sound.Effect_Sound_Play(1, false);
 						
 						float target_Angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-						_transform.Rotate(0, target_Angle, 0);
+						_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 				}
 				
 				else
@@ -529,7 +529,7 @@ public class Attack_Animals_Gargoyle : MonoBehaviour {
 								monster_States = Monster_States_Gargoyle.Flying_Attack;
 								check_time = 0;
 				
-								_transform.Rotate(0, target_Angle, 0);
+								_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 						
 								//공격 타입을 랜덤으로 설정한다.
 								attack_type = Random.Range(1, attackAnimation.Length);
@@ -574,7 +574,7 @@ public class Attack_Animals_Gargoyle : MonoBehaviour {
 								monster_States = Monster_States_Gargoyle.Attack;
 								check_time = 0;
 				
-								_transform.Rotate(0, target_Angle, 0);
+								_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 						
 								attack_type = 0;
 						}

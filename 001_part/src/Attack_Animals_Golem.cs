@@ -301,7 +301,7 @@ public class Attack_Animals_Golem : MonoBehaviour
 			
 			float angle;
 			angle 												= Mathf.Abs(RotateTowardsPosition(target.position, 360));
-			_transform.Rotate(0, angle ,0);
+			_transform.Rotate(0, RotateTowardsPosition(target.position, 0) ,0);
 			// 특수 공격
 			if(attack_type == 3)
 			{
@@ -402,7 +402,7 @@ public class Attack_Animals_Golem : MonoBehaviour
 				attack_type			= attack_min;
 				check_time			= 0;
 				
-				_transform.Rotate(0, angle, 0);
+				_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 			}	
 		}
 	} // Chase_Target
