@@ -241,4 +241,65 @@ public class BossAiTests
 		Assert.Null(material.shader);
 		Assert.Equal(1f, material.color.a);
 	}
+	static float Bearing(Transform from, Vector3 to) { var v = from.InverseTransformPoint(to); return Mathf.Atan2(v.x, v.z) * Mathf.Rad2Deg; }
+
+	// The player keeps to the boss's left at attack range until the boss starts its attack (the watched field takes the value):
+	// the boss turns to the player, not away from it.
+	[Theory]
+	[InlineData("Hellhound_Boss", "attack_flag", "True")]
+	[InlineData("Hellhound", "attack_flag", "True")]
+	[InlineData("VAMPIRE", "monster_States", "Attack")]
+	[InlineData("VAMPIRE", "attack_flag", "True")]
+	[InlineData("Snow_queen", "attack_flag", "True")]
+	[InlineData("Mountain_Wolf_Guardian", "status", "6|7")]
+	public void A_boss_starting_its_attack_on_a_player_at_its_left_turns_to_face_it(string boss, string watch, string begun)
+	{
+		Raid(boss, ("BOSS_MODE", 1)); // hard mode: the hellhound boss without its gargoyles
+		var ai = Brain(Boss(boss));
+		var me = ai.transform;
+		var player = Play.Find<ThirdPersonController>().transform;
+		System.Func<bool> attacking = () => begun.Split('|').Contains(Field(ai, watch).ToString());
+		int f = 0;
+		for (; f < 30 * 60 && attacking(); f++) Engine.Frame();
+		for (; f < 30 * 60 && !attacking(); f++)
+		{
+			player.position = me.position - me.right * 0.5f;
+			Engine.Frame();
+		}
+		Assert.True(attacking(), boss + " never attacked");
+		Assert.InRange(Bearing(me, player.position), -10f, 10f);
+	}
+
+	// Of two players beside the boss, the one behind it is out of a narrow attack aimed at the one in front.
+	[Theory]
+	[InlineData("Mountain_Wolf_Guardian")] [InlineData("Snow_queen")] [InlineData("Wild_Wolf_Guardian")]
+	public void An_area_attack_takes_the_angle_of_each_player(string boss)
+	{
+		Raid(boss);
+		var player = Play.Find<ThirdPersonController>();
+		Play.Do("player Bob", "spawn Bob Players/barbarian_1 0 0 0", "wait 1.5");
+		var ai = Brain(Boss(boss));
+		var me = ai.transform;
+		var bob = Object.FindObjectsOfType<ThirdPersonController>().First(t => t != player).transform;
+		player.transform.position = me.position + me.forward * 0.5f;
+		bob.position = me.position - me.forward * 0.5f;
+		ai.GetType().GetField("target", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ai, player.transform);
+		float hp = player.hp;
+		PhotonNetwork.Relayed.Clear();
+		var check = ai.GetType().GetMethod("Check_Multiple_Attack");
+		check.Invoke(ai, check.GetParameters().Length == 0 ? null : new object[] { 45 });
+		Assert.True(player.hp < hp, "the player in front was not hit");
+		Assert.DoesNotContain(PhotonNetwork.Relayed, r => r.Key == "Net_Damage");
+	}
+
+	// A guardian takes at most 1/500 of its health a hit: with a small stored health that is under one point, not nothing.
+	[Theory]
+	[InlineData("Mountain_Wolf_Guardian", "MOUNTAIN_WOLF_GUARDIAN_HP")] [InlineData("Wild_Wolf_Guardian", "WILD_WOLF_GUARDIAN_HP")] [InlineData("Snow_queen", "SNOW_WOLF_GUARDIAN_HP")]
+	public void A_guardian_with_a_small_health_still_takes_its_capped_hit(string boss, string key)
+	{
+		Raid(boss, (key, 300));
+		var ai = Brain(Boss(boss));
+		Play.Find<ThirdPersonController>().SendMessage("Send_Damage", ai.gameObject);
+		Assert.Equal(300f - 300f / 500, (float)Field(ai, "health"), 3);
+	}
 }

@@ -134,7 +134,7 @@ public class Attack_Animals_Bullhound : MonoBehaviour
 		
 		else if (status==3){
 			
-			if(check_time>=animation[jumpAnimation[2].name].length*animation[jumpAnimation[2].name].speed){
+			if(check_time>=animation[jumpAnimation[2].name].length/animation[jumpAnimation[2].name].speed){
 				check_time=0;
 				status=4;
 			}
@@ -292,9 +292,7 @@ public class Attack_Animals_Bullhound : MonoBehaviour
 		
 		else if(attack_flag==false){
 			
-			float distance_Angle=Mathf.Abs(RotateTowardsPosition(target.position,360));		// 타겟을 바라보며 이동그래서 일직선상으로만 가게해주기 위해 각도계산
-			
-			_transform.Rotate(0,distance_Angle,0);
+			_transform.Rotate(0,RotateTowardsPosition(target.position,0),0);
 			
 			Set_Animation(attackAnimation[attack_type],attackAnimation_Speed[attack_type]);
 			attack_flag=true;

@@ -168,7 +168,7 @@ public class Attack_Animals_Chimera_Remote : MonoBehaviour
 				{
 					effect_Sound_Flag = true;
 					
-					effect_Sound.Effect_Sound_Play(attack_type+1, false);
+					effect_Sound.Effect_Sound_Play(attack_Animals.attack_type+1, false);
 					
 					StartCoroutine(sound_delay(animation[attack_Animals.attackAnimation[attack_Animals.attack_type].name].length));
 				}

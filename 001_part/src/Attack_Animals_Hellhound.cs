@@ -268,8 +268,7 @@ public class Attack_Animals_Hellhound : MonoBehaviour
 				
 				effect_Sound.Effect_Sound_Play(0, false);
 			
-				float angle_2 = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-				_transform.Rotate(0,angle_2,0); 
+				_transform.Rotate(0,RotateTowardsPosition(target.position, 0),0); 
 			}	
 		}
 		

@@ -173,7 +173,7 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 		}
 		else if (status == 3)
 		{
-			if (!(check_time < animation[jumpAnimation[2].name].length * animation[jumpAnimation[2].name].speed))
+			if (!(check_time < animation[jumpAnimation[2].name].length / animation[jumpAnimation[2].name].speed))
 			{
 				check_time = 0f;
 				status = 4;
@@ -293,8 +293,7 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 		}
 		else if (!attack_flag)
 		{
-			float Angle = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
-			_transform.Rotate(0f, Angle, 0f);
+			_transform.Rotate(0f, RotateTowardsPosition(target.position, 0f), 0f);
 			Set_Animation(attackAnimation[attack_type], attackAnimation_Speed[attack_type]);
 			attack_flag = true;
 			effect_Sound.Effect_Sound_Play_isPlaying(1, false);

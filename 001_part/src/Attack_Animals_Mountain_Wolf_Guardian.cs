@@ -269,7 +269,7 @@ public class Attack_Animals_Mountain_Wolf_Guardian : MonoBehaviour
             effect_Sound.Effect_Sound_Stop();
             status = 6;
             check_time = 0;
-            _transform.Rotate(0 , _angle , 0);
+            _transform.Rotate(0 , RotateTowardsPosition(target.position , 0) , 0);
             attack_type = UnityEngine.Random.Range(0, 4);
             if(attack_type == 2)
                 status = 7;
@@ -433,8 +433,7 @@ public class Attack_Animals_Mountain_Wolf_Guardian : MonoBehaviour
             {
                 if (target != null)
                 {
-                    float _angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-                    _transform.Rotate(0, _angle, 0);
+                    _transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
                 }
                 attack_flag         = false;
                 attack_Check_flag   = false;
@@ -530,8 +529,8 @@ public class Attack_Animals_Mountain_Wolf_Guardian : MonoBehaviour
 
             	
             	Debug.Log("distance============== " + distance.magnitude);
-            	Debug.Log(" Mathf.Abs( Angle() )============== " + Mathf.Abs( Angle() ));
-            	if( distance.magnitude <= attack_Distance + 3 &&  Mathf.Abs( Angle() ) <=  _attack_range )
+            	Debug.Log(" Mathf.Abs( Angle() )============== " + Mathf.Abs( Angle(taget.transform) ));
+            	if( distance.magnitude <= attack_Distance + 3 &&  Mathf.Abs( Angle(taget.transform) ) <=  _attack_range )
             	{
             	    gameObject.SendMessage("Send_Damage" ,  taget.gameObject );
             	}
@@ -583,10 +582,7 @@ public class Attack_Animals_Mountain_Wolf_Guardian : MonoBehaviour
         if(status == -99)
             return ;
 
-        if(_damage > damage_max)
-           _damage = (int)damage_max;
-
-        health -=  _damage;
+        health -=  Mathf.Min(_damage, damage_max);
         Blood();
         if(health <= 0)
         {
@@ -644,12 +640,12 @@ public class Attack_Animals_Mountain_Wolf_Guardian : MonoBehaviour
         return angle;
     }
 
-    public virtual float  Angle  ()
+    public virtual float  Angle  ( Transform _target )
     {
-        if (target == null)
+        if (_target == null)
             return 0;
         
-        Vector3 direction = transform.InverseTransformPoint(target.position);
+        Vector3 direction = transform.InverseTransformPoint(_target.position);
         return Mathf.Atan2(direction.x, direction.z) * Mathf.Rad2Deg;
     }
 

@@ -313,8 +313,7 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
 
         if (!attack_flag)
         {
-            float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-            transform.Rotate(0, angle, 0);
+            transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 
             Set_Animation(attackAnimation[0], 1);
             attack_flag = true;
@@ -339,8 +338,7 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
         }
         else if (!attack_flag)
         {
-            float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-            transform.Rotate(0, angle, 0);
+            transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 
             Set_Animation(attackAnimation[1], 1);
             attack_flag = true;
@@ -377,8 +375,7 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
 
         if (!attack_flag)
         {
-            float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
-            transform.Rotate(0, angle, 0);
+            transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 
             Set_Animation(attackAnimation[2], 1);
             attack_flag = true;
@@ -483,9 +480,9 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
             Vector3 distance = _transform.position - _gameObject.gameObject.transform.position;
 
             Debug.Log("distance============== " + distance.magnitude);
-            Debug.Log(" Mathf.Abs( Angle() )============== " + Mathf.Abs(Angle()));
+            Debug.Log(" Mathf.Abs( Angle() )============== " + Mathf.Abs(Angle(_gameObject.transform)));
 
-            if (distance.magnitude <= attack_Distance + 3f && Mathf.Abs(Angle()) <= _attack_range)
+            if (distance.magnitude <= attack_Distance + 3f && Mathf.Abs(Angle(_gameObject.transform)) <= _attack_range)
             {
                 // send damage
                 gameObject.SendMessage("Send_Damage", _gameObject.gameObject);
@@ -532,10 +529,7 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
     {
         if (status == -99 || other_self_flag) return;
 
-        if (_damage > damage_max)
-            _damage = (int)damage_max;
-
-        health -= _damage;
+        health -= Mathf.Min(_damage, damage_max);
 
         Blood();
 
@@ -608,13 +602,13 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
         return angle;
     }
 
-    public virtual float Angle()
+    public virtual float Angle(Transform _target)
     {
         float angle = 0;
 
-        if (target != null)
+        if (_target != null)
         {
-            Vector3 diff = transform.InverseTransformPoint(target.position);
+            Vector3 diff = transform.InverseTransformPoint(_target.position);
             float angle_1 = Mathf.Atan2(diff.x, diff.z) * Mathf.Rad2Deg;
             angle = angle_1;
         }

@@ -296,8 +296,7 @@ public class Attack_Animals_Vampire : MonoBehaviour
 			attack_flag = true;
 			animation[attackAnimation[attack_type].name].wrapMode = WrapMode.ClampForever;
 			Set_Animation(attackAnimation[attack_type], attackAnimation_speed[attack_type]);
-			float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
-			_transform.Rotate(0f, angle, 0f);
+			_transform.Rotate(0f, RotateTowardsPosition(target.position, 0f), 0f);
 			if (attack_type == 2)
 			{
 				yield return new WaitForSeconds(0.6f);
@@ -399,7 +398,7 @@ public class Attack_Animals_Vampire : MonoBehaviour
 			attack_cur = 0;
 			attack_type = attack_min;
 			check_time = 0f;
-			_transform.Rotate(0f, num, 0f);
+			_transform.Rotate(0f, RotateTowardsPosition(target.position, 0f), 0f);
 		}
 	}
 

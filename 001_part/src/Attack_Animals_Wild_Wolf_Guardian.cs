@@ -278,8 +278,8 @@ public class Attack_Animals_Wild_Wolf_Guardian : MonoBehaviour {
 		
 			Vector3 distance =  _transform.position - value.gameObject.transform.position;
 			Debug.Log ("distance============== " + distance.magnitude);
-			Debug.Log (" Mathf.Abs( Angle() )============== " + Mathf.Abs(Angle()));
-			if(distance.magnitude > attack_Distance || Mathf.Abs(Angle()) > attack_range) continue;
+			Debug.Log (" Mathf.Abs( Angle() )============== " + Mathf.Abs(Angle(value.transform)));
+			if(distance.magnitude > attack_Distance || Mathf.Abs(Angle(value.transform)) > attack_range) continue;
 			//상대 Send_Damage 호출
 			gameObject.SendMessage("Send_Damage", value.gameObject);//Send_Damage
 		}
@@ -344,8 +344,7 @@ public class Attack_Animals_Wild_Wolf_Guardian : MonoBehaviour {
 		if(status == -99) return;
 		
 		//최대 데미지 hp의 1/500
-		if(_damage > damage_max) _damage = (int) damage_max;
-		health	-= _damage;
+		health	-= Mathf.Min(_damage, damage_max);
 		
 		//이펙트
 		Blood();
@@ -407,8 +406,8 @@ public class Attack_Animals_Wild_Wolf_Guardian : MonoBehaviour {
 		return angle;
 	}
 
-	public float Angle() {
-		Vector3 relative 		= transform.InverseTransformPoint(target.position);
+	public float Angle(Transform _target) {
+		Vector3 relative 		= transform.InverseTransformPoint(_target.position);
 		return Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
 	}
 
