@@ -242,24 +242,6 @@ public class BossAiTests
 		Assert.Equal(1f, material.color.a);
 	}
 
-	// A player at the boss's left within its reach: the boss turns left, to it, as its attack begins.
-	[Theory]
-	[InlineData("Barghest")] [InlineData("CERBERUS")] [InlineData("CHIMERA")] [InlineData("gargoyle")] [InlineData("GOLEM")]
-	public void Boss_Turns_To_A_Target_On_Its_Left(string boss)
-	{
-		Play.Start("Boss Arena " + boss, ("START_CHARACTER", 1), ("DATA_CAMP_0", 0), ("DATA_CHARACTER_0", 1), ("USER_WOLF_LAYER", "Player"));
-		Play.Do("wait 0.5");
-		var b = Boss(boss).transform;
-		var ai = Brain(b.gameObject);
-		var player = Play.Find<ThirdPersonController>().transform;
-		player.position = b.position - b.right * 0.5f;
-		for (int f = 0; f < 30 * 20 && Field(ai, "monster_States").ToString() != "Attack"; f++) Engine.Frame();
-		Engine.Frame();
-		Assert.Equal("Attack", Field(ai, "monster_States").ToString());
-		var to = b.InverseTransformPoint(player.position);
-		Assert.True(Mathf.Abs(Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg) < 10, boss + " attacks facing " + Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg + " degrees off its target");
-	}
-
 	// A player two metres ahead of the cerberus: it leaps, and after the leap's short pause it chases on (not back to idle).
 	[Fact]
 	public void After_its_jump_the_cerberus_chases_on()
@@ -273,5 +255,69 @@ public class BossAiTests
 		Assert.Equal(Monster_States_Cerberus.Chasing, c.monster_States);
 		Engine.Frame();
 		Assert.NotEqual(Monster_States_Cerberus.Idle, c.monster_States);
+	}
+
+	static float Bearing(Transform from, Vector3 to) { var v = from.InverseTransformPoint(to); return Mathf.Atan2(v.x, v.z) * Mathf.Rad2Deg; }
+
+	// The player keeps to the boss's left at attack range until the boss starts its attack (the watched field takes the value):
+	// the boss turns to the player, not away from it.
+	[Theory]
+	[InlineData("Hellhound_Boss", "attack_flag", "True")]
+	[InlineData("Hellhound", "attack_flag", "True")]
+	[InlineData("VAMPIRE", "monster_States", "Attack")]
+	[InlineData("VAMPIRE", "attack_flag", "True")]
+	[InlineData("Snow_queen", "attack_flag", "True")]
+	[InlineData("Mountain_Wolf_Guardian", "status", "6|7")]
+	[InlineData("Barghest", "monster_States", "Attack")] [InlineData("CERBERUS", "monster_States", "Attack")] [InlineData("CHIMERA", "monster_States", "Attack")]
+	[InlineData("gargoyle", "monster_States", "Attack")] [InlineData("GOLEM", "monster_States", "Attack")]
+	public void A_boss_starting_its_attack_on_a_player_at_its_left_turns_to_face_it(string boss, string watch, string begun)
+	{
+		Raid(boss, ("BOSS_MODE", 1)); // hard mode: the hellhound boss without its gargoyles
+		var ai = Brain(Boss(boss));
+		var me = ai.transform;
+		var player = Play.Find<ThirdPersonController>().transform;
+		System.Func<bool> attacking = () => begun.Split('|').Contains(Field(ai, watch).ToString());
+		int f = 0;
+		for (; f < 30 * 60 && attacking(); f++) Engine.Frame();
+		for (; f < 30 * 60 && !attacking(); f++)
+		{
+			player.position = me.position - me.right * 0.5f;
+			Engine.Frame();
+		}
+		Assert.True(attacking(), boss + " never attacked");
+		Assert.InRange(Bearing(me, player.position), -10f, 10f);
+	}
+
+	// Of two players beside the boss, the one behind it is out of a narrow attack aimed at the one in front.
+	[Theory]
+	[InlineData("Mountain_Wolf_Guardian")] [InlineData("Snow_queen")] [InlineData("Wild_Wolf_Guardian")]
+	public void An_area_attack_takes_the_angle_of_each_player(string boss)
+	{
+		Raid(boss);
+		var player = Play.Find<ThirdPersonController>();
+		Play.Do("player Bob", "spawn Bob Players/barbarian_1 0 0 0", "wait 1.5");
+		var ai = Brain(Boss(boss));
+		var me = ai.transform;
+		var bob = Object.FindObjectsOfType<ThirdPersonController>().First(t => t != player).transform;
+		player.transform.position = me.position + me.forward * 0.5f;
+		bob.position = me.position - me.forward * 0.5f;
+		ai.GetType().GetField("target", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ai, player.transform);
+		float hp = player.hp;
+		PhotonNetwork.Relayed.Clear();
+		var check = ai.GetType().GetMethod("Check_Multiple_Attack");
+		check.Invoke(ai, check.GetParameters().Length == 0 ? null : new object[] { 45 });
+		Assert.True(player.hp < hp, "the player in front was not hit");
+		Assert.DoesNotContain(PhotonNetwork.Relayed, r => r.Key == "Net_Damage");
+	}
+
+	// A guardian takes at most 1/500 of its health a hit: with a small stored health that is under one point, not nothing.
+	[Theory]
+	[InlineData("Mountain_Wolf_Guardian", "MOUNTAIN_WOLF_GUARDIAN_HP")] [InlineData("Wild_Wolf_Guardian", "WILD_WOLF_GUARDIAN_HP")] [InlineData("Snow_queen", "SNOW_WOLF_GUARDIAN_HP")]
+	public void A_guardian_with_a_small_health_still_takes_its_capped_hit(string boss, string key)
+	{
+		Raid(boss, (key, 300));
+		var ai = Brain(Boss(boss));
+		Play.Find<ThirdPersonController>().SendMessage("Send_Damage", ai.gameObject);
+		Assert.Equal(300f - 300f / 500, (float)Field(ai, "health"), 3);
 	}
 }
