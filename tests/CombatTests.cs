@@ -165,7 +165,7 @@ public class CombatTests
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("PLAYER_DEATH"));
 		var ragdoll = Play.Find<Ragdoll_Player>();
 		Assert.NotNull(ragdoll);
-		Play.Do("wait 8.5");
+		Play.Do("wait 9.5");
 		Assert.Null(Play.Find<ThirdPersonController>());
 		Play.Do("wait 1");
 		Assert.NotNull(Play.Find<ThirdPersonController>());
@@ -235,5 +235,18 @@ public class CombatTests
 		claimed.SendMessage("Set_Destroy");
 		Play.Do("wait 4");
 		Assert.False(claimed);
+	}
+
+	[Fact]
+	public void Wandering_prey_walks_at_its_walk_speed()
+	{
+		var player = Join();
+		var deer = Spawn("Deer", player, 30).Get<Weak_Animals>();
+		for (int i = 0; i < 3000 && deer._characterState != CharacterState.Walking; i++) Engine.Frame();
+		Play.Do("wait 0.5");
+		var from = deer.transform.position;
+		Play.Do("wait 1");
+		Assert.Equal(CharacterState.Walking, deer._characterState);
+		Assert.InRange(Vector3.Distance(from, deer.transform.position), 0.9f * deer.walkSpeed, 1.1f * deer.walkSpeed);
 	}
 }

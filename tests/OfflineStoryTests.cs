@@ -146,4 +146,20 @@ public class OfflineStoryTests
 		Play.Do("wait 3.1", "click Button_Next");
 		Assert.Equal("Main", Play.Scene);
 	}
+
+	[Fact]
+	public void A_killing_hit_on_an_animal_that_never_found_a_player_still_kills_it()
+	{
+		Play.Start(S + "Forest 0", ("MISSION", 2), ("PLAY_MISSION", 2));
+		Play.Do("wait 1");
+		Object.Destroy(GameObject.FindWithTag("Player")); // the player gone: no Player-tagged object left
+		Play.Do("wait 0.1");
+		GameObject.Find("FluffySheep(Clone)").SendMessage("Damage", 1);
+		Play.Do("wait 18"); // the spawner's next sheep finds no player, so its target stays null
+		var sheep = GameObject.Find("FluffySheep(Clone)");
+		sheep.SendMessage("Damage", 1);
+		Play.Do("wait 0.1");
+		Assert.False(sheep);
+		Assert.Equal(2, PlayerPrefs.GetInt("FLUFFYSHEEP"));
+	}
 }

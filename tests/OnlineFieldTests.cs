@@ -289,4 +289,19 @@ public class OnlineFieldTests
 		Play.Do("wait 5.1");
 		Assert.Null(Play.Find<Popup_Infomation>());
 	}
+
+	[Fact]
+	public void A_remote_wolf_healed_after_a_hit_bleeds_again_on_a_smaller_hit()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		var rival = PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0", PhotonNetwork.room.name, "rival");
+		var ally = PhotonNetwork.AddLoopbackObject(rival, "Players/dwarf_1", Vector3.zero, Quaternion.identity);
+		var net = ally.GetComponent<ThirdPersonNetwork>();
+		System.Func<int> blood = () => System.Linq.Enumerable.Count(Object.FindObjectsOfType<Transform>(), t => t.name == "Blood(Clone)");
+		int before = blood();
+		foreach (var hp in new[] { 100f, 50f, 100f, 80f }) // hit, healed to full, a smaller hit
+			net.OnPhotonSerializeView(new PhotonStream(false, new object[] { CharacterState.Idle, 0, hp, 100f, Vector3.zero, Quaternion.identity, false, 1, "idle", 1f }), null);
+		Assert.Equal(before + 2, blood());
+	}
 }

@@ -536,7 +536,8 @@ public class Attack_Animal_AI : MonoBehaviour
         state = 4;
 
         //死亡後忽略與目標的碰撞
-        Physics.IgnoreCollision(collider, target.gameObject.collider);
+        if (target)
+            Physics.IgnoreCollision(collider, target.gameObject.collider);
 
         //讓獸物被殺死的數量，加1
         if (GameObject.Find("Info"))

@@ -60,7 +60,7 @@ public class Ragdoll_Player : MonoBehaviour {
 		
 		check_time += Time.deltaTime;	//체크 시간 증가		
 		
-		int time = (int)(create_time - check_time);	//create_time 의 몇 초가 지나갔는지 체크			
+		float time = create_time - check_time;	//create_time 의 몇 초가 지나갔는지 체크			
 		
 		if(time <= 0)	//만약 time이 0이하일 경우
 			Create_Player();	//캐릭터 생성		

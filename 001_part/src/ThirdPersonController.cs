@@ -418,7 +418,7 @@ public class ThirdPersonController : MonoBehaviour {
 				}
 				else if(_characterState == CharacterState.Walking){
 					_animation[walkAnimation.name].speed = Mathf.Clamp(controller.velocity.magnitude, 0.0f, walkMaxAnimationSpeed);
-					Set_Animation(walkAnimation, 1);
+					Set_Animation(walkAnimation, _animation[walkAnimation.name].speed);
 				}
 				hit_flag = false;
 			}
@@ -590,8 +590,10 @@ public class ThirdPersonController : MonoBehaviour {
 		   other.tag == "Fantasy_AttackAnimal" 
 		   ){
 			Remove_AttackAnimals(other.transform.root.gameObject);
-			attackAnimal_flag = false;
-			attackAnimal = null;
+			if(attackAnimal == other){
+				attackAnimal_flag = false;
+				attackAnimal = null;
+			}
 		}else if(LayerMask.LayerToName(other.gameObject.layer) == "Ragdoll" || 
 		         LayerMask.LayerToName(other.gameObject.layer) == "Ragdoll_No_Eat"){
 			if(attackAnimal == other) attackAnimal = null;

@@ -255,7 +255,8 @@ public class ThirdPersonNetwork : Photon.MonoBehaviour
 				transform.rotation = correctPlayerRot;
 			}
 
-			// A drop from 100 to 92 plays blood once and moves the baseline to 92.
+			// A drop from 100 to 92 plays blood once and moves the baseline to 92; a rise from
+			// healing or respawn moves the baseline up with it.
 			if(temp_hp > controllerScript.hp)
 			{
 				temp_hp = controllerScript.hp;
@@ -263,6 +264,8 @@ public class ThirdPersonNetwork : Photon.MonoBehaviour
 				// Blood
 				gameObject.SendMessage("Blood", SendMessageOptions.DontRequireReceiver);
 			}
+			else
+				temp_hp = controllerScript.hp;
 			
 			if(position_Reset)
 			{

@@ -297,6 +297,8 @@ public class Weak_Animals : MonoBehaviour {
 		//상태가 뛰기 상태면		
 		if (_characterState == CharacterState.Running)
 			targetSpeed *= runSpeed;
+		else if (_characterState == CharacterState.Walking)
+			targetSpeed *= walkSpeed;
 	
 		moveSpeed = Mathf.Lerp(moveSpeed, targetSpeed, curSmooth);
 		

@@ -153,7 +153,7 @@ public class WolfOnline_Select_Wolf : MonoBehaviour {
 	//뽑은 이미지 포커스
 	public virtual void Set_Select_Wolf()
 	{
-		int select_num = EncryptedPlayerPrefs.GetInt("WOLF_SELECTE_" + PlayerPrefs.GetInt("WOLF_BLOOD"));
+		int select_num = EncryptedPlayerPrefs.GetInt("WOLF_SELECTE_" + EncryptedPlayerPrefs.GetInt("WOLF_BLOOD"));
 		
 		//전체 이미지 비활성화
 		for(int i = 0; i < Sprite_Select_Focus.Length; i++)
