@@ -79,9 +79,11 @@ public static class Commands
 
 	/// <summary>"rpc METHOD[#N] [ARG…]": the RPC as another client in the room sends it to All, on every view whose scripts have it
 	/// (METHOD#N: only the N-th of those views). The words are read as the method's parameters take them (int, float, bool,
-	/// string, Vector3 as three numbers; a last string takes the rest of the line); a PhotonPlayer parameter (the sender) is this client's player.</summary>
+	/// string, Vector3 as three numbers; a last string takes the rest of the line); a PhotonPlayer parameter is this client's player.
+	/// The sender (PhotonMessageInfo.sender) is the room's first player other than this client; with none, this client's player.</summary>
 	static void Rpc(string rest)
 	{
+		var sender = PhotonNetwork.playerList.FirstOrDefault(p => p != PhotonNetwork.player) ?? PhotonNetwork.player;
 		var parts = rest.Split(new[] { ' ' }, 2);
 		string method = parts[0];
 		int nth = Nth(ref method);
@@ -95,8 +97,8 @@ public static class Commands
 			var m = v.GetComponents<MonoBehaviour>().SelectMany(b => b.GetType().GetMethods(All)).First(x => x.Name == method && x.IsDefined(typeof(PunRPC), true));
 			var args = Args(m.GetParameters().Where(p => p.ParameterType != typeof(PhotonMessageInfo)).ToArray(), words);
 			if (args == null) { Console.WriteLine("rpc " + method + " takes (" + string.Join(", ", m.GetParameters().Select(p => p.ParameterType.Name + " " + p.Name)) + ")"); continue; }
-			Console.WriteLine("rpc " + method + " on " + v.name + " (view " + v.viewID + ")");
-			v.RPC(method, PhotonTargets.All, args);
+			Console.WriteLine("rpc " + method + " on " + v.name + " (view " + v.viewID + ") from " + sender);
+			v.RPCFrom(sender, method, args);
 		}
 		Engine.Frame();
 	}

@@ -86,4 +86,53 @@ public class AntiCheatTests
 		Play.Do("wait 0.5");
 		Assert.Equal("Quarantine", PhotonNetwork.room.name);
 	}
+
+	// Bob in this client's room: its master (his room, where his hack search object stands) or a plain member.
+	static void WithBob(bool bobIsMaster, params (string, object)[] more)
+	{
+		var prefs = new System.Collections.Generic.List<(string, object)> { ("START_CHARACTER", 1), ("DATA_CAMP_0", 1), ("DATA_CHARACTER_0", 3), ("USER_ID_0", "wolfy") };
+		prefs.AddRange(more);
+		Play.Start(Dwarf, prefs.ToArray());
+		if (bobIsMaster) Play.Do("player Bob Room_9 " + Dwarf + "_0", "wait 0.5", "spawn Bob New_Hack_Search 0 0 0");
+		else Play.Do("wait 0.5", "player Bob");
+		Assert.Equal(bobIsMaster, !PhotonNetwork.isMasterClient);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void Only_the_master_client_can_make_this_client_quit_or_overwrite_its_saves(bool bobIsMaster)
+	{
+		WithBob(bobIsMaster);
+		Play.Do("rpc Net_Player_Set_Data 2 75 480 450 307 806");
+		Assert.Equal(bobIsMaster ? 75 : 0, EncryptedPlayerPrefs.GetInt("PLAYER_GRADE"));
+		Play.Do("rpc Net_Player_Quit");
+		Assert.Equal(bobIsMaster, Application.QuitRequested);
+		Assert.Equal(bobIsMaster ? 1 : 0, EncryptedPlayerPrefs.GetInt("PASS"));
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void Only_the_master_client_gets_this_client_s_data_and_only_it(bool bobIsMaster)
+	{
+		WithBob(bobIsMaster, ("AUTOHACK_FLAG", 1), ("PLAYER_GRADE_0", 10), ("STATUS_LEVEL_0_0", 70)); // over the limits: its own check would kick it
+		Play.Do("rpc Net_Rcv_And_Send_Player_Data"); // names this client as the one to answer
+		var answers = PhotonNetwork.Relayed.FindAll(r => r.Key == "Net_Rcv_Player_Data");
+		Assert.Equal(bobIsMaster ? 2 : 0, answers.Count); // the hack search and the new one answer Bob
+		Assert.All(answers, a => Assert.Equal("wolfy", a.Value[1]));
+		// nothing answered to this client: its own check did not see its data, the new search logged none
+		Assert.False(Application.QuitRequested);
+		var search = Play.Find<New_Hack_Search>();
+		Assert.Equal(0f, (float)typeof(New_Hack_Search).GetField("need_point", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(search));
+	}
+
+	[Fact]
+	public void The_master_kicks_only_the_player_whose_data_it_receives()
+	{
+		WithBob(false, ("AUTOHACK_FLAG", 1));
+		Play.Do("rpc Net_Rcv_Player_Data#0 rival 0 80 0 0 0 0 0 device"); // Bob's data naming this client
+		Assert.False(Application.QuitRequested);
+		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("PASS"));
+	}
 }

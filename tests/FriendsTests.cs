@@ -56,4 +56,15 @@ public class FriendsTests
 		Play.Do("click Button_Back");
 		Assert.Equal("4Force Online Start Game", Play.Scene);
 	}
+
+	[Theory]
+	[InlineData("4Force Online Map Boss 3 Jungle_hard_private_WEREWOLF", 0, "online Room_7")] // the first boss group: any grade
+	[InlineData("4Force Online Map Boss 4 Lava_hard_private_Hellhound_Boss", 59, "online ")] // the last version: grade 60
+	[InlineData("4Force Online Map Boss 4 Lava_hard_private_Hellhound_Boss", 60, "online Room_7")]
+	public void A_friend_s_boss_room_is_shown_from_the_grade_that_boss_asks(string version, int grade, string state)
+	{
+		Play.Start("4Force Online Friend List", ("START_CHARACTER", 1), ("FRIEND_LIST", "Carol"), ("PLAYER_GRADE_0", grade));
+		Play.Do("player Carol Room_7 " + version + "_0", "click Button_Refresh", "wait 15");
+		Assert.Equal(state, Play.Find<Friend_Cell>().label_state.text);
+	}
 }

@@ -98,4 +98,16 @@ public class OfflineTutorialTests
 		Play.Do("click Button_Next");
 		Assert.Equal("Scene Animals", Play.Scene);
 	}
+
+	[Fact]
+	public void A_restart_after_the_area_s_last_sub_mission_shows_it_accomplished()
+	{
+		// the saves left by clearing the first area's five sub-missions, before Next was pressed
+		Play.Start("Resolution", ("HUNTLIST", 1), ("SUB_MISSION_DATA_CUR", 5), ("ALLCLEAR_0", 1));
+		var info = Play.Find<Info>();
+		Assert.True(info.mission_accomplished.activeSelf);
+		Assert.False(info.objectives.activeSelf);
+		Play.Do("click NextArea");
+		Assert.Equal("Life Of Leopard Story 1", Play.Scene);
+	}
 }

@@ -238,10 +238,10 @@ public class Friend_List : MonoBehaviour {
 							friend_list = friend_list_string.Split('/');
 
 
-		                        friendInfo_onoffline = new string[grid.MaxCellData];
-		                        friendInfo_room = new string[grid.MaxCellData];
-		                        friendInfo_appVersion = new string[grid.MaxCellData];
-								friendInfo_appVersion_scene = new string[grid.MaxCellData];
+		                        friendInfo_onoffline = new string[friend_list.Length];
+		                        friendInfo_room = new string[friend_list.Length];
+		                        friendInfo_appVersion = new string[friend_list.Length];
+								friendInfo_appVersion_scene = new string[friend_list.Length];
 
 						if(connect_flag)
 						{
@@ -368,18 +368,19 @@ public class Friend_List : MonoBehaviour {
 				{
 						bool search_flag = true;
 
-						if(9 > appVersion_cur)//보스모드가 아닐때
+						//Connect_Server has already moved appVersion_cur past the searched appVersion_now
+						if(9 > appVersion_cur - 1)//보스모드가 아닐때
 						{
 								return true;
 						}
-						if(appVersion_cur >= appVersion.Length)//appVersion_cur 범위 초과
+						if(appVersion_cur - 1 >= appVersion.Length)//appVersion_cur 범위 초과
 						{
 								return true;
 						}
 
 
 						Debug.Log("appVersion_cur: " + appVersion_cur);
-						int appVersion_cur_temp = appVersion_cur - 9;
+						int appVersion_cur_temp = appVersion_cur - 1 - 9;
 						Debug.Log("0_appVersion_cur: " + appVersion_cur_temp);
 						appVersion_cur_temp = appVersion_cur_temp / 4;
 						Debug.Log("1_appVersion_cur: " + appVersion_cur_temp);

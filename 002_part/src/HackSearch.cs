@@ -83,8 +83,11 @@ public class HackSearch : MonoBehaviour {
 	}
 	
 	[PunRPC]
-	private void Net_Rcv_And_Send_Player_Data(PhotonPlayer player) {
+	private void Net_Rcv_And_Send_Player_Data(PhotonPlayer player, PhotonMessageInfo info) {
 		Debug.Log("Net_Rcv_And_Send_Player_Data: " + player);
+		if(info.sender != PhotonNetwork.masterClient) {
+			return;
+		}
 		
 		int start_character = PlayerPrefs.GetInt ("START_CHARACTER") - 1;
 		string _USER_ID = EncryptedPlayerPrefs.GetString("USER_ID_" + start_character);
@@ -97,7 +100,7 @@ public class HackSearch : MonoBehaviour {
 		int level_strength = EncryptedPlayerPrefs.GetInt ("STATUS_LEVEL_3_" + start_character);
 		int honor = EncryptedPlayerPrefs.GetInt ("PLAYER_ASSIST_" + EncryptedPlayerPrefs.GetInt ("WOLF_BLOOD"));
 		
-		_PhotonView.RPC("Net_Rcv_Player_Data", player, PhotonNetwork.player, _USER_ID, _EFFECT_WOLF_FIRE, _PLAYER_GRADE, level_attack, level_defence, level_move, level_strength, honor, SystemInfo.deviceUniqueIdentifier);
+		_PhotonView.RPC("Net_Rcv_Player_Data", info.sender, PhotonNetwork.player, _USER_ID, _EFFECT_WOLF_FIRE, _PLAYER_GRADE, level_attack, level_defence, level_move, level_strength, honor, SystemInfo.deviceUniqueIdentifier);
 	}
 	
 	void Search_Player() {
@@ -142,8 +145,11 @@ public class HackSearch : MonoBehaviour {
 	}
 	
 	[PunRPC]
-	private void Net_Rcv_Player_Data(PhotonPlayer player, string _USER_ID, int _EFFECT_WOLF_FIRE, int _PLAYER_GRADE, int level_attack, int level_defence, int level_move, int level_strength, int honor, string deviceUniqueIdentifier) {
+	private void Net_Rcv_Player_Data(PhotonPlayer player, string _USER_ID, int _EFFECT_WOLF_FIRE, int _PLAYER_GRADE, int level_attack, int level_defence, int level_move, int level_strength, int honor, string deviceUniqueIdentifier, PhotonMessageInfo info) {
 		Debug.Log("_USER_ID: " + _USER_ID + " / " + _EFFECT_WOLF_FIRE + " / " + _PLAYER_GRADE);
+		if(player != info.sender) {
+			return;
+		}
 		
 		need_point = LevelUP(0, level_attack);
 		need_point += LevelUP(1, level_defence);
@@ -191,14 +197,20 @@ public class HackSearch : MonoBehaviour {
 	}
 
 	[PunRPC]
-	private void Net_Player_Quit() {
+	private void Net_Player_Quit(PhotonMessageInfo info) {
+		if(info.sender != PhotonNetwork.masterClient) {
+			return;
+		}
 		EncryptedPlayerPrefs.SetInt ("PASS", 1);
 		Application.Quit();
 	}
 	
 	[PunRPC]
-	private void Net_Player_Set_Data(int _EFFECT_WOLF_FIRE, int _PLAYER_GRADE, int level_attack, int level_defence, int level_move, int level_strength) {
+	private void Net_Player_Set_Data(int _EFFECT_WOLF_FIRE, int _PLAYER_GRADE, int level_attack, int level_defence, int level_move, int level_strength, PhotonMessageInfo info) {
 		Debug.Log("Net_Player_Set_Data===========================================");
+		if(info.sender != PhotonNetwork.masterClient) {
+			return;
+		}
 		EncryptedPlayerPrefs.SetInt ("EFFECT_WOLF_FIRE", _EFFECT_WOLF_FIRE);
 		EncryptedPlayerPrefs.SetInt ("PLAYER_GRADE", _PLAYER_GRADE);
 		EncryptedPlayerPrefs.SetInt ("STATUS_LEVEL_0", level_attack);

@@ -107,7 +107,9 @@ public class Info : MonoBehaviour {
 			SetCharacterHud (false);
 
 			OpenObjectives ();
-			Set_Target ();
+			if (sub_mission_data_cur < sub_mission_data.Length) {
+				Set_Target ();
+			}
 		} else if (game_type == 1) {
 			player = GameObject.FindWithTag ("Player");
 		} else {
@@ -158,6 +160,15 @@ public class Info : MonoBehaviour {
 			sub_mission_data = sub_mission_data_3;
 		} else if (huntList_Count == 4) {
 			sub_mission_data = sub_mission_data_4;
+		}
+
+		//all sub missions cleared (scene started again before NextArea)
+		if (sub_mission_data_cur >= sub_mission_data.Length) {
+			if (objectives) {
+				objectives.SetActive(false);
+			}
+			AllClear ();
+			return;
 		}
 
 		for (int i = 0; i < objectives_animal.Length; i++) 
@@ -309,7 +320,7 @@ public class Info : MonoBehaviour {
 	{
 		Save_Point (GetAnimalPoint (type));
 
-		if (game_type != 0) {
+		if (game_type != 0 || sub_mission_data_cur >= sub_mission_data.Length) {
 			return;
 		}
 

@@ -61,8 +61,11 @@ public class New_Hack_Search : MonoBehaviour
 	}
 
 	[PunRPC]
-	void Net_Rcv_And_Send_Player_Data (PhotonPlayer player)
+	void Net_Rcv_And_Send_Player_Data (PhotonPlayer player, PhotonMessageInfo info)
 	{
+		if (info.sender != PhotonNetwork.masterClient) {
+			return;
+		}
 		int start_character = PlayerPrefs.GetInt ("START_CHARACTER") - 1;
 		string _USER_ID = EncryptedPlayerPrefs.GetString ("USER_ID_" + start_character);
 		int _PAYMENT_FLAG = EncryptedPlayerPrefs.GetInt ("PAYMENT_FLAG");
@@ -76,7 +79,7 @@ public class New_Hack_Search : MonoBehaviour
 		config_assist += EncryptedPlayerPrefs.GetInt ("PLAYER_ASSIST_" + 2);
 		config_assist += EncryptedPlayerPrefs.GetInt ("PLAYER_ASSIST_" + 3);
 		float report_hack = EncryptedPlayerPrefs.GetFloat ("REPORT_HACK");
-		_PhotonView.RPC ("Net_Rcv_Player_Data", player, PhotonNetwork.player, _USER_ID, _PAYMENT_FLAG, _PLAYER_GRADE,
+		_PhotonView.RPC ("Net_Rcv_Player_Data", info.sender, PhotonNetwork.player, _USER_ID, _PAYMENT_FLAG, _PLAYER_GRADE,
 			level_attack, level_defence, level_move, level_strength, config_assist, SystemInfo.deviceUniqueIdentifier, report_hack);
 	}
 
@@ -95,8 +98,11 @@ public class New_Hack_Search : MonoBehaviour
 	}
 
 	[PunRPC]
-	void Net_Player_Quit ()
+	void Net_Player_Quit (PhotonMessageInfo info)
 	{
+		if (info.sender != PhotonNetwork.masterClient) {
+			return;
+		}
 		EncryptedPlayerPrefs.SetInt ("PASS", 1);
 		Application.Quit ();
 	}

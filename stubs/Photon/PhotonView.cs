@@ -46,6 +46,14 @@ public class PhotonView : MonoBehaviour
 		else { PhotonNetwork.Relay(methodName, parameters); Debug.Log("Photon loopback: " + methodName + " relayed to " + targetPlayer + ", whose client is not run here"); }
 	}
 
+	// Test support: the RPC as another client of the room (sender) sent it to All: it runs here, with that sender in its PhotonMessageInfo.
+	public void RPCFrom(PhotonPlayer sender, string methodName, params object[] parameters)
+	{
+		if (!Sendable(methodName)) return;
+		PhotonNetwork.Relay(methodName, parameters);
+		Execute(methodName, parameters, sender);
+	}
+
 	bool Sendable(string methodName)
 	{
 		if (PhotonNetwork.room != null) return true;
@@ -53,10 +61,10 @@ public class PhotonView : MonoBehaviour
 		return false;
 	}
 
-	void Execute(string methodName, object[] args)
+	void Execute(string methodName, object[] args, PhotonPlayer sender = null)
 	{
 		args = args ?? new object[0];
-		var info = new PhotonMessageInfo(PhotonNetwork.player, Time.time, this);
+		var info = new PhotonMessageInfo(sender ?? PhotonNetwork.player, Time.time, this);
 		bool found = false;
 		foreach (var b in GetComponents<MonoBehaviour>())
 		{
