@@ -180,4 +180,17 @@ public class CharactersTests
 		Play.Do("click Button_No");
 		Assert.Null(Play.Find<_Popup_Review>());
 	}
+
+	[Fact]
+	public void Deleting_a_character_keeps_the_boss_clears_while_another_is_saved()
+	{
+		Play.Start(Start, ("DATA_SAVE_0", 1), ("DATA_CHARACTER_0", 1), ("DATA_SAVE_2", 1), ("DATA_CHARACTER_2", 1), ("BOSS_CLEAR_HELLGATE_0_0", 1), ("BOSS_CLEAR_HELLGATE_3_0", 1));
+		Play.Do("click Create_Character_2", "click Delete_Button", "click Delete_Character", "click Obj_Destroy");
+		Assert.Equal(0, PlayerPrefs.GetInt("DATA_SAVE_2"));
+		Assert.Equal(1, PlayerPrefs.GetInt("BOSS_CLEAR_HELLGATE_0_0"));
+		Assert.Equal(1, PlayerPrefs.GetInt("BOSS_CLEAR_HELLGATE_3_0"));
+		Play.Do("click Create_Character_0", "click Delete_Button", "click Delete_Character", "click Obj_Destroy");
+		Assert.Equal(0, PlayerPrefs.GetInt("DATA_SAVE_0"));
+		Assert.Equal(0, PlayerPrefs.GetInt("BOSS_CLEAR_HELLGATE_0_0"));
+	}
 }

@@ -146,4 +146,17 @@ public class OfflineStoryTests
 		Play.Do("wait 3.1", "click Button_Next");
 		Assert.Equal("Main", Play.Scene);
 	}
+
+	[Fact]
+	public void The_menu_sets_the_animal_defaults_on_the_first_run_only()
+	{
+		Play.Start(S + "Main2");
+		Assert.Equal(1, PlayerPrefs.GetInt("SELECT_ANIMALS_FOCUS"));
+		Assert.Equal(18, PlayerPrefs.GetInt("SELECT_ANIMAL_CUR_ATTACK"));
+		PlayerPrefs.SetInt("SELECT_ANIMALS_FOCUS", 3);
+		PlayerPrefs.SetInt("SELECT_ANIMAL_CUR_ATTACK", 5);
+		Play.Do("click Move_Scene " + S + "Main2", "wait 0.1");
+		Assert.Equal(3, PlayerPrefs.GetInt("SELECT_ANIMALS_FOCUS"));
+		Assert.Equal(5, PlayerPrefs.GetInt("SELECT_ANIMAL_CUR_ATTACK"));
+	}
 }

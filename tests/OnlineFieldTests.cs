@@ -289,4 +289,35 @@ public class OnlineFieldTests
 		Play.Do("wait 5.1");
 		Assert.Null(Play.Find<Popup_Infomation>());
 	}
+
+	[Theory]
+	[InlineData(Dwarf, 0)]
+	[InlineData("4Force Online Map Boss 0 Wildland", 1)] // a single raid
+	public void An_empty_lobby_starts_one_room_creation_only(string scene, int single)
+	{
+		var log = new System.IO.StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(log);
+		try
+		{
+			Play.Start(scene, ("START_CHARACTER", 1), ("DATA_CAMP_0", 1), ("DATA_CHARACTER_0", 3), ("USER_ID_0", "wolfy"), ("LOAD_RAID_BOSS", "WEREWOLF"), ("BOSS_SINGLE_FLAG", single));
+			Play.Do("wait 0.5");
+		}
+		finally { System.Console.SetOut(stdout); }
+		Assert.NotNull(PhotonNetwork.room);
+		Assert.DoesNotContain("CreateRoom failed", log.ToString());
+	}
+
+	[Fact]
+	public void A_remote_rigidbody_moves_on_toward_where_its_owners_update_puts_it()
+	{
+		Join();
+		Play.Do("wait 0.5");
+		Engine.Prefab("Test/Rigid_Object", g => { g.AddComponent<PhotonView>(); g.AddComponent<Rigidbody>(); g.AddComponent<Network_Rigidbody_Remote>(); });
+		var copy = PhotonNetwork.AddLoopbackObject(PhotonNetwork.AddLoopbackPlayer(Dwarf + "_0", PhotonNetwork.room.name, "rival"), "Test/Rigid_Object", new Vector3(2, 0, 0), Quaternion.identity);
+		copy.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 1); // the owner's body runs along z in its update
+		Play.Do("wait 1");
+		Assert.Equal(2f, copy.transform.position.x);
+		Assert.True(copy.transform.position.z > 0.3f, "at " + copy.transform.position);
+	}
 }

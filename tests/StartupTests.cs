@@ -143,4 +143,14 @@ public class StartupTests
 		Play.Do("click Back_Button");
 		Assert.Equal("4Force Online Start Game", Play.Scene);
 	}
+
+	[Fact]
+	public void A_device_with_a_decimal_comma_reads_the_server_version_as_written()
+	{
+		var culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try { Play.Start(Start); }
+		finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+		Assert.Null(Play.Find<Popup_Server>()); // the info's 1.0 is no newer version
+	}
 }

@@ -272,7 +272,7 @@ public class ChatInput : MonoBehaviour
         }
         else
         {
-            text = "You are calling your camp."; 
+            text = "Your companion is calling you."; 
         }
 
         // Puts the caller's ID in square brackets before the message, all in yellow.

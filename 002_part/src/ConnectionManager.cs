@@ -66,7 +66,7 @@ public class ConnectionManager : Photon.MonoBehaviour {
 		
 		for(int i = 0; i < pings.Length; ++i)
 		{
-			Debug.Log(servers[i] + " : " + pings[i].ip);
+			Debug.Log(servers[Array.IndexOf(ips, pings[i].ip)] + " : " + pings[i].ip);
 			
 			if (i > 0)
 			{

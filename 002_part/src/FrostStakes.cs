@@ -32,6 +32,14 @@ public class FrostStakes : MonoBehaviour {
 
 		if (check_time >= destroy_time) {
 
+			// m_fTime grows once per frame, so a full fade takes 10 seconds and every renderer
+			// gets the same cutoff.
+			m_fTime += Time.deltaTime * 0.1f;
+			
+			if (m_fTime >= 1) {
+				m_fTime = 1.0f;
+			}
+			
 			foreach (Renderer _Renderer in _Renderers) {
 
 				if (m_fTime >= 1f) {
@@ -39,15 +47,6 @@ public class FrostStakes : MonoBehaviour {
 					Destroy (gameObject);
 				
 					return;
-				}
-				
-				// m_fTime grows once per renderer per frame, so with 3 renderers a full fade takes
-				// about 3.3 seconds instead of 10. Each renderer also ends up with a slightly
-				// different cutoff.
-				m_fTime += Time.deltaTime * 0.1f;
-				
-				if (m_fTime >= 1) {
-					m_fTime = 1.0f;
 				}
 				
 				_Renderer.material.SetFloat("_Cutoff", 1 - m_fTime);

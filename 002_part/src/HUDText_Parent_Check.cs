@@ -92,10 +92,10 @@ public class HUDText_Parent_Check : MonoBehaviour
 		//PhotonView ID로 Target을 찾아낸다.
 		void Search_viewID (string ID)
 		{
-				gameObject.AddComponent<UIFollowTarget> ();
 				PhotonView target_parent = PhotonView.Find (parent_ID);
 				if (target_parent) {
 		
+						gameObject.AddComponent<UIFollowTarget> ();
 						gameObject.GetComponent<UIFollowTarget> ().target = target_parent.gameObject.transform.Find ("Pivot");
 						_hudText = GetComponent<HUDText> ();
 						_hudText.Set_mList_Label(ID);

@@ -84,7 +84,7 @@ public class Load_Server_Info : MonoBehaviour
 				foreach (XmlNode levelsItens in levelcontent)
 				{
 					if(levelsItens.Name == "SERVER_VERSION_ANDROID") {
-						float server_version_android = System.Convert.ToSingle (levelsItens.InnerText);
+						float server_version_android = System.Convert.ToSingle (levelsItens.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 						Debug.Log("SERVER_VERSION_ANDROID: " + server_version_android);
 						if(Application.platform == RuntimePlatform.Android) {
 							if(server_version_android > SERVER_VERSION_ANDROID) {
@@ -93,7 +93,7 @@ public class Load_Server_Info : MonoBehaviour
 						}
 					}
 					else if(levelsItens.Name == "SERVER_VERSION_IOS") {
-						float server_version_ios = System.Convert.ToSingle (levelsItens.InnerText);
+						float server_version_ios = System.Convert.ToSingle (levelsItens.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 						Debug.Log("SERVER_VERSION_IOS: " + server_version_ios);
 						if(Application.platform == RuntimePlatform.IPhonePlayer) {
 							if(server_version_ios > SERVER_VERSION_IOS) {

@@ -197,6 +197,10 @@ public class Master_Join : MonoBehaviour
 		while (Time.time < timeOut && !receivedRoomList) {
 			yield return 0;
 		}
+		// the room list and the failed random join both start this: create only while no join or creation is underway
+		if (PhotonNetwork.connectionStateDetailed != ClientState.JoinedLobby) {
+			yield break;
+		}
 		int room_count = 0;
 		if (room_count <= 0) {	
 			room_count = 16;

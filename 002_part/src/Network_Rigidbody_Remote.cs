@@ -16,11 +16,15 @@ public class Network_Rigidbody_Remote : MonoBehaviour
 		
 		if (!_PhotonView.isMine) {
 			rigidbody.isKinematic = true;
+			syncStartPosition = syncEndPosition = rigidbody.position;
 		}
 	}
 
 	void Update ()
 	{
+		if (!_PhotonView.isMine) {
+			SyncedMovement ();
+		}
 	}
 
 	void SyncedMovement ()

@@ -48,7 +48,7 @@ public class Popup_Network : MonoBehaviour
 		} else if( Application.systemLanguage == SystemLanguage.Turkish) {
 			label.SetText("Ağ bağlantısı kesildi. "
 			              +"Yeniden bağlanmak ister misiniz?");
-		} else if( Application.systemLanguage == SystemLanguage.Thai || Application.systemLanguage == SystemLanguage.Chinese) {
+		} else if( Application.systemLanguage == SystemLanguage.Chinese) {
 			label.SetText("失去網路訊號，你希望重新連線嗎?");
 		} 
 		else {

@@ -34,7 +34,7 @@ public class Popup_Server : MonoBehaviour
 			label.SetText("Uma nova versão já está disponível. Por favor, atualize seu aplicativo.");
 		} else if( Application.systemLanguage == SystemLanguage.Turkish) {
 			label.SetText("Yeni sürüm yüklenmiştir. Lütfen güncelleyiniz");
-		} else if( Application.systemLanguage == SystemLanguage.Thai || Application.systemLanguage == SystemLanguage.Chinese) {
+		} else if( Application.systemLanguage == SystemLanguage.Chinese) {
 			label.SetText("熱呼呼的新版已經上架囉! 請更新遊戲吧");
 		}
 		else {

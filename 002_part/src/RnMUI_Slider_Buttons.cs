@@ -24,9 +24,9 @@ public class RnMUI_Slider_Buttons : MonoBehaviour {
 			return;
 		}
 		
-		// With numberOfSteps set, a click moves one notch of 1/(steps-1), so 5 steps gives 0.25;
+		// With more than one step set, a click moves one notch of 1/(steps-1), so 5 steps gives 0.25;
 		// otherwise it moves 0.1.
-		if(bar.numberOfSteps > 0)
+		if(bar.numberOfSteps > 1)
 		{
 			bar.value = bar.value + (1f / (bar.numberOfSteps - 1));	
 		}
@@ -43,7 +43,7 @@ public class RnMUI_Slider_Buttons : MonoBehaviour {
 			return;
 		}
 		
-		if(bar.numberOfSteps > 0)
+		if(bar.numberOfSteps > 1)
 		{
 			bar.value = bar.value - (1f / (bar.numberOfSteps - 1));	
 		}

@@ -18,7 +18,6 @@ public class Scene_Main : MonoBehaviour
 			PlayerPrefs.SetInt("SYSTEMLANGUAGE", 1);
 		}
 		
-		PlayerPrefs.SetInt("FIRST_FLAG", 0);
 		if(PlayerPrefs.GetInt("FIRST_FLAG") == 0)
 		{	
 			PlayerPrefs.SetInt("SELECT_ANIMALS_FOCUS", 1);			

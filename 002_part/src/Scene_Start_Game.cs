@@ -398,21 +398,33 @@ public class Scene_Start_Game : MonoBehaviour
 		EncryptedPlayerPrefs.SetInt("STATUS_LEVEL_2_"+click_focus,0);
 		EncryptedPlayerPrefs.SetInt("STATUS_LEVEL_3_"+click_focus,0);
 			
-		for(int a=0;12 > a;a++)
+		// the boss clears are kept for all slots: they go with the last saved character only
+		bool other_character = false;
+		for(int a=0;4 > a;a++)
 		{
-			PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_0_" + a,0);
+			if(PlayerPrefs.GetInt("DATA_SAVE_" + a) > 0)
+			{
+				other_character = true;
+			}
 		}
-		for(int a=0;7 > a;a++)
+		if(!other_character)
 		{
-			PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_1_" + a,0);
-		}
-		for(int a=0;3 > a;a++)
-		{
-			PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_2_" + a,0);
-		}
-		for(int a=0;1 > a;a++)
-		{
-			PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_3_" + a,0);
+			for(int a=0;12 > a;a++)
+			{
+				PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_0_" + a,0);
+			}
+			for(int a=0;7 > a;a++)
+			{
+				PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_1_" + a,0);
+			}
+			for(int a=0;3 > a;a++)
+			{
+				PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_2_" + a,0);
+			}
+			for(int a=0;1 > a;a++)
+			{
+				PlayerPrefs.SetInt("BOSS_CLEAR_HELLGATE_3_" + a,0);
+			}
 		}
 			
 		EncryptedPlayerPrefs.SetFloat("PET_EXP_"+click_focus,0);
@@ -504,7 +516,7 @@ public class Scene_Start_Game : MonoBehaviour
 		{			
 			label_facebook.SetText("Facebook arkadaşlarınızı eklerseniz oyun bilgilerini alabilirsiniz");			
 		}
-		else if(Application.systemLanguage == SystemLanguage.Thai || Application.systemLanguage == SystemLanguage.Chinese)
+		else if(Application.systemLanguage == SystemLanguage.Chinese)
 		{			
 			label_facebook.SetText("歡迎到我們的臉書觀看所有的遊戲資訊哦");			
 		}

@@ -122,10 +122,10 @@ public class Scene_Tutorial : MonoBehaviour {
 		}
 	}
 
-	void FixedUpdate(){
+	void Update(){
 		if(step == -1) return;
 		if(step == 0){
-			if(joystick.position.x != 0 && joystick.position.y != 0){
+			if(joystick.position.x != 0 || joystick.position.y != 0){
 				if(time_flag == false){
 					time_start = Time.time;					
 				}else if(1 + time_start <= Time.time){

@@ -22,7 +22,8 @@ public class WolfOnline_Option : MonoBehaviour
 	
 	private void Connection_Server()
 	{
-		if( PhotonNetwork.connectionState != ConnectionState.Disconnected ) { PhotonNetwork.Disconnect(); }
+		// the next server is connected once the disconnect is done (OnDisconnectedFromPhoton)
+		if( PhotonNetwork.connectionState != ConnectionState.Disconnected ) { PhotonNetwork.Disconnect(); return; }
 		
 		//Server And AppVersion
 		Debug.Log( "server[ server_cur ]: " + server[ server_cur ] );
@@ -58,6 +59,11 @@ public class WolfOnline_Option : MonoBehaviour
 			Debug.Log( "Connection_Server============" );
 			Connection_Server();
 		}
+	}
+	
+	private void OnDisconnectedFromPhoton()
+	{
+		if( server.Length - 1 >= server_cur ) { Connection_Server(); }
 	}
 	
 	private void Update() {
