@@ -270,6 +270,7 @@ public class BossAiTests
 	[InlineData("Mountain_Wolf_Guardian", "status", "6|7")]
 	[InlineData("Barghest", "monster_States", "Attack")] [InlineData("CERBERUS", "monster_States", "Attack")] [InlineData("CHIMERA", "monster_States", "Attack")]
 	[InlineData("gargoyle", "monster_States", "Attack")] [InlineData("GOLEM", "monster_States", "Attack")]
+	[InlineData("fishman", "monster_States", "Attack")] [InlineData("DRAGONIDE", "attack_flag", "True")]
 	public void A_boss_starting_its_attack_on_a_player_at_its_left_turns_to_face_it(string boss, string watch, string begun)
 	{
 		Raid(boss, ("BOSS_MODE", 1)); // hard mode: the hellhound boss without its gargoyles

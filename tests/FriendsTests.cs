@@ -15,6 +15,8 @@ public class FriendsTests
 		Play.Start("4Force Online Friend List", ("START_CHARACTER", 1));
 		Add("Bob"); Add("Carol"); Add("Carol"); Add("Ca");
 		Play.Do("click Button_FriendADD");
+		Assert.Equal(new[] { "Bob", "Carol", "Ca" }, Cells());
+		Play.Do("click Button_Delete#2");
 		Assert.Equal(new[] { "Bob", "Carol" }, Cells());
 		Assert.Equal("Bob/Carol", PlayerPrefs.GetString("FRIEND_LIST"));
 

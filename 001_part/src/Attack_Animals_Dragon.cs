@@ -208,7 +208,7 @@ public class Attack_Animals_Dragon : MonoBehaviour
 			flame_check_time=0;
 			
 			float target_Angle=Mathf.Abs(RotateTowardsPosition(target.position,360));
-			_transform.Rotate(0,target_Angle,0);
+			_transform.Rotate(0,RotateTowardsPosition(target.position,0),0);
 			
 			status=7;
 			check_time=0;
@@ -241,7 +241,7 @@ public class Attack_Animals_Dragon : MonoBehaviour
 		else if(attack_flag==false){
 			
 			float distance_Angle=Mathf.Abs(RotateTowardsPosition(target.position,360));
-			_transform.Rotate(0,distance_Angle,0);
+			_transform.Rotate(0,RotateTowardsPosition(target.position,0),0);
 			
 			Set_Animation(attackAnimation,1);
 			attack_flag=true;

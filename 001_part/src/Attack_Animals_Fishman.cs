@@ -382,7 +382,7 @@ public class Attack_Animals_Fishman : MonoBehaviour
 			{
 				monster_States = Monster_States.Attack;
 				check_time = 0;
-				_transform.Rotate(0, turnAngle,0);
+				_transform.Rotate(0, RotateTowardsPosition(target.position, 0),0);
 				
 				if(monster_pattern == 0)
 					attack_type = Random.Range(0, attackAnimation.Length - 1);

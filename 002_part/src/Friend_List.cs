@@ -459,7 +459,7 @@ public class Friend_List : MonoBehaviour {
 				    string friend_list_string = PlayerPrefs.GetString("FRIEND_LIST");
 				    Debug.Log("Button_Friend : " + friend_list_string.Contains(searchID_Label.text));
 
-				    if(friend_list_string.Contains(searchID_Label.text) == false)
+				    if(("/" + friend_list_string + "/").Contains("/" + searchID_Label.text + "/") == false)
 				    {
                             if(friend_list_string == null || friend_list_string == string.Empty)
                             {
