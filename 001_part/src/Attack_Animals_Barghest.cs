@@ -155,8 +155,6 @@ public class Attack_Animals_Barghest : MonoBehaviour {
 				Set_Animation( jump_AttackAnimation, 1.0f);
 
 				if( target != null ){
-					float _angle = Mathf.Abs( RotateTowardsPosition(target.position, 360) );
-					
 					_transform.Rotate( 0, RotateTowardsPosition(target.position, 0), 0 );
 
 				}
@@ -212,8 +210,6 @@ public class Attack_Animals_Barghest : MonoBehaviour {
 				
 				effect_Sound.Effect_Sound_Play( sound_attack, false );
 
-				float _angle = Mathf.Abs( RotateTowardsPosition(target.position, 360) );
-				
 				_transform.Rotate( 0, RotateTowardsPosition(target.position, 0), 0 );
 			}
 			else{

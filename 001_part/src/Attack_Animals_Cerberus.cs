@@ -268,7 +268,6 @@ public class Attack_Animals_Cerberus  : MonoBehaviour
 				
 				if (target != null)
 				{
-					float face_angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
 					_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 				}
 				rigidbody.AddRelativeForce(Vector3.forward*800);
@@ -310,7 +309,6 @@ public class Attack_Animals_Cerberus  : MonoBehaviour
 			effect_Sound.Effect_Sound_Play(0,false);
 			
 			
-			float face_angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
 			_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 		}
 		else if (animation.IsPlaying(attackAnimation[attack_type].name) == false){

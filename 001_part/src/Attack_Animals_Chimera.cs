@@ -227,7 +227,6 @@ public class Attack_Animals_Chimera : MonoBehaviour
 			effect_Sound.Effect_Sound_Play(attack_type+1, false);
 			
 			
-			float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
 			
 			_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 		}

@@ -207,7 +207,6 @@ public class Attack_Animals_Dragon : MonoBehaviour
 			
 			flame_check_time=0;
 			
-			float target_Angle=Mathf.Abs(RotateTowardsPosition(target.position,360));
 			_transform.Rotate(0,RotateTowardsPosition(target.position,0),0);
 			
 			status=7;
@@ -240,7 +239,6 @@ public class Attack_Animals_Dragon : MonoBehaviour
 		
 		else if(attack_flag==false){
 			
-			float distance_Angle=Mathf.Abs(RotateTowardsPosition(target.position,360));
 			_transform.Rotate(0,RotateTowardsPosition(target.position,0),0);
 			
 			Set_Animation(attackAnimation,1);

@@ -367,7 +367,6 @@ public class Attack_Animals_Gargoyle : MonoBehaviour {
 						
 						effect_Sound.Effect_Sound_Play(1, false);
 						
-						float target_Angle = Mathf.Abs(RotateTowardsPosition(target.position, 360));
 						_transform.Rotate(0, RotateTowardsPosition(target.position, 0), 0);
 				}
 				

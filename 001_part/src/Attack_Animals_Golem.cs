@@ -299,8 +299,6 @@ public class Attack_Animals_Golem : MonoBehaviour
 			
 			Set_Animation(attackAnimation[attack_type], attackAnimation_speed[attack_type]);
 			
-			float angle;
-			angle 												= Mathf.Abs(RotateTowardsPosition(target.position, 360));
 			_transform.Rotate(0, RotateTowardsPosition(target.position, 0) ,0);
 			// 특수 공격
 			if(attack_type == 3)
