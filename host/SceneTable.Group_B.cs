@@ -16,7 +16,7 @@ public static partial class SceneTable
 	/// The raid maps build on it (raidBoss sets Master_Join.raid_boss).</summary>
 	public static GameObject Field(bool raidBoss = false)
 	{
-		MainCamera(typeof(j), typeof(GameUI_OnOff), typeof(GrayscaleEffect), typeof(RadarArrows), typeof(MobileSimpleRpgCamera), typeof(SimpleRpgCamera), typeof(CameraCheck));
+		MainCamera(typeof(CharacterHUD_Switch), typeof(GameUI_OnOff), typeof(GrayscaleEffect), typeof(RadarArrows), typeof(MobileSimpleRpgCamera), typeof(SimpleRpgCamera), typeof(CameraCheck));
 		Obj("Camera");
 		var master = Obj("Master_Join", typeof(PhotonView), typeof(Master_Join));
 		var mj = master.Get<Master_Join>();

@@ -163,7 +163,7 @@ public class OnlineFieldTests
 	}
 
 	[Fact]
-	public void GameUI_opens_each_popup_once_and_j_turns_the_HUD_off_and_on()
+	public void GameUI_opens_each_popup_once_and_CharacterHUD_Switch_turns_the_HUD_off_and_on()
 	{
 		Join();
 		Play.Do("wait 0.5");

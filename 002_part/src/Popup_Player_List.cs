@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The report popup (GameUI.Create_Report). j keeps the HUD off while it exists, so the close removes it first.
+// The report popup (GameUI.Create_Report). CharacterHUD_Switch keeps the HUD off while it exists, so the close removes it first.
 public class Popup_Player_List : MonoBehaviour 
 {
 	public void Button_Close()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class j : MonoBehaviour
+public class CharacterHUD_Switch : MonoBehaviour
 {
 	public virtual  void  CharacterHUD_SetOnOff ( bool  flag  )  
 	{
@@ -45,8 +45,8 @@ public class j : MonoBehaviour
 	}
 	public virtual  void  CharacterHUD_OnOff ( bool  flag  )  
 	{
-		CharacterHUD[]	comboCounterObjs		=	(FindObjectsOfType(typeof(CharacterHUD)) as CharacterHUD[]);
-		foreach( CharacterHUD ch in comboCounterObjs )
+		CharacterHUD[]	characterHUDs		=	(FindObjectsOfType(typeof(CharacterHUD)) as CharacterHUD[]);
+		foreach( CharacterHUD ch in characterHUDs )
 			ch.onOff_Flag						=	flag;
 	}
 	public virtual  void  Main (){}
