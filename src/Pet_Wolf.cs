@@ -191,10 +191,10 @@ public class Pet_Wolf : MonoBehaviour
 			Set_Idle();
 			return;
 		}
-		Vector3 vector = _transform.position - player.transform.position;
+		Vector3 distance = _transform.position - player.transform.position;
 		if (pet_state == PET_WOLF.Idle || pet_state == PET_WOLF.Walking)
 		{
-			if (!(vector.magnitude < player_distance_min))
+			if (!(distance.magnitude < player_distance_min))
 			{
 				pet_state = PET_WOLF.Chasing_Player;
 			}
@@ -206,20 +206,20 @@ public class Pet_Wolf : MonoBehaviour
 		}
 		else if (pet_state == PET_WOLF.Chasing_Player)
 		{
-			if (!(vector.magnitude > player_distance_min / 2f))
+			if (!(distance.magnitude > player_distance_min / 2f))
 			{
 				pet_state = PET_WOLF.Idle;
 			}
 		}
 		else if (pet_state == PET_WOLF.Attack || pet_state == PET_WOLF.Attack_Idle)
 		{
-			if (!(vector.magnitude < player_distance_max))
+			if (!(distance.magnitude < player_distance_max))
 			{
 				pet_state = PET_WOLF.Chasing_Player;
 			}
-			else if ((UnityEngine.Object)playerController != null)
+			else if (playerController != null)
 			{
-				if ((UnityEngine.Object)playerController.attackAnimal == null)
+				if (playerController.attackAnimal == null)
 				{
 					pet_state = PET_WOLF.Idle;
 				}
@@ -248,7 +248,7 @@ public class Pet_Wolf : MonoBehaviour
 		else
 		{
 			pet_state = PET_WOLF.Walking;
-			freePosition = new Vector3(_transform.position.x + (float)UnityEngine.Random.Range(-10, 10), _transform.position.y, _transform.position.z + (float)UnityEngine.Random.Range(-10, 10));
+			freePosition = new Vector3(_transform.position.x + UnityEngine.Random.Range(-10, 10), _transform.position.y, _transform.position.z + UnityEngine.Random.Range(-10, 10));
 			check_time = 0;
 			target = null;
 			attack_flag = false;
@@ -279,22 +279,16 @@ public class Pet_Wolf : MonoBehaviour
 		}
 		Set_Animation(walkAnimation, 1f);
 		RotateTowardsPosition(freePosition, 180f);
-		int num = -10;
-		Vector3 vector = _transform.TransformDirection(Vector3.forward) + new Vector3(0f, num, 0f);
 		GetComponent<Rigidbody>().MovePosition(_transform.position + _transform.TransformDirection(Vector3.forward) * walk_speed * Time.deltaTime);
 	}
 	
 	public virtual void Chasing_Player()
 	{
 		Set_Animation(runAnimation, runAnimationSpeed);
-		float a = default(float);
-		Vector3 vector = default(Vector3);
-		a = Mathf.Abs(RotateTowardsPosition(player.position, 360f));
-		float num = Mathf.Clamp01((90f - a) / 90f);
-		vector = _transform.TransformDirection(Vector3.forward * num);
-		int num2 = -10;
-		Vector3 vector2 = _transform.TransformDirection(Vector3.forward) + new Vector3(0f, num2, 0f);
-		GetComponent<Rigidbody>().MovePosition(_transform.position + vector * run_speed * Time.deltaTime);
+		float angle = Mathf.Abs(RotateTowardsPosition(player.position, 360f));
+		float speedModifier = Mathf.Clamp01((90f - angle) / 90f);
+		Vector3 direction = _transform.TransformDirection(Vector3.forward * speedModifier);
+		GetComponent<Rigidbody>().MovePosition(_transform.position + direction * run_speed * Time.deltaTime);
 	}
 	
 	public virtual void Chasing_Target()
@@ -305,16 +299,12 @@ public class Pet_Wolf : MonoBehaviour
 			return;
 		}
 		Set_Animation(runAnimation, runAnimationSpeed);
-		float a = default(float);
-		Vector3 vector = default(Vector3);
-		a = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
-		float num = Mathf.Clamp01((90f - a) / 90f);
-		vector = _transform.TransformDirection(Vector3.forward * num);
-		int num2 = -10;
-		Vector3 vector2 = _transform.TransformDirection(Vector3.forward) + new Vector3(0f, num2, 0f);
-		GetComponent<Rigidbody>().MovePosition(_transform.position + vector * run_speed * Time.deltaTime);
-		Vector3 vector3 = _transform.position - target.position;
-		if (!(attack_Distance < vector3.magnitude))
+		float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
+		float speedModifier = Mathf.Clamp01((90f - angle) / 90f);
+		Vector3 direction = _transform.TransformDirection(Vector3.forward * speedModifier);
+		GetComponent<Rigidbody>().MovePosition(_transform.position + direction * run_speed * Time.deltaTime);
+		Vector3 distance = _transform.position - target.position;
+		if (!(attack_Distance < distance.magnitude))
 		{
 			pet_state = PET_WOLF.Attack;
 		}
@@ -331,8 +321,8 @@ public class Pet_Wolf : MonoBehaviour
 		{
 			check_time = 0;
 			GetComponent<Animation>()[attackAnimation[attack_type].name].wrapMode = WrapMode.ClampForever;
-			float num = Angle(target);
-			_transform.Rotate(0f, num, 0f);
+			float angle = Angle(target);
+			_transform.Rotate(0f, angle, 0f);
 			gameObject.SendMessage("Send_Damage", target.gameObject);
 			GetComponent<AudioSource>().Play();
 		}
@@ -346,21 +336,21 @@ public class Pet_Wolf : MonoBehaviour
 	
 	public virtual float RotateTowardsPosition(Vector3 targetPos, float rotateSpeed)
 	{
-		Vector3 vector = transform.InverseTransformPoint(targetPos);
-		float num = Mathf.Atan2(vector.x, vector.z) * 57.29578f;
-		float num2 = rotateSpeed * Time.deltaTime;
-		float y = Mathf.Clamp(num, 0f - num2, num2);
-		transform.Rotate(0f, y, 0f);
-		return num;
+		Vector3 relative = transform.InverseTransformPoint(targetPos);
+		float angle = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
+		float maxRotation = rotateSpeed * Time.deltaTime;
+		float clampedAngle = Mathf.Clamp(angle, 0f - maxRotation, maxRotation);
+		transform.Rotate(0f, clampedAngle, 0f);
+		return angle;
 	}
 
 	public virtual float Angle()
 	{
 		float result;
-		if (!((UnityEngine.Object)target == null))
+		if (!(target == null))
 		{
-			Vector3 vector = transform.InverseTransformPoint(target.position);
-			result = Mathf.Atan2(vector.x, vector.z) * 57.29578f;
+			Vector3 relative = transform.InverseTransformPoint(target.position);
+			result = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
 		}
 		else
 		{
@@ -372,10 +362,10 @@ public class Pet_Wolf : MonoBehaviour
 	public virtual float Angle(Transform _target)
 	{
 		float result;
-		if (!((UnityEngine.Object)_target == null))
+		if (!(_target == null))
 		{
-			Vector3 vector = transform.InverseTransformPoint(_target.position);
-			result = Mathf.Atan2(vector.x, vector.z) * 57.29578f;
+			Vector3 relative = transform.InverseTransformPoint(_target.position);
+			result = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
 		}
 		else
 		{
@@ -390,19 +380,19 @@ public class Pet_Wolf : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-		if ((bool)gameObject)
+		GameObject playerObject = GameObject.FindGameObjectWithTag("Player");
+		if ((bool)playerObject)
 		{
-			player = (Transform)gameObject.GetComponent(typeof(Transform));
-			playerController = (ThirdPersonController)gameObject.GetComponent(typeof(ThirdPersonController));
+			player = (Transform)playerObject.GetComponent(typeof(Transform));
+			playerController = (ThirdPersonController)playerObject.GetComponent(typeof(ThirdPersonController));
 			if (playerController == null)
 			{
 				player = null;
 			}
 			else
 			{
-				base.gameObject.layer = player.gameObject.layer;
-				player.SendMessage("Set_Pet", base.gameObject, SendMessageOptions.DontRequireReceiver);
+				gameObject.layer = player.gameObject.layer;
+				player.SendMessage("Set_Pet", gameObject, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		if (player == null)
@@ -413,11 +403,11 @@ public class Pet_Wolf : MonoBehaviour
 	
 	public virtual void Set_Init_Data()
 	{
-		int num = PlayerPrefs.GetInt("START_CHARACTER") - 1;
-		int @int = EncryptedPlayerPrefs.GetInt(RuntimeServices.op_Addition("PET_GRADE_", num));
-		Set_Grade_Data(@int);
-		float num2 = 3f + 3f * ((float)@int * 0.1f);
-		gameObject.SendMessage("Set_Pet_Damage", num2, SendMessageOptions.DontRequireReceiver);
+		int data_save_slot = PlayerPrefs.GetInt("START_CHARACTER") - 1;
+		int pet_grade = EncryptedPlayerPrefs.GetInt(RuntimeServices.op_Addition("PET_GRADE_", data_save_slot));
+		Set_Grade_Data(pet_grade);
+		float pet_damage = 3f + 3f * (pet_grade * 0.1f);
+		gameObject.SendMessage("Set_Pet_Damage", pet_damage, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public virtual void Set_Grade_Data(int _grade)
@@ -431,20 +421,20 @@ public class Pet_Wolf : MonoBehaviour
 	
 	public virtual void Set_Init(int grade)
 	{
-		body_size = 1f + (float)grade * 0.018f;
+		body_size = 1f + grade * 0.018f;
 		if (!(body_size <= 2.3f))
 		{
 			body_size = 2.3f;
 		}
 		Set_Scale(body_size);
 		gameObject.SendMessage("Set_Effect_Wolf_Fire", fire_flag > 0, SendMessageOptions.DontRequireReceiver);
-		int value = grade / 3;
-		gameObject.SendMessage("Set_Effect_Wolf_Fire_Size", value, SendMessageOptions.DontRequireReceiver);
-		attack_Distance = attack_Distance_temp + (float)grade * 0.06f;
-		player_distance_min = player_distance_min_temp + (float)grade * 0.06f;
-		player_distance_max = player_distance_max_temp + (float)grade * 0.06f;
-		walk_speed = walk_speed_temp + (float)grade * 0.01f;
-		run_speed = run_speed_temp + (float)grade * 0.03f;
+		int fire_size = grade / 3;
+		gameObject.SendMessage("Set_Effect_Wolf_Fire_Size", fire_size, SendMessageOptions.DontRequireReceiver);
+		attack_Distance = attack_Distance_temp + grade * 0.06f;
+		player_distance_min = player_distance_min_temp + grade * 0.06f;
+		player_distance_max = player_distance_max_temp + grade * 0.06f;
+		walk_speed = walk_speed_temp + grade * 0.01f;
+		run_speed = run_speed_temp + grade * 0.03f;
 	}
 	
 	public virtual void Set_Scale(float size)
@@ -476,19 +466,19 @@ public class Pet_Wolf : MonoBehaviour
 	public virtual void Set_EXP(float _exp)
 	{
 		Debug.Log(RuntimeServices.op_Addition("================Pet Wolf Set_EXP: ", _exp));
-		int num = PlayerPrefs.GetInt("START_CHARACTER") - 1;
-		float num2 = (float)EncryptedPlayerPrefs.GetFloat(RuntimeServices.op_Addition("PET_EXP_", num)) + _exp;
-		EncryptedPlayerPrefs.SetFloat(RuntimeServices.op_Addition("PET_EXP_", num), num2);
-		bool flag = false;
-		int i = EncryptedPlayerPrefs.GetInt(RuntimeServices.op_Addition("PET_GRADE_", num));
-		Debug.Log(RuntimeServices.op_Addition("PET_GRADE : ", i));
-		float needExp = GetNeedExp(i + 1);
+		int data_save_slot = PlayerPrefs.GetInt("START_CHARACTER") - 1;
+		float pet_exp = EncryptedPlayerPrefs.GetFloat(RuntimeServices.op_Addition("PET_EXP_", data_save_slot)) + _exp;
+		EncryptedPlayerPrefs.SetFloat(RuntimeServices.op_Addition("PET_EXP_", data_save_slot), pet_exp);
+		bool level_up = false;
+		int pet_grade = EncryptedPlayerPrefs.GetInt(RuntimeServices.op_Addition("PET_GRADE_", data_save_slot));
+		Debug.Log(RuntimeServices.op_Addition("PET_GRADE : ", pet_grade));
+		float needExp = GetNeedExp(pet_grade + 1);
 		Debug.Log(RuntimeServices.op_Addition("Pet Wolf pet_exp_next: ", needExp));
-		for (; num2 >= needExp; EncryptedPlayerPrefs.SetFloat(RuntimeServices.op_Addition("PET_EXP_", num), num2), i++, EncryptedPlayerPrefs.SetInt(RuntimeServices.op_Addition("PET_GRADE_", num), i), needExp = GetNeedExp(i + 1), Debug.Log(RuntimeServices.op_Addition("Pet Wolf pet_exp_next: ", needExp)), flag = true)
+		for (; pet_exp >= needExp; EncryptedPlayerPrefs.SetFloat(RuntimeServices.op_Addition("PET_EXP_", data_save_slot), pet_exp), pet_grade++, EncryptedPlayerPrefs.SetInt(RuntimeServices.op_Addition("PET_GRADE_", data_save_slot), pet_grade), needExp = GetNeedExp(pet_grade + 1), Debug.Log(RuntimeServices.op_Addition("Pet Wolf pet_exp_next: ", needExp)), level_up = true)
 		{
-			num2 -= needExp;
+			pet_exp -= needExp;
 		}
-		if (flag)
+		if (level_up)
 		{
 			Set_Init_Data();
 		}
@@ -496,8 +486,8 @@ public class Pet_Wolf : MonoBehaviour
 	
 	public virtual float GetNeedExp(int grade)
 	{
-		int num = 3 * (4 * grade * grade * grade + 5 * (grade * grade) + 25 * grade + 6);
-		return (float)(num / 5);
+		int NeedExPoint = 3 * (4 * grade * grade * grade + 5 * (grade * grade) + 25 * grade + 6);
+		return NeedExPoint / 5;
 	}
 	
 	public virtual void Main()

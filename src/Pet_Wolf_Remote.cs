@@ -67,7 +67,7 @@ public class Pet_Wolf_Remote : MonoBehaviour
 			stream.SendNext(pet_wolf.fire_flag);
 			return;
 		}
-		if ((UnityEngine.Object)pet_wolf == null)
+		if (pet_wolf == null)
 		{
 			return;
 		}
@@ -75,14 +75,13 @@ public class Pet_Wolf_Remote : MonoBehaviour
 		{
 			correctPlayerPos = (Vector3)stream.ReceiveNext();
 			correctPlayerRot = (Quaternion)stream.ReceiveNext();
-			object value = stream.ReceiveNext();
-			string text = (string)value;
+			string clip_name = (string)stream.ReceiveNext();
 			float animation_speed = RuntimeServices.UnboxSingle(stream.ReceiveNext());
-			pet_wolf.Set_Animation(text, animation_speed);
+			pet_wolf.Set_Animation(clip_name, animation_speed);
 			pet_wolf.pet_state = (PET_WOLF)stream.ReceiveNext();
-			object value2 = stream.ReceiveNext();
+			object grade = stream.ReceiveNext();
 			pet_wolf.fire_flag = RuntimeServices.UnboxInt32(stream.ReceiveNext());
-			pet_wolf.Set_Grade_Data(RuntimeServices.UnboxInt32(value2));
+			pet_wolf.Set_Grade_Data(RuntimeServices.UnboxInt32(grade));
 			if (!first_flag)
 			{
 				first_flag = true;
