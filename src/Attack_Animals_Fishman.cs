@@ -496,7 +496,7 @@ public class Attack_Animals_Fishman : MonoBehaviour
 	public virtual float RotateTowardsPosition(Vector3 targetPos, float rotateSpeed) 
 	{
 		Vector3 delta    = transform.InverseTransformPoint(targetPos);	
-		float angle      = Mathf.Atan2(delta.x, delta.z) * 57.29578f;
+		float angle      = Mathf.Atan2(delta.x, delta.z) * Mathf.Rad2Deg;
 		float maxStep    = rotateSpeed*Time.deltaTime;
 		float newAngle   = Mathf.Clamp(angle, -maxStep, maxStep);	
 		transform.Rotate (0, newAngle, 0);
@@ -510,7 +510,7 @@ public class Attack_Animals_Fishman : MonoBehaviour
 			return 0;
 
 		Vector3 delta    = transform.InverseTransformPoint(target.position);	
-		float Angle_Check = Mathf.Atan2(delta.x, delta.z) * 57.29578f;
+		float Angle_Check = Mathf.Atan2(delta.x, delta.z) * Mathf.Rad2Deg;
 		
 		return Angle_Check;
 	}
@@ -521,7 +521,7 @@ public class Attack_Animals_Fishman : MonoBehaviour
 			return 0;
 		
 		Vector3 delta    = transform.InverseTransformPoint(_target.position);	
-		float Angle_Check = Mathf.Atan2(delta.x, delta.z) * 57.29578f;
+		float Angle_Check = Mathf.Atan2(delta.x, delta.z) * Mathf.Rad2Deg;
 		
 		return Angle_Check;
 	}

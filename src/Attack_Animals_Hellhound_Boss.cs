@@ -94,7 +94,7 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 	{
 		_transform = transform;
 		change_shader = (Change_Shader)gameObject.GetComponentInChildren(typeof(Change_Shader));
-		damage_max = health_Max / (float)(360f * health_Max / 10000f);
+		damage_max = health_Max / (360f * health_Max / 10000f);
 		effect_Sound = (Effect_Sound)gameObject.GetComponent(typeof(Effect_Sound));
 		cameraShake = GameObject.FindWithTag("CameraShake");
 	}
@@ -202,7 +202,7 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 			if (!(check_time < idle_time))
 			{
 				status = 6;
-				freePosition = new Vector3(transform.position.x + (float)UnityEngine.Random.Range(-10, 10), transform.position.y, transform.position.z + (float)UnityEngine.Random.Range(-10, 10));
+				freePosition = new Vector3(transform.position.x + UnityEngine.Random.Range(-10, 10), transform.position.y, transform.position.z + UnityEngine.Random.Range(-10, 10));
 				check_time = 0f;
 				target = null;
 				rigidbody.isKinematic = false;
@@ -250,14 +250,10 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 		else
 		{
 			Set_Animation(runAnimation, runAnimationSpeed);
-			float Angle;
-			Angle = default(float);
-			Vector3 vector;
-			vector = default(Vector3);
-			Angle = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
-			float scalar = Mathf.Clamp01((90f - Angle) / 90f);
-			vector = _transform.TransformDirection(Vector3.forward * scalar);
-			rigidbody.MovePosition(_transform.position + vector * run_speed * Time.deltaTime);
+			float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
+			float scalar = Mathf.Clamp01((90f - angle) / 90f);
+			Vector3 direction = _transform.TransformDirection(Vector3.forward * scalar);
+			rigidbody.MovePosition(_transform.position + direction * run_speed * Time.deltaTime);
 			Vector3 target_distance = _transform.position - target.position;
 			if (!(attack_Distance < target_distance.magnitude))
 			{
@@ -325,15 +321,12 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 	public virtual void Check_Multiple_Attack(int _attack_range)
 	{
 		Debug.Log("Check_Multiple_Attack=========================");
-		GameObject obj;
-		Vector3 vector;
-		foreach (GameObject user_info in Player_Info.users_info)
+		foreach (GameObject obj in Player_Info.users_info)
 		{
-			obj = user_info;
 			if (!(obj == null) && !(obj.gameObject.name == gameObject.name))
 			{
-				vector = _transform.position - obj.gameObject.transform.position;
-				if (!(vector.magnitude > attack_Distance + 1f) && !(Mathf.Abs(Angle(obj.transform)) > (float)_attack_range))
+				Vector3 distance = _transform.position - obj.gameObject.transform.position;
+				if (!(distance.magnitude > attack_Distance + 1f) && !(Mathf.Abs(Angle(obj.transform)) > _attack_range))
 				{
 					gameObject.SendMessage("Send_Damage", obj.gameObject);
 				}
@@ -345,12 +338,9 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 	{
 		if (!(target != null))
 		{
-			int count;
-			count = 0;
-			GameObject obj;
-			foreach (GameObject user_info in Player_Info.users_info)
+			int count = 0;
+			foreach (GameObject obj in Player_Info.users_info)
 			{
-				obj = user_info;
 				Debug.Log("player: " + obj);
 				if (!(obj == null) && !(obj.gameObject.name == gameObject.name))
 				{
@@ -435,26 +425,25 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 
 	public virtual Transform Swap_Target(GameObject taget_0, GameObject taget_1)
 	{
-		Vector3 vector = _transform.position - taget_0.gameObject.transform.position;
-		Vector3 vector2 = _transform.position - taget_1.gameObject.transform.position;
-		GameObject gameObject = ((!(vector.magnitude <= vector2.magnitude)) ? taget_1 : taget_0);
-		return gameObject.transform;
+		Vector3 distance_0 = _transform.position - taget_0.gameObject.transform.position;
+		Vector3 distance_1 = _transform.position - taget_1.gameObject.transform.position;
+		return ((!(distance_0.magnitude <= distance_1.magnitude)) ? taget_1 : taget_0).transform;
 	}
 
 	public virtual float RotateTowardsPosition(Vector3 targetPos, float rotateSpeed)
 	{
-		Vector3 val = transform.InverseTransformPoint(targetPos);
-		float num = Mathf.Atan2(val.x, val.z) * 57.29578f;
-		float num2 = rotateSpeed * Time.deltaTime;
-		float num3 = Mathf.Clamp(num, 0f - num2, num2);
-		transform.Rotate(0f, num3, 0f);
-		return num;
+		Vector3 relative = transform.InverseTransformPoint(targetPos);
+		float angle = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
+		float maxRotation = rotateSpeed * Time.deltaTime;
+		float clampedAngle = Mathf.Clamp(angle, 0f - maxRotation, maxRotation);
+		transform.Rotate(0f, clampedAngle, 0f);
+		return angle;
 	}
 
 	public virtual float Angle()
 	{
-		Vector3 val = transform.InverseTransformPoint(target.position);
-		return Mathf.Atan2(val.x, val.z) * 57.29578f;
+		Vector3 relative = transform.InverseTransformPoint(target.position);
+		return Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
 	}
 
 	public virtual float Angle(Transform _target)
@@ -466,8 +455,8 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 		}
 		else
 		{
-			Vector3 val = transform.InverseTransformPoint(_target.position);
-			result = Mathf.Atan2(val.x, val.z) * 57.29578f;
+			Vector3 relative = transform.InverseTransformPoint(_target.position);
+			result = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
 		}
 		return result;
 	}
@@ -481,8 +470,8 @@ public class Attack_Animals_Hellhound_Boss : MonoBehaviour
 
 	public virtual bool Check_Ground(float distance, Transform _transform)
 	{
-		Vector3 val = _transform.TransformDirection(Vector3.down);
-		if (!Physics.Raycast(_transform.position + Vector3.up * 0.1f, val, distance, raycastMask))
+		Vector3 down = _transform.TransformDirection(Vector3.down);
+		if (!Physics.Raycast(_transform.position + Vector3.up * 0.1f, down, distance, raycastMask))
 		{
 			return false;
 		}

@@ -116,12 +116,7 @@ public class Attack_Animals_Vampire : MonoBehaviour
 		if (!(check_time < idle_time))
 		{
 			monster_States = Monster_States_Vampire.Walking;
-			Vector3 position = _transform.position;
-			float x = position.x + (float)UnityEngine.Random.Range(-10, 10);
-			Vector3 position2 = _transform.position;
-			float y = position2.y;
-			Vector3 position3 = _transform.position;
-			freePosition = new Vector3(x, y, position3.z + (float)UnityEngine.Random.Range(-10, 10));
+			freePosition = new Vector3(_transform.position.x + UnityEngine.Random.Range(-10, 10), _transform.position.y, _transform.position.z + UnityEngine.Random.Range(-10, 10));
 			check_time = 0f;
 			target = null;
 			attack_flag = false;
@@ -240,16 +235,12 @@ public class Attack_Animals_Vampire : MonoBehaviour
 		else
 		{
 			Set_Animation(running_AttackAnimation, 2f);
-			float num = 0f;
-			Vector3 a = default(Vector3);
-			num = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
-			float num2 = Mathf.Clamp01((90f - num) / 90f);
-			a = _transform.TransformDirection(Vector3.forward * num2);
-			rigidbody.MovePosition(_transform.position + a * run_speed * 2f * Time.deltaTime);
-			Vector3 position = _transform.position;
-			Vector3 position2 = target.position;
-			Vector3 vector = position - position2;
-			if (!(attack_Distance < vector.magnitude))
+			float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
+			float speedModifier = Mathf.Clamp01((90f - angle) / 90f);
+			Vector3 direction = _transform.TransformDirection(Vector3.forward * speedModifier);
+			rigidbody.MovePosition(_transform.position + direction * run_speed * 2f * Time.deltaTime);
+			Vector3 distance = _transform.position - target.position;
+			if (!(attack_Distance < distance.magnitude))
 			{
 				Check_Multiple_Attack(45);
 				Attack_End(Monster_States_Vampire.Running_Attack_Ready);
@@ -381,16 +372,12 @@ public class Attack_Animals_Vampire : MonoBehaviour
 			return;
 		}
 		Set_Animation(runAnimation, runAnimationSpeed);
-		float num = 0f;
-		Vector3 a = default(Vector3);
-		num = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
-		float num2 = Mathf.Clamp01((90f - num) / 90f);
-		a = _transform.TransformDirection(Vector3.forward * num2);
-		rigidbody.MovePosition(_transform.position + a * run_speed * Time.deltaTime);
-		Vector3 position = _transform.position;
-		Vector3 position2 = target.position;
-		Vector3 vector = position - position2;
-		if (!(attack_Distance * 2f < vector.magnitude))
+		float angle = Mathf.Abs(RotateTowardsPosition(target.position, 360f));
+		float speedModifier = Mathf.Clamp01((90f - angle) / 90f);
+		Vector3 direction = _transform.TransformDirection(Vector3.forward * speedModifier);
+		rigidbody.MovePosition(_transform.position + direction * run_speed * Time.deltaTime);
+		Vector3 distance = _transform.position - target.position;
+		if (!(attack_Distance * 2f < distance.magnitude))
 		{
 			monster_States = Monster_States_Vampire.Attack;
 			attack_min = UnityEngine.Random.Range(0, attackAnimation.Length);
@@ -404,29 +391,29 @@ public class Attack_Animals_Vampire : MonoBehaviour
 
 	public virtual void Check_Players()
 	{
-		int num = 0;
+		int count = 0;
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Player_Info.users_info);
 		while (enumerator.MoveNext())
 		{
 			object current = enumerator.Current;
-			GameObject gameObject = ((!(current is GameObject)) ? ((GameObject)RuntimeServices.Coerce(current, typeof(GameObject))) : ((GameObject)current));
-			if (!(gameObject == null))
+			GameObject player = ((!(current is GameObject)) ? ((GameObject)RuntimeServices.Coerce(current, typeof(GameObject))) : ((GameObject)current));
+			if (!(player == null))
 			{
-				if (gameObject.name == this.gameObject.name)
+				if (player.name == gameObject.name)
 				{
 					continue;
 				}
-				if (num > 0 && UnityEngine.Random.Range(0, 11) < 8)
+				if (count > 0 && UnityEngine.Random.Range(0, 11) < 8)
 				{
-					target = Swap_Target(target.gameObject, gameObject.gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					target = Swap_Target(target.gameObject, player.gameObject);
+					UnityRuntimeServices.Update(enumerator, player);
 				}
 				else
 				{
-					target = gameObject.gameObject.transform;
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					target = player.gameObject.transform;
+					UnityRuntimeServices.Update(enumerator, player);
 				}
-				num++;
+				count++;
 				if (UnityEngine.Random.Range(0, 11) > 5)
 				{
 					break;
@@ -437,7 +424,7 @@ public class Attack_Animals_Vampire : MonoBehaviour
 		{
 			return;
 		}
-		if (num > 0 && target != null)
+		if (count > 0 && target != null)
 		{
 			monster_States = Monster_States_Vampire.Chasing;
 			check_time = 0f;
@@ -479,21 +466,19 @@ public class Attack_Animals_Vampire : MonoBehaviour
 		while (enumerator.MoveNext())
 		{
 			object current = enumerator.Current;
-			GameObject gameObject = ((!(current is GameObject)) ? ((GameObject)RuntimeServices.Coerce(current, typeof(GameObject))) : ((GameObject)current));
-			if (!(gameObject == null))
+			GameObject player = ((!(current is GameObject)) ? ((GameObject)RuntimeServices.Coerce(current, typeof(GameObject))) : ((GameObject)current));
+			if (!(player == null))
 			{
-				if (gameObject.name == this.gameObject.name)
+				if (player.name == gameObject.name)
 				{
 					continue;
 				}
-				Vector3 position = _transform.position;
-				Vector3 position2 = gameObject.gameObject.transform.position;
-				Vector3 vector = position - position2;
-				UnityRuntimeServices.Update(enumerator, gameObject);
-				if (!(vector.magnitude > attack_Distance + 5f) && !(Mathf.Abs(Angle(gameObject.transform)) > (float)_attack_range))
+				Vector3 distance = _transform.position - player.gameObject.transform.position;
+				UnityRuntimeServices.Update(enumerator, player);
+				if (!(distance.magnitude > attack_Distance + 5f) && !(Mathf.Abs(Angle(player.transform)) > _attack_range))
 				{
-					this.gameObject.SendMessage("Send_Damage", gameObject.gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					gameObject.SendMessage("Send_Damage", player.gameObject);
+					UnityRuntimeServices.Update(enumerator, player);
 				}
 			}
 		}
@@ -501,23 +486,19 @@ public class Attack_Animals_Vampire : MonoBehaviour
 
 	public virtual Transform Swap_Target(GameObject taget_0, GameObject taget_1)
 	{
-		Vector3 position = _transform.position;
-		Vector3 position2 = taget_0.gameObject.transform.position;
-		Vector3 vector = position - position2;
-		Vector3 position3 = _transform.position;
-		Vector3 position4 = taget_1.gameObject.transform.position;
-		Vector3 vector2 = position3 - position4;
-		return ((!(vector.magnitude <= vector2.magnitude)) ? taget_1 : taget_0).transform;
+		Vector3 distance_0 = _transform.position - taget_0.gameObject.transform.position;
+		Vector3 distance_1 = _transform.position - taget_1.gameObject.transform.position;
+		return ((!(distance_0.magnitude <= distance_1.magnitude)) ? taget_1 : taget_0).transform;
 	}
 
 	public virtual float RotateTowardsPosition(Vector3 targetPos, float rotateSpeed)
 	{
-		Vector3 vector = base.transform.InverseTransformPoint(targetPos);
-		float num = Mathf.Atan2(vector.x, vector.z) * 57.29578f;
-		float num2 = rotateSpeed * Time.deltaTime;
-		float num3 = Mathf.Clamp(num, 0f - num2, num2);
-		base.transform.Rotate(0f, num3, 0f);
-		return num;
+		Vector3 relative = base.transform.InverseTransformPoint(targetPos);
+		float angle = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
+		float maxRotation = rotateSpeed * Time.deltaTime;
+		float clampedAngle = Mathf.Clamp(angle, 0f - maxRotation, maxRotation);
+		base.transform.Rotate(0f, clampedAngle, 0f);
+		return angle;
 	}
 
 	public virtual float Angle()
@@ -529,8 +510,8 @@ public class Attack_Animals_Vampire : MonoBehaviour
 		}
 		else
 		{
-			Vector3 vector = base.transform.InverseTransformPoint(target.position);
-			result = Mathf.Atan2(vector.x, vector.z) * 57.29578f;
+			Vector3 relative = base.transform.InverseTransformPoint(target.position);
+			result = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
 		}
 		return result;
 	}
@@ -544,8 +525,8 @@ public class Attack_Animals_Vampire : MonoBehaviour
 		}
 		else
 		{
-			Vector3 vector = base.transform.InverseTransformPoint(_target.position);
-			result = Mathf.Atan2(vector.x, vector.z) * 57.29578f;
+			Vector3 relative = base.transform.InverseTransformPoint(_target.position);
+			result = Mathf.Atan2(relative.x, relative.z) * Mathf.Rad2Deg;
 		}
 		return result;
 	}

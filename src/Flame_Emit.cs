@@ -14,13 +14,12 @@ public class Flame_Emit : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		int num = 0;
-		num = (int)(_Attack_Animals_Dragon.flame_time - _Attack_Animals_Dragon.check_time);
-		if (num > 3)
+		int emission_rate = (int)(_Attack_Animals_Dragon.flame_time - _Attack_Animals_Dragon.check_time);
+		if (emission_rate > 3)
 		{
-			num = 3;
+			emission_rate = 3;
 		}
-		_ParticleSystem.emissionRate = (float)num;
+		_ParticleSystem.emissionRate = emission_rate;
 	}
 	
 	public virtual void Main()

@@ -60,25 +60,25 @@ public class Hell_Controller : MonoBehaviour
 	
 	public virtual void Create_Hellhound_Boss()
 	{
-		GameObject gameObject = GameObject.FindWithTag("Fantasy_AttackAnimal");
-		if ((bool)gameObject)
+		GameObject boss = GameObject.FindWithTag("Fantasy_AttackAnimal");
+		if ((bool)boss)
 		{
-			gameObject.tag = "EnemyWolf";
-			Attack_Animals_Hellhound_Boss attack_Animals_Hellhound_Boss = (Attack_Animals_Hellhound_Boss)gameObject.GetComponent(typeof(Attack_Animals_Hellhound_Boss));
+			boss.tag = "EnemyWolf";
+			Attack_Animals_Hellhound_Boss attack_Animals_Hellhound_Boss = (Attack_Animals_Hellhound_Boss)boss.GetComponent(typeof(Attack_Animals_Hellhound_Boss));
 			attack_Animals_Hellhound_Boss.status = 0;
 		}
 	}
 	
 	public virtual void Create_Hellhound()
 	{
-		GameObject gameObject = GameObject.FindWithTag("AttackAnimal");
-		if ((bool)gameObject)
+		GameObject hellhound = GameObject.FindWithTag("AttackAnimal");
+		if ((bool)hellhound)
 		{
-			gameObject.tag = "EnemyWolf";
-			Attack_Animals_Hellhound obj = (Attack_Animals_Hellhound)gameObject.GetComponent(typeof(Attack_Animals_Hellhound));
-			if ((bool)obj)
+			hellhound.tag = "EnemyWolf";
+			Attack_Animals_Hellhound attack_Animals_Hellhound = (Attack_Animals_Hellhound)hellhound.GetComponent(typeof(Attack_Animals_Hellhound));
+			if ((bool)attack_Animals_Hellhound)
 			{
-				obj.start_flag = true;
+				attack_Animals_Hellhound.start_flag = true;
 			}
 		}
 	}
@@ -121,8 +121,8 @@ public class Hell_Controller : MonoBehaviour
 		if (!(hellhound_check_time < 1f))
 		{
 			hellhound_check_time = 0;
-			int num = Get_Animals_Count("EnemyWolf");
-			if (num <= 0)
+			int count = Get_Animals_Count("EnemyWolf");
+			if (count <= 0)
 			{
 				if (create_state == 0)
 				{
