@@ -157,7 +157,7 @@ public class Attack_Animals_Gargoyle : MonoBehaviour {
 						
 						if(catchPoint)
 						{
-								Component[] ragdolls = (Component[])target.gameObject.GetComponentsInChildren(typeof(Rigidbody));
+								Component[] ragdolls = target.gameObject.GetComponentsInChildren(typeof(Rigidbody));
 								foreach(Rigidbody ragdoll in ragdolls)
 								{
 										ragdoll.gameObject.layer = LayerMask.NameToLayer("Ragdoll_No_Eat");

@@ -58,7 +58,7 @@ public class Attack_Animals_Golem_Controller : MonoBehaviour
 		GameObject monster	= PhotonNetwork.InstantiateSceneObject(
 			"Raid Monsters/"+Golem_Pieces.name, 
 			_transform.position,
-			_transform.rotation, 0, null) as GameObject;
+			_transform.rotation, 0, null);
 
 		if(monster	)	monster.SendMessage("Set_monster_States", Monster_States_Golem_Pieces.IntoPices, SendMessageOptions.DontRequireReceiver);
 	} // 골렘 파괴

@@ -60,10 +60,10 @@ public class Attack_Animals_Mountain_Wolf_Guardian : MonoBehaviour
             "KEY_PLACEHOLDER_19", "KEY_PLACEHOLDER_20", "KEY_PLACEHOLDER_21"
         };
 
-        int TEST1002 = EncryptedPlayerPrefs.GetInt("MOUNTAIN_WOLF_GUARDIAN_HP");
-        if(TEST1002 > 0)
+        int guardian_hp = EncryptedPlayerPrefs.GetInt("MOUNTAIN_WOLF_GUARDIAN_HP");
+        if(guardian_hp > 0)
         {
-            health_Max = TEST1002;
+            health_Max = guardian_hp;
             health = health_Max;
         }
         damage_max = health_Max /500;

@@ -39,12 +39,11 @@ public class Attack_Animals_Remote : MonoBehaviour {
 	
 	public void Update () 
     { 
-    	bool test_a = true;
     	if(!PhotonNetwork.isMasterClient) {
 	    	if(!isMaster) { 
 	            transform.position = Vector3.Lerp(transform.position, correctPlayerPos, Time.deltaTime * 5); 
 	            transform.rotation = Quaternion.Lerp(transform.rotation, correctPlayerRot, Time.deltaTime * 10); 
-	        } else if(isMaster == test_a && first_flag == test_a) Set_Client();
+	        } else if(isMaster && first_flag) Set_Client();
 		} else {
 			if(!isMaster) Set_Server();
 			if(transform.position.y < -100) PhotonNetwork.Destroy(gameObject);
@@ -66,7 +65,7 @@ public class Attack_Animals_Remote : MonoBehaviour {
 			string anim = (string) stream.ReceiveNext();
 			object anim_speed = stream.ReceiveNext();
 			animation[anim].speed = (float) anim_speed;
-			animation.clip = animation.GetClip((string) anim);
+			animation.clip = animation.GetClip(anim);
 			animation.CrossFade(anim);
 			if(attack_Animals.attackAnimation.name == anim) {
 				if(animation[anim].time == 0) audio.Play(); 

@@ -134,10 +134,10 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
 
             GameObject fail_safe = GameObject.FindWithTag("Respawn_Guardian");
 
-            GameObject mobSpawn = PhotonNetwork.InstantiateSceneObject("Raid Monsters/Snow_queen", transform.position + Vector3.left + Vector3.up, transform.rotation, 0, null) as GameObject;
+            GameObject mobSpawn = PhotonNetwork.InstantiateSceneObject("Raid Monsters/Snow_queen", transform.position + Vector3.left + Vector3.up, transform.rotation, 0, null);
             mobSpawn.SendMessage("Set_On_Other_Self", SendMessageOptions.DontRequireReceiver);
 
-            mobSpawn = PhotonNetwork.InstantiateSceneObject("Raid Monsters/Snow_queen", transform.position + Vector3.right + Vector3.up, transform.rotation, 0, null) as GameObject;
+            mobSpawn = PhotonNetwork.InstantiateSceneObject("Raid Monsters/Snow_queen", transform.position + Vector3.right + Vector3.up, transform.rotation, 0, null);
             mobSpawn.SendMessage("Set_On_Other_Self", SendMessageOptions.DontRequireReceiver);
         }
     }

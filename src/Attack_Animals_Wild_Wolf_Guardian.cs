@@ -322,13 +322,13 @@ public class Attack_Animals_Wild_Wolf_Guardian : MonoBehaviour {
 		if(player_num > 0 && target != null) {
 			status = 2; // Chase
 			check_time = 0; 
-			Vector3 hj = _transform.position - target.position;
-			hj = _transform.position - target.position;
+			Vector3 distance = _transform.position - target.position;
+			distance = _transform.position - target.position;
 			
-			Debug.Log ("===========distance: " + hj.magnitude);
+			Debug.Log ("===========distance: " + distance.magnitude);
 			Debug.Log ("===========target: " + target);
 			//타겟과의 거리가 일정 이상이면 점프 공격을 하지 않음 (점프 공격은 넉백 공격임)
-			if(hj.magnitude < 30) {
+			if(distance.magnitude < 30) {
 				attack_type = 0;
 			} else {
 				attack_type = 1;
