@@ -88,11 +88,11 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
 	void Start () {
         EncryptedPlayerPrefs.keys = new String[] {"KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4", "KEY_PLACEHOLDER_5", "KEY_PLACEHOLDER_6", "KEY_PLACEHOLDER_7", "KEY_PLACEHOLDER_8", "KEY_PLACEHOLDER_9", "KEY_PLACEHOLDER_10", "KEY_PLACEHOLDER_11", "KEY_PLACEHOLDER_12", "KEY_PLACEHOLDER_13", "KEY_PLACEHOLDER_14", "KEY_PLACEHOLDER_15", "KEY_PLACEHOLDER_16", "KEY_PLACEHOLDER_17", "KEY_PLACEHOLDER_18", "KEY_PLACEHOLDER_19", "KEY_PLACEHOLDER_20", "KEY_PLACEHOLDER_21"};
 
-        int value = EncryptedPlayerPrefs.GetInt("SNOW_WOLF_GUARDIAN_HP");
+        int guardian_hp = EncryptedPlayerPrefs.GetInt("SNOW_WOLF_GUARDIAN_HP");
 
-        if (value > 0)
+        if (guardian_hp > 0)
         {
-            health_Max = value;
+            health_Max = guardian_hp;
             health = health_Max;
         }
 

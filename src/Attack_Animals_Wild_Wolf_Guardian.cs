@@ -63,9 +63,9 @@ public class Attack_Animals_Wild_Wolf_Guardian : MonoBehaviour {
 		EncryptedPlayerPrefs.keys	= new string[]{"KEY_PLACEHOLDER_01", "KEY_PLACEHOLDER_02", "KEY_PLACEHOLDER_03", "KEY_PLACEHOLDER_04", "KEY_PLACEHOLDER_05", 
 			"KEY_PLACEHOLDER_06", "KEY_PLACEHOLDER_07", "KEY_PLACEHOLDER_08", "KEY_PLACEHOLDER_09", "KEY_PLACEHOLDER_10", "KEY_PLACEHOLDER_11", "KEY_PLACEHOLDER_12", "KEY_PLACEHOLDER_13", "KEY_PLACEHOLDER_14", "KEY_PLACEHOLDER_15",
 			"KEY_PLACEHOLDER_16", "KEY_PLACEHOLDER_17", "KEY_PLACEHOLDER_18", "KEY_PLACEHOLDER_19", "KEY_PLACEHOLDER_20", "KEY_PLACEHOLDER_21"};
-		int temp	= EncryptedPlayerPrefs.GetInt("WILD_WOLF_GUARDIAN_HP");
-		if(temp > 0) {
-			health_Max	= temp;
+		int guardian_hp	= EncryptedPlayerPrefs.GetInt("WILD_WOLF_GUARDIAN_HP");
+		if(guardian_hp > 0) {
+			health_Max	= guardian_hp;
 			health	= health_Max;
 		}
 		//최대 데미지 hp의 1/500
