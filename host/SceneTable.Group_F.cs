@@ -1,5 +1,5 @@
 // Scene table, group F: the online start (server info, ad step, routing), server population, region and
-// language options, server select. The content host's XML is read from 002_part/data on this machine.
+// language options, server select. The content host's XML is read from data/ on this machine.
 using System;
 using System.IO;
 using UnityEngine;
@@ -9,7 +9,7 @@ public static partial class SceneTable
 	public const string ContentHost = "http://www.content-host.example/";
 	public const string StartScene = "4Force Online Preferences";
 
-	/// <summary>The content host's files on this machine: 002_part/data (copied next to the host), or the folder
+	/// <summary>The content host's files on this machine: data/ (copied next to the host), or the folder
 	/// named by the environment variable CONTENT_DATA.</summary>
 	public static string ContentData
 	{
