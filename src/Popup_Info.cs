@@ -171,38 +171,38 @@ public class Popup_Info : MonoBehaviour
 			Instantiate(Resources.Load("Notice/Popup_Skill_LevelUP"), new Vector3(0, 0, 0), Quaternion.identity);
 			audio.Play();
 		}else{
-			string abc = string.Empty;
+			string notice_text = string.Empty;
 
 			if( Application.systemLanguage == SystemLanguage.Korean) {
-				abc = "포인트가 부족합니다. 포인트 구매화면으로 이동하시겠습니까?";
+				notice_text = "포인트가 부족합니다. 포인트 구매화면으로 이동하시겠습니까?";
 			} else if( Application.systemLanguage == SystemLanguage.English) {
-				abc = "You do not have enough points. Would you like to move to the point purchase screen?";
+				notice_text = "You do not have enough points. Would you like to move to the point purchase screen?";
 			} else if( Application.systemLanguage == SystemLanguage.French) {
-				abc = "Vous n’avez plus de points. Cliquez sur l’onglet achat de points?";
+				notice_text = "Vous n’avez plus de points. Cliquez sur l’onglet achat de points?";
 			} else if( Application.systemLanguage == SystemLanguage.Russian) {
-				abc = "Не хватает очка,перейдете на экран для покупки очка?";
+				notice_text = "Не хватает очка,перейдете на экран для покупки очка?";
 			} else if( Application.systemLanguage == SystemLanguage.Italian) {
-				abc = "Non hai punti in sufficienza. Vorresti spostare allo schermo di acquisto?";
+				notice_text = "Non hai punti in sufficienza. Vorresti spostare allo schermo di acquisto?";
 			} else if( Application.systemLanguage == SystemLanguage.Spanish) {
-				abc = "El point esta baja. "
+				notice_text = "El point esta baja. "
 					+"Desea ir a la pantalla de compra?";
 			} else if( Application.systemLanguage == SystemLanguage.German) {
-				abc = "Point ist nicht genug. Wollen Sie Points kaufen?";
+				notice_text = "Point ist nicht genug. Wollen Sie Points kaufen?";
 			} else if( Application.systemLanguage == SystemLanguage.Portuguese) {
-				abc = "Você não tem pontos suficientes. Gostaria de ir para a tela de comprar pontos?";
+				notice_text = "Você não tem pontos suficientes. Gostaria de ir para a tela de comprar pontos?";
 			}
 			else if( Application.systemLanguage == SystemLanguage.Turkish) {
-				abc = "Puanınız eksik, puan satın almaya geçmek ister misiniz?";
+				notice_text = "Puanınız eksik, puan satın almaya geçmek ister misiniz?";
 			}
 			else if( Application.systemLanguage == SystemLanguage.Thai || Application.systemLanguage == SystemLanguage.Chinese) {
-				abc = "啊!點數不夠了，要不要花錢買一些呢？";
+				notice_text = "啊!點數不夠了，要不要花錢買一些呢？";
 			}
 			else {
-				abc = "You do not have enough points. Would you like to move to the point purchase screen?";
+				notice_text = "You do not have enough points. Would you like to move to the point purchase screen?";
 			}
 
 			GameObject temp_object = Instantiate(Resources.Load("Popup_Point"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-			temp_object.SendMessage("Set_Label", abc, SendMessageOptions.DontRequireReceiver);
+			temp_object.SendMessage("Set_Label", notice_text, SendMessageOptions.DontRequireReceiver);
 			NGUITools.AddChild_NoCreateObject(HUDRoot_Popup.go, temp_object);			
 		}
 	}

@@ -67,29 +67,29 @@ public class Popup_Map : MonoBehaviour
 	}
 	public void Button_hellgate_1()
 	{
-		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", (int)0);
+		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", 0);
 		Check_MoveScene("4Force Online Select Boss");
 	}
 	public void Button_hellgate_2()
 	{
-		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", (int)1);
+		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", 1);
 		Check_MoveScene("4Force Online Select Boss");
 	}
 	public void Button_hellgate_3()
 	{
-		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", (int)2);
+		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", 2);
 		Check_MoveScene("4Force Online Select Boss");
 	}
 	public void Button_hell()
 	{
-		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", (int)3);
+		PlayerPrefs.SetInt("HELLGATE_LEVEL_SELECT", 3);
 		Check_MoveScene("4Force Online Select Boss");
 	}
 	
 	public void Button_Home()
 	{
 		
-		PlayerPrefs.SetInt("ADMOB_INTERTITIAL", (int)1);
+		PlayerPrefs.SetInt("ADMOB_INTERTITIAL", 1);
 		
 		Check_MoveScene("4Force Online Start Game");
 	}

@@ -77,7 +77,7 @@ public class Popup_Network : MonoBehaviour
 	
 	public void Button_No()
 	{
-		PlayerPrefs.SetInt("ADMOB_INTERTITIAL", (int)1);
+		PlayerPrefs.SetInt("ADMOB_INTERTITIAL", 1);
 		Camera.mainCamera.SendMessage("Move_Scene", "4Force Online Start Game", SendMessageOptions.DontRequireReceiver);
 	}
 	

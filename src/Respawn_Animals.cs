@@ -162,8 +162,8 @@ public class Respawn_Animals : MonoBehaviour
 
     int Get_Count_Animals(string tag_name)
     {
-        GameObject[] menaing_objs = GameObject.FindGameObjectsWithTag(tag_name);
-        return menaing_objs.Length;
+        GameObject[] tagged_objs = GameObject.FindGameObjectsWithTag(tag_name);
+        return tagged_objs.Length;
     }
 
     void Create_Animals(string animal_name, Vector3 position)

@@ -19,7 +19,7 @@ public class Set_Ragdoll : MonoBehaviour
     
     private void Set_Rigidbody()
     {
-        Rigidbody[] objects_rigidbody=  (Rigidbody[])GetComponentsInChildren<Rigidbody>();
+        Rigidbody[] objects_rigidbody=  GetComponentsInChildren<Rigidbody>();
         foreach (Rigidbody part in objects_rigidbody) 
         {
             part.mass = mass; 
