@@ -75,7 +75,7 @@ public class ChatParticipant : MonoBehaviour
 
 			child_label = mText.GetComponentInChildren<UILabel>();			
 			RPC_Damage _RPC_Damage = gameObject.transform.root.gameObject.GetComponent<RPC_Damage>();
-			if((bool) _RPC_Damage)
+			if(_RPC_Damage)
 			{
 				child_label.text = _RPC_Damage.Set_LevelUP_Text();
 			}
