@@ -106,7 +106,7 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
 
         // respawn flag
         GameObject _respawn_animals = GameObject.Find("Respawn_Animals");
-        if ((bool)_respawn_animals) _respawn_animals.SendMessage("Set_Respawn_Animals", false, SendMessageOptions.DontRequireReceiver);
+        if (_respawn_animals) _respawn_animals.SendMessage("Set_Respawn_Animals", false, SendMessageOptions.DontRequireReceiver);
 
         cameraShake = GameObject.FindWithTag("CameraShake");
 	}
@@ -118,7 +118,7 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
         if (_transform.position.y < -1000 || _transform.position == Vector3.zero)
         {
             GameObject fail_safe = GameObject.FindWithTag("Respawn_Guardian");
-            if ((bool)fail_safe)
+            if (fail_safe)
                 _transform.position = fail_safe.transform.position;
         }
 
@@ -214,7 +214,7 @@ public class Attack_Animals_Snow_Wolf_Guardian : MonoBehaviour
                 if (!other_self_flag)
                 {
                     GameObject _respawn_animals = GameObject.Find("Respawn_Animals");
-                    if ((bool)_respawn_animals) _respawn_animals.SendMessage("Set_Respawn_Animals", true, SendMessageOptions.DontRequireReceiver);
+                    if (_respawn_animals) _respawn_animals.SendMessage("Set_Respawn_Animals", true, SendMessageOptions.DontRequireReceiver);
                 }
 
                 PhotonNetwork.Destroy(gameObject);

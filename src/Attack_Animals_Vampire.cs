@@ -354,7 +354,7 @@ public class Attack_Animals_Vampire : MonoBehaviour
 
 	public virtual void Blood()
 	{
-		if ((bool)BloodEffect)
+		if (BloodEffect)
 		{
 			if (_transform == null)
 			{

@@ -61,7 +61,7 @@ public class Hell_Controller : MonoBehaviour
 	public virtual void Create_Hellhound_Boss()
 	{
 		GameObject boss = GameObject.FindWithTag("Fantasy_AttackAnimal");
-		if ((bool)boss)
+		if (boss)
 		{
 			boss.tag = "EnemyWolf";
 			Attack_Animals_Hellhound_Boss attack_Animals_Hellhound_Boss = (Attack_Animals_Hellhound_Boss)boss.GetComponent(typeof(Attack_Animals_Hellhound_Boss));
@@ -72,11 +72,11 @@ public class Hell_Controller : MonoBehaviour
 	public virtual void Create_Hellhound()
 	{
 		GameObject hellhound = GameObject.FindWithTag("AttackAnimal");
-		if ((bool)hellhound)
+		if (hellhound)
 		{
 			hellhound.tag = "EnemyWolf";
 			Attack_Animals_Hellhound attack_Animals_Hellhound = (Attack_Animals_Hellhound)hellhound.GetComponent(typeof(Attack_Animals_Hellhound));
-			if ((bool)attack_Animals_Hellhound)
+			if (attack_Animals_Hellhound)
 			{
 				attack_Animals_Hellhound.start_flag = true;
 			}

@@ -198,7 +198,7 @@ public class Pet_Wolf : MonoBehaviour
 			{
 				pet_state = PET_WOLF.Chasing_Player;
 			}
-			else if (playerController._characterState == CharacterState.Attack && (bool)playerController.attackAnimal)
+			else if (playerController._characterState == CharacterState.Attack && playerController.attackAnimal)
 			{
 				target = playerController.attackAnimal.gameObject.transform;
 				pet_state = PET_WOLF.Chasing_Target;
@@ -376,12 +376,12 @@ public class Pet_Wolf : MonoBehaviour
 	
 	public virtual void Search_Player()
 	{
-		if ((bool)player)
+		if (player)
 		{
 			return;
 		}
 		GameObject playerObject = GameObject.FindGameObjectWithTag("Player");
-		if ((bool)playerObject)
+		if (playerObject)
 		{
 			player = (Transform)playerObject.GetComponent(typeof(Transform));
 			playerController = (ThirdPersonController)playerObject.GetComponent(typeof(ThirdPersonController));
